@@ -1,0 +1,11 @@
+using System;
+
+namespace HttpMaster.Engine
+{
+    /// <summary>
+    /// Carries no data; only its type tells the cause.
+    /// </summary>
+    public class ExportPdfException : Exception
+    {
+    }
+}

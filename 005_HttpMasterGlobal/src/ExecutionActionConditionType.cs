@@ -1,0 +1,23 @@
+namespace HttpMaster.Global
+{
+    public class ExecutionActionConditionType
+    {
+        public byte Id
+        {
+            get;
+            set;
+        }
+
+        public string Name
+        {
+            get;
+            set;
+        }
+
+        public GlobalValues.ExecutionActionTypeEnum ActionType
+        {
+            get;
+            set;
+        }
+    }
+}

@@ -1,0 +1,565 @@
+using HttpMaster.Data;
+using HttpMaster.Global;
+using HttpMaster.Images;
+using HttpMaster.Texts;
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Windows.Forms;
+
+namespace HttpMaster.Windows
+{
+    #region App Action ToolStrip
+    /// <summary>
+    /// Drop-down action menu attached to one text box. Set the Hide flags and AssociatedTextBox
+    /// before calling CreateActions, because that method reads them once to decide which items
+    /// exist and to hook the text box events.
+    /// </summary>
+    internal sealed class AppActionToolStrip : AppToolStrip
+    {
+        #region Declarations
+        private ToolStripDropDownButton _actionButton;
+        private AppToolStripMenuItem _parseFormMenu;
+        private AppToolStripMenuItem _makeUpperMenu;
+        private AppToolStripMenuItem _makeLowerMenu;
+        private AppToolStripMenuItem _urlEncodeMenu;
+        private AppToolStripMenuItem _urlDecodeMenu;
+        private AppToolStripMenuItem _parameterMenu;
+        private AppToolStripMenuItem _parameterDefineMenu;
+        private AppToolStripMenuItem _defaultValueMenu;
+        private AppToolStripMenuItem _helpMenu;
+        private AppToolStripMenuItem _browseFilesMenu;
+        private AppToolStripMenuItem _chainingMenu;
+        private AppToolStripMenuItem _chainingDefineMenu;
+        private ToolStripSeparator _encodeSeparator;
+        private ToolStripSeparator _parametersSeparator;
+        private ToolStripSeparator _chainingsSeparator;
+        private ToolStripSeparator _bodySeparator;
+        private ToolStripSeparator _defaultValueSeparator;
+        private ToolStripSeparator _helpSeparator;
+        private ToolStripSeparator _browseFilesSeparator;
+        #endregion
+
+        #region EventHandlers
+        public event EventHandler ParseForm;
+        public event EventHandler HtmlParsed;
+        public event EventHandler ShowHelp;
+        public event EventHandler AddDefaultValue;
+        public event EventHandler FileSelected;
+        public event EventHandler DefineParameter;
+        public event EventHandler DefineChaining;
+        #endregion
+
+        #region Public Properties
+        public bool HideParseForm { get; set; }
+        public bool HideParameters { get; set; }
+        public bool HideChainings { get; set; }
+        public bool HideHelp { get; set; }
+        public bool HideDefaultValue { get; set; }
+        public bool HideBrowseFiles { get; set; }
+        public string RequestBuildLocation { get; set; }
+        public string RequestEncoding { get; set; }
+        public Project CurrentProject { get; set; }
+        public bool DynamicParameterHtmlParseSupported { get; set; }
+        public bool IgnoreLineBreaks { get; set; }
+        public bool MultiPartUploadType { get; set; }
+        public string RequestBody { get; set; }
+        public bool ProjectChanged { get; set; }
+        public TextBox AssociatedTextBox { get; set; }
+
+        #endregion
+
+        #region Constructor
+        public AppActionToolStrip()
+        {
+            Margin = new System.Windows.Forms.Padding(0);
+            Padding = new System.Windows.Forms.Padding(0);
+            AutoSize = false;
+            Dock = System.Windows.Forms.DockStyle.None;
+            GripStyle = ToolStripGripStyle.Hidden;
+            GripMargin = new System.Windows.Forms.Padding(0);
+            TabStop = true;
+            Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+            // Both size values come from AppData.ActionButtonSize, so it must be assigned before
+            // any instance is constructed, or the strip starts at zero size.
+            Height = AppData.ActionButtonSize;
+            Width = AppData.ActionButtonSize;
+        }
+        #endregion
+
+        #region Public Methods
+        /// <summary>
+        /// Builds the menu once. AssociatedTextBox must already be set, or the event hookup below
+        /// throws. A second call would add a second button and subscribe the handlers twice.
+        /// </summary>
+        public void CreateActions()
+        {
+            #region Create Components
+            Icons icons = new Icons();
+
+            _actionButton = new ToolStripDropDownButton
+            {
+                Image = icons.GetImageFromImageList("actions.ico"),
+                ShowDropDownArrow = false,
+                Width = AppData.ActionButtonSize,
+                Height = AppData.ActionButtonSize,
+                AutoSize = false,
+                Margin = new Padding(0),
+                Padding = new Padding(0),
+                ToolTipText = FormStrings.actionsButton
+            };
+            _actionButton.DropDownOpened += ActionButtonOnDropDownOpened;
+            _actionButton.DropDownClosed += ActionButtonOnDropDownClosed;
+
+            // Focus events on the text box turn the text-editing items on and off, so the shortcut
+            // keys only act while the box has focus or the menu is open.
+            AssociatedTextBox.Enter += AssociatedTextBoxOnEnter;
+            AssociatedTextBox.Leave += AssociatedTextBoxOnLeave;
+
+            Items.Add(_actionButton);
+
+            _parseFormMenu = new AppToolStripMenuItem
+            {
+                Text = FormStrings.createRequestBody,
+                Image = icons.GetImageFromImageList("parseForm.ico")
+            };
+
+            // Items with Enabled set to false here stay off until the text box is entered or the
+            // drop-down opens.
+            _makeUpperMenu = new AppToolStripMenuItem
+            {
+                Text = FormStrings.makeUppercase,
+                Image = icons.GetImageFromImageList("makeUpper.ico"),
+                Enabled = false,
+                ShortcutKeys = Keys.U | Keys.Shift | Keys.Control
+            };
+
+            _makeLowerMenu = new AppToolStripMenuItem
+            {
+                Text = FormStrings.makeLowercase,
+                Image = icons.GetImageFromImageList("makeLower.ico"),
+                Enabled = false,
+                ShortcutKeys = Keys.L | Keys.Shift | Keys.Control
+            };
+
+            // Unlike the other text actions, this item starts enabled, and it stays that way until
+            // the first DisableMenuitems call.
+            _urlEncodeMenu = new AppToolStripMenuItem
+            {
+                Text = FormStrings.urlEncode,
+                Image = icons.GetImageFromImageList("urlEncode.ico"),
+                ShortcutKeys = Keys.E | Keys.Shift | Keys.Control
+            };
+
+            _urlDecodeMenu = new AppToolStripMenuItem
+            {
+                Text = FormStrings.urlDecode,
+                Image = icons.GetImageFromImageList("urlDecode.ico"),
+                Enabled = false,
+                ShortcutKeys = Keys.D | Keys.Shift | Keys.Control
+            };
+
+            _parameterMenu = new AppToolStripMenuItem
+            {
+                Text = FormStrings.insertDynamicParameter,
+                Image = icons.GetImageFromImageList("parameter.ico"),
+                Enabled = false,
+                ShortcutKeys = Keys.Space | Keys.Control
+            };
+
+            _parameterDefineMenu = new AppToolStripMenuItem
+            {
+                Text = FormStrings.defineDynamicParameter,
+                Image = icons.GetImageFromImageList("parameterDefine.ico"),
+                Enabled = true
+            };
+
+            _defaultValueMenu = new AppToolStripMenuItem
+            {
+                Text = FormStrings.addDefaultValue,
+                Image = icons.GetImageFromImageList("add.ico"),
+                Enabled = false,
+                ShortcutKeys = Keys.I | Keys.Control
+            };
+
+            _helpMenu = new AppToolStripMenuItem
+            {
+                Text = FormStrings.showInfoMenu,
+                Image = icons.GetImageFromImageList("info.ico")
+            };
+
+            _browseFilesMenu = new AppToolStripMenuItem
+            {
+                Text = FormStrings.browseFiles,
+                Image = icons.GetImageFromImageList("browseFiles.ico")
+            };
+
+            _chainingMenu = new AppToolStripMenuItem
+            {
+                Text = FormStrings.insertChaining,
+                Image = icons.GetImageFromImageList("chaining.ico"),
+                Enabled = false,
+                ShortcutKeys = Keys.Space | Keys.Shift | Keys.Control
+            };
+
+            _chainingDefineMenu = new AppToolStripMenuItem
+            {
+                Text = FormStrings.defineChaining,
+                Image = icons.GetImageFromImageList("chainingDefine.ico"),
+                Enabled = true
+            };
+
+            #endregion
+
+            #region Event Handlers
+            _parameterMenu.MenuClickEvent += ParameterMenuOnMenuClickEvent;
+            _parameterDefineMenu.MenuClickEvent += ParameterDefineMenuOnMenuClickEvent;
+            _chainingMenu.MenuClickEvent += ChainingMenuOnMenuClickEvent;
+            _chainingDefineMenu.MenuClickEvent += ChainingDefineMenuOnMenuClickEvent;
+            _parseFormMenu.MenuClickEvent += CreateRequestBodyContextOnMenuClickEvent;
+            _makeUpperMenu.MenuClickEvent += MakeUpperMenuOnMenuClickEvent;
+            _makeLowerMenu.MenuClickEvent += MakeLowerMenuOnMenuClickEvent;
+            _urlEncodeMenu.MenuClickEvent += UrlEncodeMenuOnMenuClickEvent;
+            _urlDecodeMenu.MenuClickEvent += UrlDecodeMenuOnMenuClickEvent;
+            _defaultValueMenu.MenuClickEvent += DefaultValueMenuOnMenuClickEvent;
+            _browseFilesMenu.MenuClickEvent += BrowseFilesMenuOnMenuClickEvent;
+            _helpMenu.MenuClickEvent += HelpMenuOnMenuClickEvent;
+            #endregion
+
+            #region Create Separators
+            _bodySeparator = new ToolStripSeparator();
+            _encodeSeparator = new ToolStripSeparator();
+            _parametersSeparator = new ToolStripSeparator();
+            _helpSeparator = new ToolStripSeparator();
+            _defaultValueSeparator = new ToolStripSeparator();
+            _browseFilesSeparator = new ToolStripSeparator();
+            _chainingsSeparator = new ToolStripSeparator();
+            #endregion
+
+            _actionButton.DropDownItems.Add(_makeUpperMenu);
+            _actionButton.DropDownItems.Add(_makeLowerMenu);
+            _actionButton.DropDownItems.Add(_encodeSeparator);
+            _actionButton.DropDownItems.Add(_urlEncodeMenu);
+            _actionButton.DropDownItems.Add(_urlDecodeMenu);
+
+            // Each optional group adds its separator and then its items, so a hidden group leaves
+            // behind no stray separator. The order of these blocks sets the order in the menu.
+            if (!HideParameters)
+            {
+                _actionButton.DropDownItems.Add(_parametersSeparator);
+                _actionButton.DropDownItems.Add(_parameterMenu);
+                _actionButton.DropDownItems.Add(_parameterDefineMenu);
+            }
+
+            if (!HideChainings)
+            {
+                _actionButton.DropDownItems.Add(_chainingsSeparator);
+                _actionButton.DropDownItems.Add(_chainingMenu);
+                _actionButton.DropDownItems.Add(_chainingDefineMenu);
+            }
+
+            if (!HideParseForm)
+            {
+                _actionButton.DropDownItems.Add(_bodySeparator);
+                _actionButton.DropDownItems.Add(_parseFormMenu);
+            }
+
+            if (!HideBrowseFiles)
+            {
+                _actionButton.DropDownItems.Add(_browseFilesSeparator);
+                _actionButton.DropDownItems.Add(_browseFilesMenu);
+            }
+
+            if (!HideHelp)
+            {
+                _actionButton.DropDownItems.Add(_helpSeparator);
+                _actionButton.DropDownItems.Add(_helpMenu);
+            }
+
+            if (!HideDefaultValue)
+            {
+                _actionButton.DropDownItems.Add(_defaultValueSeparator);
+                _actionButton.DropDownItems.Add(_defaultValueMenu);
+            }
+        }
+        #endregion
+
+        #region Private Methods
+        private void ChainingDefineMenuOnMenuClickEvent(object sender, EventArgs eventArgs)
+        {
+            DefineChaining?.Invoke(sender, eventArgs);
+        }
+
+        private void ChainingMenuOnMenuClickEvent(object sender, EventArgs eventArgs)
+        {
+            ShowDynamicDataList(GlobalValues.DynamicDataTypeEnum.Chaining);
+        }
+
+        private void BrowseFilesMenuOnMenuClickEvent(object sender, EventArgs eventArgs)
+        {
+            // The chosen file path goes into RequestBody, and the folder it came from is
+            // remembered for the next dialog. If the dialog is cancelled, nothing changes and no
+            // event is raised.
+            using (OpenFileDialog openFileDialog = new OpenFileDialog())
+            {
+                openFileDialog.Filter = GlobalValues.AllFilesDialogFilter;
+                openFileDialog.InitialDirectory = GlobalProcedures.GetOpenDialogFolder(AppData.ApplicationSettings.BodyFileFolder);
+
+                if (openFileDialog.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
+
+                AppData.ApplicationSettings.BodyFileFolder = Path.GetDirectoryName(openFileDialog.FileName);
+                RequestBody = openFileDialog.FileName;
+            }
+
+            // Focus returns to the text box before subscribers run, which keeps the text-editing
+            // items enabled for them.
+            AssociatedTextBox.Focus();
+            FileSelected?.Invoke(sender, eventArgs);
+        }
+
+        private void DefaultValueMenuOnMenuClickEvent(object sender, EventArgs eventArgs)
+        {
+            AssociatedTextBox.Focus();
+            AddDefaultValue?.Invoke(sender, eventArgs);
+        }
+
+        private void AssociatedTextBoxOnLeave(object sender, EventArgs eventArgs)
+        {
+            DisableMenuitems();
+        }
+
+        private void AssociatedTextBoxOnEnter(object sender, EventArgs eventArgs)
+        {
+            EnableMenuitems();
+        }
+
+        private void ActionButtonOnDropDownOpened(object sender, EventArgs eventArgs)
+        {
+            EnableMenuitems();
+        }
+
+        /// <summary>
+        /// Opening the menu takes focus from the text box, so the items are only disabled if focus
+        /// did not come back after the menu closed.
+        /// </summary>
+        private void ActionButtonOnDropDownClosed(object sender, EventArgs eventArgs)
+        {
+            if (!AssociatedTextBox.Focused)
+            {
+                DisableMenuitems();
+            }
+        }
+
+        private void EnableMenuitems()
+        {
+            _makeUpperMenu.Enabled = true;
+            _makeLowerMenu.Enabled = true;
+            _urlEncodeMenu.Enabled = true;
+            _urlDecodeMenu.Enabled = true;
+            _parameterMenu.Enabled = true;
+            _chainingMenu.Enabled = true;
+            _defaultValueMenu.Enabled = true;
+        }
+
+        private void DisableMenuitems()
+        {
+            _makeUpperMenu.Enabled = false;
+            _makeLowerMenu.Enabled = false;
+            _urlEncodeMenu.Enabled = false;
+            _urlDecodeMenu.Enabled = false;
+            _parameterMenu.Enabled = false;
+            _chainingMenu.Enabled = false;
+            _defaultValueMenu.Enabled = false;
+        }
+
+        /// <summary>
+        /// Replaces the selected text with its transformed form and then selects the result. An
+        /// empty selection shows a warning and leaves the text unchanged.
+        /// </summary>
+        private void TransformText(ActionEnum handleText)
+        {
+            if (AssociatedTextBox.SelectionLength <= 0)
+            {
+                MessageBox.Show(Messages.textNotSelected, "HttpMaster", MessageBoxButtons.OK,
+                    MessageBoxIcon.Exclamation);
+                return;
+            }
+
+            int selectionStart = AssociatedTextBox.SelectionStart;
+            int selectionLength = AssociatedTextBox.SelectionLength;
+            string selectedText = AssociatedTextBox.Text.Substring(selectionStart, selectionLength);
+
+            switch (handleText)
+            {
+                case ActionEnum.Upper:
+                    selectedText = selectedText.ToUpper(CultureInfo.CurrentCulture);
+                    break;
+                case ActionEnum.Lower:
+                    selectedText = selectedText.ToLower(CultureInfo.CurrentCulture);
+                    break;
+            }
+
+            if (handleText == ActionEnum.UrlEncode || handleText == ActionEnum.UrlDecode)
+            {
+                List<string> lines = new List<string>();
+                List<string> lineList = new List<string>();
+
+                // With IgnoreLineBreaks set, each line is encoded on its own and then rejoined
+                // with Environment.NewLine. Otherwise the whole selection, line breaks included,
+                // is encoded in one piece.
+                if (IgnoreLineBreaks)
+                {
+                    lines.AddRange(selectedText.Split(new[] { Environment.NewLine }, StringSplitOptions.None));
+                }
+                else
+                {
+                    lines.Add(selectedText);
+                }
+
+                foreach (string line in lines)
+                {
+                    switch (handleText)
+                    {
+                        case ActionEnum.UrlEncode:
+                            lineList.Add(GlobalProcedures.UrlEncodeValue(line, RequestEncoding));
+                            break;
+                        case ActionEnum.UrlDecode:
+                            lineList.Add(GlobalProcedures.UrlDecodeValue(line, RequestEncoding));
+                            break;
+                    }
+                }
+
+                selectedText = string.Join(Environment.NewLine, lineList.ToArray());
+            }
+
+            // Text is assigned twice, which raises TextChanged twice. The selection is restored to
+            // cover the new text, whose length may differ from the original: encoding "a b" can
+            // make it longer.
+            AssociatedTextBox.Text = AssociatedTextBox.Text.Remove(selectionStart, selectionLength);
+            AssociatedTextBox.Text = AssociatedTextBox.Text.Insert(selectionStart, selectedText);
+            AssociatedTextBox.SelectionStart = selectionStart;
+            AssociatedTextBox.SelectionLength = selectedText.Length;
+        }
+
+        private void UrlDecodeMenuOnMenuClickEvent(object sender, EventArgs eventArgs)
+        {
+            TransformText(ActionEnum.UrlDecode);
+        }
+
+        private void UrlEncodeMenuOnMenuClickEvent(object sender, EventArgs eventArgs)
+        {
+            TransformText(ActionEnum.UrlEncode);
+        }
+
+        private void MakeUpperMenuOnMenuClickEvent(object sender, EventArgs eventArgs)
+        {
+            TransformText(ActionEnum.Upper);
+        }
+
+        private void MakeLowerMenuOnMenuClickEvent(object sender, EventArgs eventArgs)
+        {
+            TransformText(ActionEnum.Lower);
+        }
+
+        private void ParameterMenuOnMenuClickEvent(object sender, EventArgs eventArgs)
+        {
+            ShowDynamicDataList(GlobalValues.DynamicDataTypeEnum.Parameter);
+        }
+
+        private void ShowDynamicDataList(GlobalValues.DynamicDataTypeEnum dynamicDataType)
+        {
+            // The cast throws if AssociatedTextBox is not an AppDynamicTextBox, so the parameter
+            // and chaining items require that control type.
+            AppDynamicTextBox dynamicTextBox = (AppDynamicTextBox)AssociatedTextBox;
+            
+            if (!dynamicTextBox.Focused)
+            {
+                // When the box lacks focus, the caret is moved to the end so the inserted item is
+                // appended rather than placed at an old caret position.
+                dynamicTextBox.SelectionStart = dynamicTextBox.TextLength;
+                dynamicTextBox.Focus();
+            }
+
+            dynamicTextBox.ShowItemsList(dynamicDataType);
+        }
+
+        private void ParameterDefineMenuOnMenuClickEvent(object sender, EventArgs eventArgs)
+        {
+            DefineParameter?.Invoke(sender, eventArgs);
+        }
+
+        private void HelpMenuOnMenuClickEvent(object sender, EventArgs eventArgs)
+        {
+            ShowHelp?.Invoke(sender, eventArgs);
+        }
+        #endregion
+
+        #region Webbrowser HTML Parser
+        private void CreateRequestBodyContextOnMenuClickEvent(object sender, EventArgs eventArgs)
+        {
+            // ParseForm fires before the dialog opens, even when the user later cancels it.
+            ParseForm?.Invoke(sender, eventArgs);
+
+            using (RequestBuildForm requestBuilder = new RequestBuildForm())
+            {
+                requestBuilder.HeaderTitle = TextManager.GetFormHeaderTitle(requestBuilder.Name);
+                requestBuilder.ContentLocation = RequestBuildLocation;
+                requestBuilder.CurrentProject = CurrentProject;
+                requestBuilder.DynamicParameterCreateSupported = DynamicParameterHtmlParseSupported;
+                requestBuilder.RequestEncoding = RequestEncoding;
+                requestBuilder.MultiPartUploadType = MultiPartUploadType;
+
+                if (requestBuilder.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
+
+                // The results are copied back only on OK. HtmlParsed fires after RequestBody and
+                // ProjectChanged have been updated, so subscribers see the new values.
+                RequestBody = requestBuilder.RequestBody;
+                ProjectChanged = requestBuilder.ProjectChanged;
+                RequestBuildLocation = requestBuilder.ContentLocation;
+
+                AssociatedTextBox.Focus();
+
+                HtmlParsed?.Invoke(sender, eventArgs);
+            }
+        }
+        #endregion
+
+        #region Internal Methods
+        /// <summary>
+        /// Only BuildBody and BrowseFiles can be toggled here. Any other action value is ignored.
+        /// </summary>
+        internal void HandleActionState(ActionEnum action, bool state)
+        {
+            switch (action)
+            {
+                case ActionEnum.BuildBody:
+                    _parseFormMenu.Enabled = state;
+                    break;
+                case ActionEnum.BrowseFiles:
+                    _browseFilesMenu.Enabled = state;
+                    break;
+            }
+        }
+        #endregion
+
+        #region Enums
+        internal enum ActionEnum
+        {
+            Upper,
+            Lower,
+            UrlEncode,
+            UrlDecode,
+            BuildBody,
+            BrowseFiles
+        }
+        #endregion
+    }
+    #endregion
+}

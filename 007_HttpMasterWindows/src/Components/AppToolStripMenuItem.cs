@@ -1,0 +1,93 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace HttpMaster.Windows.Components;
+
+/// <summary>
+/// Menu item that shows the wait cursor while it runs. Its flags are set in the designer and
+/// describe when the item applies.
+/// </summary>
+internal class AppToolStripMenuItem : ToolStripMenuItem
+{
+    public event EventHandler MenuClickEvent;
+
+    protected override void OnClick(EventArgs e)
+    {
+        try
+        {
+            Cursor.Current = Cursors.WaitCursor;
+            // The MenuClickEvent subscribers run before the standard Click handlers.
+            MenuClickEvent?.Invoke(this, e);
+            base.OnClick(e);
+        }
+        finally { Cursor.Current = Cursors.Default; }
+    }
+
+    /// <summary>
+    /// Every flag defaults to false, so the designer writes out only the flags that are turned on.
+    /// </summary>
+    [DefaultValue(false)]
+    [Browsable(true)]
+    public bool RequiresProject { get; set; }
+
+    [DefaultValue(false)]
+    [Browsable(true)]
+    public bool RequiresSelectedMainTab { get; set; }
+
+    [DefaultValue(false)]
+    [Browsable(true)]
+    public bool RequiresOpenedItem { get; set; }
+
+    [DefaultValue(false)]
+    [Browsable(true)]
+    public bool RequiresOpenedDirtyItem { get; set; }
+
+    [DefaultValue(false)]
+    [Browsable(true)]
+    public bool RequiresSelectedItem { get; set; }
+
+    [DefaultValue(false)]
+    [Browsable(true)]
+    public bool RequiresSingleSelectedItem { get; set; }
+
+    [DefaultValue(false)]
+    [Browsable(true)]
+    public bool DefaultItem { get; set; }
+
+    [DefaultValue(false)]
+    [Browsable(true)]
+    public bool RequiresProjectItems { get; set; }
+
+    [DefaultValue(false)]
+    [Browsable(true)]
+    public bool RequiresDirtyTabs { get; set; }
+
+    [DefaultValue(false)]
+    [Browsable(true)]
+    public bool SkipSubMenus { get; set; }
+
+    [DefaultValue(false)]
+    [Browsable(true)]
+    public bool RequiresSavedProject { get; set; }
+
+    [DefaultValue(false)]
+    [Browsable(true)]
+    public bool RequiresExecutionGroups { get; set; }
+
+    [DefaultValue(false)]
+    [Browsable(true)]
+    public bool RequiresMultipleSelectedItems { get; set; }
+
+    [DefaultValue(false)]
+    [Browsable(true)]
+    public bool CanHaveOpenExecution { get; set; }
+
+    [DefaultValue(false)]
+    [Browsable(true)]
+    public bool RequiresProxy { get; set; }
+
+    [DefaultValue(false)]
+    [Browsable(true)]
+    public bool RequiresDisplayGroups { get; set; }
+}

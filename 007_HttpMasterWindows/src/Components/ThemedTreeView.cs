@@ -1,0 +1,20 @@
+using HttpMaster.Windows.Other;
+
+namespace HttpMaster.Windows.Components;
+
+/// <summary>
+/// In a custom theme it takes the theme back and text colours.
+/// </summary>
+public class ThemedTreeView : TreeView
+{
+    #region Constructors
+    public ThemedTreeView()
+    {
+        if (ThemeProcedures.IsDefaultTheme())
+            return;
+
+        BackColor = ThemeProcedures.GetBackColor();
+        ForeColor = ThemeProcedures.GetForeColor();
+    }
+    #endregion
+}
