@@ -49,6 +49,13 @@ namespace HttpMaster.Images.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Byte[].
         /// </summary>
+        internal static byte[] actions {
+            get {
+                object obj = ResourceManager.GetObject("actions", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
         internal static byte[] add {
             get {
                 object obj = ResourceManager.GetObject("add", resourceCulture);
@@ -224,6 +231,13 @@ namespace HttpMaster.Images.Properties {
             }
         }
         
+        internal static byte[] copy {
+            get {
+                object obj = ResourceManager.GetObject("copy", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
         internal static byte[] copyLeft {
             get {
                 object obj = ResourceManager.GetObject("copyLeft", resourceCulture);
@@ -241,6 +255,13 @@ namespace HttpMaster.Images.Properties {
         internal static byte[] copyLeftOk {
             get {
                 object obj = ResourceManager.GetObject("copyLeftOk", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] copyUrl {
+            get {
+                object obj = ResourceManager.GetObject("copyUrl", resourceCulture);
                 return ((byte[])(obj));
             }
         }
@@ -311,6 +332,13 @@ namespace HttpMaster.Images.Properties {
         internal static byte[] dynamicData {
             get {
                 object obj = ResourceManager.GetObject("dynamicData", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] dynamicDataInfo {
+            get {
+                object obj = ResourceManager.GetObject("dynamicDataInfo", resourceCulture);
                 return ((byte[])(obj));
             }
         }
@@ -574,6 +602,20 @@ namespace HttpMaster.Images.Properties {
             }
         }
         
+        internal static byte[] makeLower {
+            get {
+                object obj = ResourceManager.GetObject("makeLower", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] makeUpper {
+            get {
+                object obj = ResourceManager.GetObject("makeUpper", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
         internal static byte[] manageDisplayGroups {
             get {
                 object obj = ResourceManager.GetObject("manageDisplayGroups", resourceCulture);
@@ -626,6 +668,20 @@ namespace HttpMaster.Images.Properties {
         internal static byte[] moveDown {
             get {
                 object obj = ResourceManager.GetObject("moveDown", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] moveNext {
+            get {
+                object obj = ResourceManager.GetObject("moveNext", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] movePrevious {
+            get {
+                object obj = ResourceManager.GetObject("movePrevious", resourceCulture);
                 return ((byte[])(obj));
             }
         }
@@ -714,6 +770,13 @@ namespace HttpMaster.Images.Properties {
             }
         }
         
+        internal static byte[] @operator {
+            get {
+                object obj = ResourceManager.GetObject("operator", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
         internal static byte[] options {
             get {
                 object obj = ResourceManager.GetObject("options", resourceCulture);
@@ -738,6 +801,13 @@ namespace HttpMaster.Images.Properties {
         internal static byte[] parameterDefine {
             get {
                 object obj = ResourceManager.GetObject("parameterDefine", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] parseForm {
+            get {
+                object obj = ResourceManager.GetObject("parseForm", resourceCulture);
                 return ((byte[])(obj));
             }
         }
@@ -805,6 +875,13 @@ namespace HttpMaster.Images.Properties {
             }
         }
         
+        internal static byte[] rename {
+            get {
+                object obj = ResourceManager.GetObject("rename", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
         internal static byte[] renameTab {
             get {
                 object obj = ResourceManager.GetObject("renameTab", resourceCulture);
@@ -829,6 +906,13 @@ namespace HttpMaster.Images.Properties {
         internal static byte[] responseViewer {
             get {
                 object obj = ResourceManager.GetObject("responseViewer", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] saveAndOpenResponseBody {
+            get {
+                object obj = ResourceManager.GetObject("saveAndOpenResponseBody", resourceCulture);
                 return ((byte[])(obj));
             }
         }
@@ -864,6 +948,13 @@ namespace HttpMaster.Images.Properties {
         internal static byte[] searchOptions {
             get {
                 object obj = ResourceManager.GetObject("searchOptions", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] selectAll {
+            get {
+                object obj = ResourceManager.GetObject("selectAll", resourceCulture);
                 return ((byte[])(obj));
             }
         }
@@ -924,6 +1015,20 @@ namespace HttpMaster.Images.Properties {
             }
         }
         
+        internal static byte[] switchValidationView {
+            get {
+                object obj = ResourceManager.GetObject("switchValidationView", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] switchWordWrap {
+            get {
+                object obj = ResourceManager.GetObject("switchWordWrap", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
         internal static byte[] syncTab {
             get {
                 object obj = ResourceManager.GetObject("syncTab", resourceCulture);
@@ -976,6 +1081,20 @@ namespace HttpMaster.Images.Properties {
         internal static byte[] updateAvailable {
             get {
                 object obj = ResourceManager.GetObject("updateAvailable", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] urlDecode {
+            get {
+                object obj = ResourceManager.GetObject("urlDecode", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
+        internal static byte[] urlEncode {
+            get {
+                object obj = ResourceManager.GetObject("urlEncode", resourceCulture);
                 return ((byte[])(obj));
             }
         }
