@@ -31,5 +31,11 @@ namespace HttpMaster.Global
             get;
             set;
         }
+
+        public GlobalValues.BrowserViewEnum BrowserViewType
+        {
+            get;
+            set;
+        }
     }
 }

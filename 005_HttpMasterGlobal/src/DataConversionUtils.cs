@@ -14,7 +14,7 @@ namespace HttpMaster.Global
 {
     public static class DataConversionUtils
     {
-        public static byte[] ConvertStringToByteArray(string value, string targetEncoding)
+        public static byte[] ConvertStringToByteArray(this string value, string targetEncoding)
         {
             return ConvertByteArray(Encoding.GetEncoding("utf-16").GetBytes(value), "utf-16", targetEncoding);
         }
@@ -25,7 +25,7 @@ namespace HttpMaster.Global
             return Encoding.GetEncoding("utf-16").GetString(finalValue);
         }
 
-        public static byte[] ConvertByteArray(byte[] source, string sourceEncoding, string targetEncoding)
+        public static byte[] ConvertByteArray(this byte[] source, string sourceEncoding, string targetEncoding)
         {
             if (OtherUtils.IsEncodingSupported(sourceEncoding) == true && OtherUtils.IsEncodingSupported(targetEncoding) == true 
                 && source.Length > 0 && string.Compare(sourceEncoding, targetEncoding, StringComparison.OrdinalIgnoreCase) != 0)
@@ -95,7 +95,7 @@ namespace HttpMaster.Global
             return System.Text.Encoding.GetEncoding(dataEncoding).GetString(array);
         }
 
-        public static string PrepareResponseBody(byte[] responseBody, string responseDataEncoding, bool removeBom)
+        public static string PrepareResponseBody(byte[] responseBody, string responseDataEncoding, bool removeBom = true)
         {
             if (responseBody == null)
             {
@@ -173,7 +173,7 @@ namespace HttpMaster.Global
             return (value ?? string.Empty).TrimEnd();
         }
 
-        public static string RemoveBomFromString(string data, string dataEncoding)
+        public static string RemoveBomFromString(this string data, string dataEncoding)
         {
             var enc = System.Text.Encoding.GetEncoding(dataEncoding);
             var preamble = enc.GetString(enc.GetPreamble());

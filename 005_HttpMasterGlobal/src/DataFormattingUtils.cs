@@ -10,7 +10,7 @@ namespace HttpMaster.Global
 {
     public static class DataFormattingUtils
     {
-        public static bool IsValidFormat(byte[] responseBody, string responseDataEncoding, string format, int requiredForm, string schema)
+        public static bool IsValidFormat(this byte[] responseBody, string responseDataEncoding, string format, int requiredForm, string schema)
         {
             try
             {

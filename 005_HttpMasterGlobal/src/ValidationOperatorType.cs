@@ -9,5 +9,6 @@ namespace HttpMaster.Global
         public string Name { get; set; }
         public bool FirstOnly { get; set; }
         public bool MenuShow { get; set; }
+        public bool IsDefault { get; set; }
     }
 }
