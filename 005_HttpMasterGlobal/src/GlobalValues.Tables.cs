@@ -409,9 +409,10 @@ namespace HttpMaster.Global
             ImageFormat.Png, ImageFormat.Jpeg, ImageFormat.Gif, ImageFormat.Bmp, ImageFormat.Icon, ImageFormat.Tiff
         };
 
-        public static readonly string AllFilesDialogFilter = FormStrings.allDialogFiles + " (*.*)|*.*";
-        public static readonly string ExecutionFilesDialogFilter = FormStrings.hmexDialogFiles + " (*.hmex)|*.hmex";
-        public static readonly string ProjecFilestDialogFilter = FormStrings.projectDialogFiles + " (*.hmpr)|*.hmpr";
+        // File dialog filters (the texts hold the whole filter).
+        public static readonly string AllFilesDialogFilter = FormStrings.allDialogFiles;
+        public static readonly string ExecutionFilesDialogFilter = FormStrings.hmexDialogFiles;
+        public static readonly string ProjecFilestDialogFilter = FormStrings.projectDialogFiles;
 
         public static readonly Color DataViewSelectionBackColor = SystemColors.Highlight;
         public static readonly Color DataViewSelectionForeColor = SystemColors.HighlightText;

@@ -129,13 +129,14 @@ namespace HttpMaster.Global
 
         public enum RequestBodyTypeEnum
         {
+            // The body builder's Form is the url-encoded form of the samples.
             NoBody,
             Custom,
             Json,
             Xml,
             Form,
+            FormUrlEncoded = Form,
             Query,
-            FormUrlEncoded,
             FormMultiPart
         }
 
