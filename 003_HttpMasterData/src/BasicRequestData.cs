@@ -13,6 +13,10 @@ public class BasicRequestData
 
     public string Method { get; set; }
 
+    public string Protocol { get; set; }
+
+    public bool SendChunked { get; set; }
+
     public string Encoding { get; set; }
 
     public string Headers { get; set; }

@@ -131,7 +131,7 @@ public static class DataProcedures
     /// </summary>
     public static WebProxy CreateWebProxy(Proxy proxyData)
     {
-        var webProxy = new WebProxy(proxyData.ProxyAddress);
+        var webProxy = new WebProxy(proxyData.ProxyAddress, proxyData.BypassProxyForLocal);
 
         if (!string.IsNullOrEmpty(proxyData.AuthenticationScheme))
         {

@@ -8,7 +8,7 @@ namespace HttpMaster.Data;
 /// </summary>
 public class ErrorData
 {
-    public ErrorData(GlobalValues.ErrorValuesEnum errorValue, object additionalData)
+    public ErrorData(GlobalValues.ErrorValuesEnum errorValue, object additionalData = null)
     {
         ErrorValue = errorValue;
         AdditionalData = additionalData;

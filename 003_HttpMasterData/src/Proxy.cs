@@ -6,6 +6,7 @@ namespace HttpMaster.Data
     public class Proxy
     {
         public string ProxyAddress { get; set; }
+        public bool BypassProxyForLocal { get; set; }
         public string AuthenticationScheme { get; set; }
         public string UserName { get; set; }
         public string Password { get; set; }

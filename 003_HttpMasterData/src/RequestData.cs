@@ -14,6 +14,7 @@ namespace HttpMaster.Data
         public string Url { get; set; }
         public string Method { get; set; }
         public string Protocol { get; set; }
+        public bool SendChunked { get; set; }
         public bool ExactProtocolVersion { get; set; }
         public string Encoding { get; set; }
         /// <summary>

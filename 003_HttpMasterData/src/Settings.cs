@@ -358,5 +358,11 @@ namespace HttpMaster.Data
     public bool CurlIncludeResponseHeaders { get; set; }
     [Version(VersionIntroduced = 70, DefaultValue = true)]
     public bool CurlIncludeClientCertificate { get; set; }
+    [Version(VersionIntroduced = 71, DefaultValue = false)]
+    public bool BypassProxyForLocal { get; set; }
+    [Version(VersionIntroduced = 71, DefaultValue = false)]
+    public bool ShowValidationDesigner { get; set; }
+    [Version(VersionIntroduced = 71, DefaultValue = "")]
+    public string UrlEncodeText { get; set; }
   }
 }
