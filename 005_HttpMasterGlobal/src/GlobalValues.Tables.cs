@@ -15,12 +15,16 @@ namespace HttpMaster.Global
         #region console runner
         /// <summary>
         /// The console runner's parameters in the order it checks them (the first error stops the
-        /// run); the value tells whether the parameter is mandatory.
+        /// run), which is the order its help lists them in; the value tells whether the parameter
+        /// is mandatory (the runner always needs the project and the execution file).
         /// </summary>
         public static readonly List<KeyValuePair<string, bool>> ProjectExecutionCommandParameters = new List<KeyValuePair<string, bool>>
         {
             new KeyValuePair<string, bool>("execute", true),
+            new KeyValuePair<string, bool>("group", false),
             new KeyValuePair<string, bool>("output", true),
+            new KeyValuePair<string, bool>("plain", false),
+            new KeyValuePair<string, bool>("overwrite_output", false),
             new KeyValuePair<string, bool>("username", false),
             new KeyValuePair<string, bool>("password", false),
             new KeyValuePair<string, bool>("domain", false),
@@ -28,21 +32,18 @@ namespace HttpMaster.Global
             new KeyValuePair<string, bool>("proxy_username", false),
             new KeyValuePair<string, bool>("proxy_password", false),
             new KeyValuePair<string, bool>("proxy_domain", false),
-            new KeyValuePair<string, bool>("logging", false),
-            new KeyValuePair<string, bool>("plain", false),
             new KeyValuePair<string, bool>("encrypted_passwords", false),
-            new KeyValuePair<string, bool>("overwrite_output", false),
+            new KeyValuePair<string, bool>("logging", false),
+            new KeyValuePair<string, bool>("result_file", false),
+            new KeyValuePair<string, bool>("result_format", false),
             new KeyValuePair<string, bool>("overwrite_result", false),
+            new KeyValuePair<string, bool>("report_file", false),
+            new KeyValuePair<string, bool>("report_form", false),
+            new KeyValuePair<string, bool>("report_title", false),
             new KeyValuePair<string, bool>("overwrite_report", false),
             new KeyValuePair<string, bool>("add_page_footer", false),
             new KeyValuePair<string, bool>("add_item_bookmarks", false),
-            new KeyValuePair<string, bool>("add_execution_bookmarks", false),
-            new KeyValuePair<string, bool>("result_file", false),
-            new KeyValuePair<string, bool>("report_title", false),
-            new KeyValuePair<string, bool>("result_format", false),
-            new KeyValuePair<string, bool>("group", false),
-            new KeyValuePair<string, bool>("report_file", false),
-            new KeyValuePair<string, bool>("report_form", false)
+            new KeyValuePair<string, bool>("add_execution_bookmarks", false)
         };
 
         public static readonly Dictionary<string, ExecutionResultExportTypeEnum> ResultFormats = new Dictionary<string, ExecutionResultExportTypeEnum>

@@ -39,12 +39,12 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void ConsoleRunnerChecksExecuteAndOutputFirst()
+        public void ConsoleRunnerNeedsExecuteAndOutput()
         {
             var parameters = GlobalValues.ProjectExecutionCommandParameters;
 
             Assert.Equal(new[] { "execute", "output" }, parameters.Where(x => x.Value).Select(x => x.Key));
-            Assert.Equal(new[] { "execute", "output" }, parameters.Take(2).Select(x => x.Key));
+            Assert.Equal("execute", parameters[0].Key);
             Assert.True(GlobalValues.ResultFormats.ContainsKey("json") && GlobalValues.ResultFormats.ContainsKey("xml"));
             Assert.Contains("complete", GlobalValues.ReportForms);
         }
