@@ -873,8 +873,9 @@ namespace HttpMaster.Command
             }
             executionAuthentication.AuthenticationCredentials = "Network";
             executionAuthentication.AuthenticationUserName = username;
-            // The password is stored decrypted, so encrypted input is decrypted here.
-            executionAuthentication.AuthenticationPassword = encrypted ? EncryptionUtils.Decrypt(password) : password;
+            // The password is stored encrypted, as the project's own credentials are, because the
+            // engine decrypts it when it builds the request.
+            executionAuthentication.AuthenticationPassword = encrypted ? password : EncryptionUtils.Encrypt(password);
             executionAuthentication.AuthenticationDomain = domain;
             executionAuthentication.CredentialsSpecified = true;
             return executionAuthentication;

@@ -88,7 +88,7 @@ internal class CookieManager
             TimeStamp = DateTime.Now
         };
         string[] parts = setCookieHeader.Split([';'],
-            StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
+            StringSplitOptions.RemoveEmptyEntries).Select(x => x.Trim()).Where(x => x.Length > 0).ToArray();
 
         if (parts.Length == 0)
         {
@@ -215,7 +215,7 @@ internal class CookieManager
 
             // Splitting at the first '=' only keeps values that contain '=', as in "t=a=b" giving
             // value "a=b".
-            var splitData = item.Split('=', 2);
+            var splitData = item.Split(['='], 2);
             string cookieName = (splitData[0] ?? string.Empty).Trim();
             string cookieValue = (splitData.Length == 2 ? splitData[1] : string.Empty ?? string.Empty).Trim();
 

@@ -461,7 +461,7 @@ public class CurlManager : BaseExecutionManager
 
     private string PrepareFilename(string filename)
     {
-        return filename.StartsWith('@') ? filename : "@" + filename;
+        return filename.StartsWith("@", StringComparison.Ordinal) ? filename : "@" + filename;
     }
 
     /// <summary>

@@ -127,7 +127,7 @@ namespace HttpMaster.Engine
 
                 stream.Position = 0;
                 BodyArray = new byte[stream.Length];
-                stream.ReadExactly(BodyArray);
+                stream.Read(BodyArray, 0, BodyArray.Length);
             }
         }
         

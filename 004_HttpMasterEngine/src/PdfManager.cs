@@ -40,13 +40,16 @@ namespace HttpMaster.Engine
 
             InstalledFont regularFont = installedFonts.FirstOrDefault(x => selectedRegularFontName.Equals(x.DisplayName, StringComparison.OrdinalIgnoreCase));
             if (regularFont is null) regularFont = installedFonts.FirstOrDefault(x => "Segoe UI".Equals(x.DisplayName, StringComparison.OrdinalIgnoreCase));
+            // Without both, as on a machine that lacks Segoe UI, the first installed TrueType font is used.
+            if (regularFont is null) regularFont = installedFonts.First(x => ".ttf".Equals(Path.GetExtension(x.FileName), StringComparison.OrdinalIgnoreCase));
             
             using (Stream regularFontStream = OtherUtils.GetFontStream(regularFont.FullPath))
             {
-                _regularFont = new PDFFont(regularFont.DisplayName, regularFontStream, FontStyle.Normal, EmbedFont, false, Encoding.Unicode, regularFont.IsTtc);
+                _regularFont = new PDFFont(regularFont.DisplayName, regularFontStream, FontStyle.Regular, EmbedFont, false, Encoding.Unicode, regularFont.IsTtc);
 
                 InstalledFont boldFont = installedFonts.FirstOrDefault(x => selectedBoldFontName.Equals(x.DisplayName, StringComparison.OrdinalIgnoreCase));
                 if (boldFont is null) boldFont = installedFonts.FirstOrDefault(x => "Segoe UI Bold".Equals(x.DisplayName, StringComparison.OrdinalIgnoreCase));
+                if (boldFont is null) boldFont = installedFonts.FirstOrDefault(x => (regularFont.DisplayName + " Bold").Equals(x.DisplayName, StringComparison.OrdinalIgnoreCase)) ?? regularFont;
 
                 using (Stream boldFontStream = OtherUtils.GetFontStream(boldFont.FullPath))
                 {

@@ -41,14 +41,14 @@ namespace HttpMaster.Engine
 
                 try
                 {
-                    await process.WaitForExitAsync(token);
+                    await Task.Run(() => { while (!process.WaitForExit(100)) token.ThrowIfCancellationRequested(); });
                     return true;
                 }
                 catch (OperationCanceledException)
                 {
                     if (!process.HasExited)
                     {
-                        process.Kill(true);
+                        process.Kill();
                     }
 
                     return false;

@@ -142,7 +142,7 @@ namespace HttpMaster.Engine
         /// <param name="selectedGlobalUrl">Holds the selected global url value to base all requests on</param>
         /// <param name="ignoreManualParameters">Flag that indicates if manual parameters should be ignored</param>
         /// <returns>Flag that indicates if the execution should continue</returns>
-        public bool AddItemData(bool monitorExecutionBehavior, string selectedGlobalUrl, bool ignoreManualParameters)
+        public bool AddItemData(bool monitorExecutionBehavior, string selectedGlobalUrl = null, bool ignoreManualParameters = false)
         {
             // add the item values
             ExecutionData.RequestData.Method = CurrentProjectItem.Method;
@@ -206,7 +206,7 @@ namespace HttpMaster.Engine
             {
                 // Lines are split on the first character of the platform newline only.
                 _headersToInclude.AddRange(DataProcedures.CreateCustomHeaderList(CurrentProjectItem.AdditionalHeaders.Split(
-                    Environment.NewLine[0],
+                    new[] { Environment.NewLine[0] },
                     StringSplitOptions.None)));
             }
 

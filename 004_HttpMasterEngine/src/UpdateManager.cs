@@ -36,7 +36,7 @@ namespace HttpMaster.Engine
 
                 caller.CallUrl();
 
-                _availableVersion = caller.Content;
+                _availableVersion = caller.ResponseContent;
 
                 return _availableVersion;
             }

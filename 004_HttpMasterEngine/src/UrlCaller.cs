@@ -49,7 +49,7 @@ public class UrlCaller
         // callers must pass a positive value.
         httpClient.Timeout = TimeSpan.FromSeconds(Timeout ?? 30);
 
-        using var httpRequestMessage = new HttpRequestMessage(new HttpMethod(Method), InternetAddress);
+        using var httpRequestMessage = new HttpRequestMessage(new System.Net.Http.HttpMethod(Method), InternetAddress);
 
         // Copy headers
         if (RequestHeaders is not null)
