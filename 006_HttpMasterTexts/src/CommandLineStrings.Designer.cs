@@ -51,7 +51,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Localiza uma cadeia de caracteres localizada de copyright.
+        ///   Localiza uma cadeia de caracteres localizada semelhante a Copyright.
         /// </summary>
         public static string copyright {
             get {
@@ -60,7 +60,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Localiza uma cadeia de caracteres localizada semelhante a Error: .
+        ///   Localiza uma cadeia de caracteres localizada semelhante a Error: {0}.
         /// </summary>
         public static string error {
             get {
@@ -70,8 +70,7 @@ namespace HttpMaster.Texts {
         
         /// <summary>
         ///   Localiza uma cadeia de caracteres localizada semelhante a
-        ///
-        ///Execution completed..
+        ///Execution completed: {0} passed, {1} failed..
         /// </summary>
         public static string executionCompleted {
             get {
@@ -80,7 +79,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Localiza uma cadeia de caracteres localizada semelhante a HTTP Master file: .
+        ///   Localiza uma cadeia de caracteres localizada semelhante a HTTP Master execution file.
         /// </summary>
         public static string executionFile {
             get {
@@ -89,7 +88,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Localiza uma cadeia de caracteres localizada semelhante a Environment folder could not be created: {0}.
+        ///   Localiza uma cadeia de caracteres localizada semelhante a Environment folder could not be created..
         /// </summary>
         public static string executionFolderCreateFailedError {
             get {
@@ -98,11 +97,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Localiza uma cadeia de caracteres localizada semelhante a
-        ///
-        ///SSL Certificate Verify - Errors: {0} Chain Errors: {1} {2}
-        ///
-        ///SSL Certificate  HTTP Master {3} #{4}, Request #{5}, Virtual User #{6}, Iteration #{7}, Total Execution Time: {8}.
+        ///   Localiza uma cadeia de caracteres localizada semelhante a Executed {0} times: {1} passed, {2} failed..
         /// </summary>
         public static string executionProgress {
             get {
@@ -111,7 +106,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Localiza uma cadeia de caracteres localizada semelhante a Executing {0}.
+        ///   Localiza uma cadeia de caracteres localizada semelhante a Executing {0} ({1} times)..
         /// </summary>
         public static string executionStart {
             get {
@@ -122,12 +117,36 @@ namespace HttpMaster.Texts {
         /// <summary>
         ///   Localiza uma cadeia de caracteres localizada semelhante a Usage:
         ///
-        ///	HttpMaster.exe [[/exc | /execute] &lt;HTTP Master file&gt;] | [[/data &lt;Project&apos;s HTTP Master file&gt;] [[/exc | /execute] &lt;Executions File&gt;] | /h | /help | /sub | /subscribe]
+        ///HttpMaster.Command.exe execute:&lt;project file (.hmpr)&gt; [parameter:value ...]
         ///
-        ///Examples:
+        ///Parameters:
+        ///  execute:&lt;file&gt;                 HTTP Master project file to run (required)
+        ///  group:&lt;name&gt;                   execution group to run instead of all command line items
+        ///  output:&lt;file&gt;                  execution file (.hmex) that keeps the execution data
+        ///  plain:true|false               do not keep the execution data
+        ///  overwrite_output:true|false    replace an existing execution file
+        ///  username:&lt;name&gt; password:&lt;password&gt; domain:&lt;domain&gt;
+        ///                                 credentials sent with the requests
+        ///  proxy:&lt;address&gt; proxy_username:&lt;name&gt; proxy_password:&lt;password&gt; proxy_domain:&lt;domain&gt;
+        ///                                 proxy and its credentials
+        ///  encrypted_passwords:true|false the passwords are given encrypted
+        ///  logging:true|false             write a log file of the execution
+        ///  result_file:&lt;file&gt;             result file of the execution
+        ///  result_format:json|xml         format of the result file (json when not given)
+        ///  overwrite_result:true|false    replace an existing result file
+        ///  report_file:&lt;file&gt;             PDF report of the execution
+        ///  report_form:basic|complete     form of the report (complete when not given)
+        ///  report_title:&lt;text&gt;            title of the report
+        ///  overwrite_report:true|false    replace an existing report file
+        ///  add_page_footer:true|false     page numbers in the report (true when not given)
+        ///  add_item_bookmarks:true|false  bookmarks for the items (true when not given)
+        ///  add_execution_bookmarks:true|false
+        ///                                 bookmarks for the executions (true when not given)
+        ///  help                           show this text
         ///
-        ///	HttpMaster.exe /exc Executions\Test.httpm
-        ///	HttpMaster.exe /data Projects\MyProject.httpd /exc Executions.httpe.
+        ///Example:
+        ///
+        ///HttpMaster.Command.exe execute:Projects/MyProject.hmpr output:Executions/MyProject.hmex.
         /// </summary>
         public static string help {
             get {
@@ -136,7 +155,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Localiza uma cadeia de caracteres localizada semelhante a Invalid HTTP Master project item/value name combination..
+        ///   Localiza uma cadeia de caracteres localizada semelhante a Invalid {1} for the parameter &apos;{0}&apos;..
         /// </summary>
         public static string invalidValueError {
             get {
@@ -145,7 +164,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Localiza uma cadeia de caracteres localizada semelhante a Missing HTTP Master project parameter name..
+        ///   Localiza uma cadeia de caracteres localizada semelhante a Missing HTTP Master project parameter &apos;{0}&apos;..
         /// </summary>
         public static string missingParameterError {
             get {
@@ -154,7 +173,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Localiza uma cadeia de caracteres localizada semelhante a Missing HTTP Master project value name..
+        ///   Localiza uma cadeia de caracteres localizada semelhante a Missing value for the HTTP Master project parameter &apos;{0}&apos;..
         /// </summary>
         public static string missingParameterValueError {
             get {
@@ -181,7 +200,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Localiza uma cadeia de caracteres localizada semelhante a HTTP Master project file: .
+        ///   Localiza uma cadeia de caracteres localizada semelhante a HTTP Master project file.
         /// </summary>
         public static string projectFile {
             get {
@@ -190,7 +209,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Localiza uma cadeia de caracteres localizada de direitos.
+        ///   Localiza uma cadeia de caracteres localizada semelhante a All rights reserved..
         /// </summary>
         public static string rights {
             get {
@@ -199,7 +218,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Localiza uma cadeia de caracteres localizada semelhante a Unexpected error..
+        ///   Localiza uma cadeia de caracteres localizada semelhante a Unexpected error: {0}.
         /// </summary>
         public static string unexpectedError {
             get {
@@ -208,7 +227,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Localiza uma cadeia de caracteres localizada semelhante a Value: .
+        ///   Localiza uma cadeia de caracteres localizada semelhante a value.
         /// </summary>
         public static string value {
             get {
@@ -217,9 +236,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Localiza uma cadeia de caracteres localizada semelhante a HTTP Master {0} for .NET Version {1}
-        ///
-        ///Fork Version 7.1.0 Build {2}.
+        ///   Localiza uma cadeia de caracteres localizada semelhante a Version.
         /// </summary>
         public static string version {
             get {

@@ -51,7 +51,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Localiza uma cadeia de caracteres localizada semelhante a {APP_VERSION} Fork.
+        ///   Localiza uma cadeia de caracteres localizada semelhante a About HTTP Master.
         /// </summary>
         public static string AboutForm {
             get {

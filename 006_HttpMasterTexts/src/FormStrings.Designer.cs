@@ -65,6 +65,12 @@ namespace HttpMaster.Texts {
             }
         }
         
+        public static string actionsButton {
+            get {
+                return ResourceManager.GetString("actionsButton", resourceCulture);
+            }
+        }
+        
         public static string actionSupportAll {
             get {
                 return ResourceManager.GetString("actionSupportAll", resourceCulture);
@@ -80,6 +86,12 @@ namespace HttpMaster.Texts {
         public static string actionSupportGui {
             get {
                 return ResourceManager.GetString("actionSupportGui", resourceCulture);
+            }
+        }
+        
+        public static string addDefaultValue {
+            get {
+                return ResourceManager.GetString("addDefaultValue", resourceCulture);
             }
         }
         
@@ -110,6 +122,18 @@ namespace HttpMaster.Texts {
         public static string allRequestItems {
             get {
                 return ResourceManager.GetString("allRequestItems", resourceCulture);
+            }
+        }
+        
+        public static string applyRequestItemChanges {
+            get {
+                return ResourceManager.GetString("applyRequestItemChanges", resourceCulture);
+            }
+        }
+        
+        public static string applyRequestItemChangesShortcut {
+            get {
+                return ResourceManager.GetString("applyRequestItemChangesShortcut", resourceCulture);
             }
         }
         
@@ -200,6 +224,12 @@ namespace HttpMaster.Texts {
         public static string browse {
             get {
                 return ResourceManager.GetString("browse", resourceCulture);
+            }
+        }
+        
+        public static string browseFiles {
+            get {
+                return ResourceManager.GetString("browseFiles", resourceCulture);
             }
         }
         
@@ -623,6 +653,12 @@ namespace HttpMaster.Texts {
             }
         }
         
+        public static string createRequestBody {
+            get {
+                return ResourceManager.GetString("createRequestBody", resourceCulture);
+            }
+        }
+        
         public static string css {
             get {
                 return ResourceManager.GetString("css", resourceCulture);
@@ -872,6 +908,18 @@ namespace HttpMaster.Texts {
         public static string dynamicParameters {
             get {
                 return ResourceManager.GetString("dynamicParameters", resourceCulture);
+            }
+        }
+        
+        public static string dynamicParameterToolTipHelp {
+            get {
+                return ResourceManager.GetString("dynamicParameterToolTipHelp", resourceCulture);
+            }
+        }
+        
+        public static string dynamicParameterToolTipTitle {
+            get {
+                return ResourceManager.GetString("dynamicParameterToolTipTitle", resourceCulture);
             }
         }
         
@@ -1139,6 +1187,18 @@ namespace HttpMaster.Texts {
             }
         }
         
+        public static string executeCurrentItem {
+            get {
+                return ResourceManager.GetString("executeCurrentItem", resourceCulture);
+            }
+        }
+        
+        public static string executeCurrentItemShortcut {
+            get {
+                return ResourceManager.GetString("executeCurrentItemShortcut", resourceCulture);
+            }
+        }
+        
         public static string executeItem {
             get {
                 return ResourceManager.GetString("executeItem", resourceCulture);
@@ -1148,6 +1208,12 @@ namespace HttpMaster.Texts {
         public static string executeItemAsBasic {
             get {
                 return ResourceManager.GetString("executeItemAsBasic", resourceCulture);
+            }
+        }
+        
+        public static string executeItemButtonToolTip {
+            get {
+                return ResourceManager.GetString("executeItemButtonToolTip", resourceCulture);
             }
         }
         
@@ -1172,6 +1238,18 @@ namespace HttpMaster.Texts {
         public static string executeItemsPlain {
             get {
                 return ResourceManager.GetString("executeItemsPlain", resourceCulture);
+            }
+        }
+        
+        public static string executePureCurrentItem {
+            get {
+                return ResourceManager.GetString("executePureCurrentItem", resourceCulture);
+            }
+        }
+        
+        public static string executePureCurrentItemShortcut {
+            get {
+                return ResourceManager.GetString("executePureCurrentItemShortcut", resourceCulture);
             }
         }
         
@@ -1496,6 +1574,12 @@ namespace HttpMaster.Texts {
         public static string headersIncludeSelected {
             get {
                 return ResourceManager.GetString("headersIncludeSelected", resourceCulture);
+            }
+        }
+        
+        public static string help {
+            get {
+                return ResourceManager.GetString("help", resourceCulture);
             }
         }
         
@@ -1991,6 +2075,12 @@ namespace HttpMaster.Texts {
             }
         }
         
+        public static string noDynamicDataToolTip {
+            get {
+                return ResourceManager.GetString("noDynamicDataToolTip", resourceCulture);
+            }
+        }
+        
         public static string number {
         get {
                 return ResourceManager.GetString("number", resourceCulture);
@@ -2030,6 +2120,18 @@ namespace HttpMaster.Texts {
         public static string openItemAsBasic {
             get {
                 return ResourceManager.GetString("openItemAsBasic", resourceCulture);
+            }
+        }
+        
+        public static string openItemAsBasicRequest {
+            get {
+                return ResourceManager.GetString("openItemAsBasicRequest", resourceCulture);
+            }
+        }
+        
+        public static string openItemAsBasicRequestShortcut {
+            get {
+                return ResourceManager.GetString("openItemAsBasicRequestShortcut", resourceCulture);
             }
         }
         
@@ -2537,6 +2639,12 @@ namespace HttpMaster.Texts {
             }
         }
         
+        public static string showInfoMenu {
+            get {
+                return ResourceManager.GetString("showInfoMenu", resourceCulture);
+            }
+        }
+        
         public static string showRequestDataPane {
             get {
                 return ResourceManager.GetString("showRequestDataPane", resourceCulture);
@@ -2552,6 +2660,12 @@ namespace HttpMaster.Texts {
         public static string signatureAlgorithm {
             get {
                 return ResourceManager.GetString("signatureAlgorithm", resourceCulture);
+            }
+        }
+        
+        public static string sortAlphabetically {
+            get {
+                return ResourceManager.GetString("sortAlphabetically", resourceCulture);
             }
         }
         
@@ -2630,6 +2744,12 @@ namespace HttpMaster.Texts {
         public static string swaggerSummary {
             get {
                 return ResourceManager.GetString("swaggerSummary", resourceCulture);
+            }
+        }
+        
+        public static string switchWordWrap {
+            get {
+                return ResourceManager.GetString("switchWordWrap", resourceCulture);
             }
         }
         
@@ -2840,6 +2960,12 @@ namespace HttpMaster.Texts {
         public static string validations {
             get {
                 return ResourceManager.GetString("validations", resourceCulture);
+            }
+        }
+        
+        public static string validationsNotApplicable {
+            get {
+                return ResourceManager.GetString("validationsNotApplicable", resourceCulture);
             }
         }
         

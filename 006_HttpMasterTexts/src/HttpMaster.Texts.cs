@@ -264,18 +264,10 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Share response data between request item harmonies. For exaple body value of one requets item can be taken as value in in other request item.
-        ///&apos;&lt;OPERATOR&gt;&apos; is one of the comparison operator such as &apos;&lt;&gt;!=&lt;=&gt;=&apos;.
-        ///Value getter operators are:
-        ///(ReadKeyFromBody.key1) Get body value of the request item including (key1); property=value or (key1); “property”:”value” pairs.
-        ///(GetProp:property) Get property value of the response header Cookie=verification.
-        ///(RequestItem:variableName) Get variable value which was defined as response data variable in request [...]
+        ///   Looks up a localized string similar to Chaining.
         /// </summary>
         public static string chainingTitle {
             get {
-                // The value under this key is not a short title. The property returns whatever the
-                // resx holds for "chainingTitle", so a caller that lays it out as a one-line label
-                // gets the multi-line text.
                 return ResourceManager.GetString("chainingTitle", resourceCulture);
             }
         }
@@ -528,7 +520,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Function must be defined. For SOAP XML response “First Response Line” value should be defined. (Lookup ContentViewer result for First Response Line value). Body data is not sent with GET method..
+        ///   Looks up a localized string similar to Function.
         /// </summary>
         public static string functionTitle {
             get {
@@ -735,20 +727,16 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Request item gets its headers from property &quot;headersText&quot;.
-        ///Headers.HttpRequestHeaders is the HttpMasking object (the object has NewlineSeperatedValue property..
+        ///   Looks up a localized string similar to Client certificates kept in the project under unique names. A request item can send one of them with its requests..
         /// </summary>
         public static string projectCertificatesHelp {
             get {
-                // The key says "Certificates" but the value describes headers, and the title key
-                // reads "Project Headers as TextBox". The key strings are what bind this property
-                // to the resx, whatever the wording.
                 return ResourceManager.GetString("projectCertificatesHelp", resourceCulture);
             }
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Project Headers as TextBox.
+        ///   Looks up a localized string similar to Project Certificates.
         /// </summary>
         public static string projectCertificatesTitle {
             get {
@@ -838,15 +826,18 @@ namespace HttpMaster.Texts {
         
         /// <summary>
         ///   Looks up a localized string similar to key=value sequence URL query string as BodySeperator (+++++BODYSEPERATOR+++++) seperated. Optional input has BOPTIONAL keyword after BodySeperator.
-        ///e.g. &quot;{0}”q”=”hello {XXX} string”,”OPTIONAL”,”q2”=”BODYSEPERATOR”{0}q2”=”hello {XXX2} string”{0}“q”=”hello {XXX3} string”{0}»q”=”hello {XXX4} string”,”OPTIONAL”{0}”q4”=”hello {XXX5} string”“{0}{0}” .
+        ///e.g. &quot;
+        ///”q”=”hello {XXX} string”,”OPTIONAL”,”q2”=”BODYSEPERATOR”
+        ///q2”=”hello {XXX2} string”
+        ///“q”=”hello {XXX3} string”
+        ///»q”=”hello {XXX4} string”,”OPTIONAL”
+        ///”q4”=”hello {XXX5} string”“
+        ///
+        ///” .
         ///For simple XML post action; However this is needed only for WRR and Bearer autentication..
         /// </summary>
         public static string queryStringBuilderHelp {
             get {
-                // The value contains literal "{0}" markers. GetString does not format them, so a
-                // caller that passes the text to string.Format must supply an argument for index
-                // 0. Other unescaped braces in the text would make that call throw
-                // FormatException.
                 return ResourceManager.GetString("queryStringBuilderHelp", resourceCulture);
             }
         }

@@ -96,7 +96,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Authorization data is missing..
+        ///   Looks up a localized string similar to Authorization data is missing. Do you want to obtain it now?.
         /// </summary>
         public static string authorizationDataMissing {
             // A plain sentence with no placeholders, so it can be shown as is.
@@ -117,7 +117,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The tab with results of an executing item cannot be closed..
+        ///   Looks up a localized string similar to The tab with results of the executing item {0} cannot be closed..
         /// </summary>
         public static string cannotCloseExecutingTab {
             // The text states that a tab cannot be closed while its item executes. The close
@@ -135,6 +135,15 @@ namespace HttpMaster.Texts {
             // the window stays open.
             get {
                 return ResourceManager.GetString("cannotCloseWindowUnderAction", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The project cannot be created: every item must have a name, and the names must be unique..
+        /// </summary>
+        public static string cannotCreateProjectFromBasic {
+            get {
+                return ResourceManager.GetString("cannotCreateProjectFromBasic", resourceCulture);
             }
         }
         
@@ -191,7 +200,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The certificate does not exist..
+        ///   Looks up a localized string similar to The certificate {0} does not exist..
         /// </summary>
         public static string certificateDoesNotExist {
             get {
@@ -211,7 +220,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to A parameter with invalid data will skip value assignment..
+        ///   Looks up a localized string similar to The chaining {0} has invalid data and will skip value assignment..
         /// </summary>
         public static string chainingInvalidData {
             get {
@@ -220,12 +229,10 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Clear now the search text:
-        ///{0}.
+        ///   Looks up a localized string similar to Clear the search text now?.
         /// </summary>
         public static string clearSearchConfirmation {
-            // One {0} placeholder for the current search text. The text is a question, so it
-            // belongs in a yes/no prompt.
+            // The text is a question, so it belongs in a yes/no prompt.
             get {
                 return ResourceManager.GetString("clearSearchConfirmation", resourceCulture);
             }
@@ -243,11 +250,9 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Connect with existing parameters?
-        ///The previous server is: {0}.
+        ///   Looks up a localized string similar to Connect with existing parameters?.
         /// </summary>
         public static string connectWithExistingParameters {
-            // The text holds a line break and one {0} placeholder for the previous server name.
             get {
                 return ResourceManager.GetString("connectWithExistingParameters", resourceCulture);
             }
@@ -283,7 +288,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Some fields have missing data. The data will be saved in the current state..
+        ///   Looks up a localized string similar to Some fields have missing data: {0}..
         /// </summary>
         public static string dataMissing {
             get {
@@ -333,7 +338,8 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The executed item can use the Web Browser only with All Results format type..
+        ///   Looks up a localized string similar to The web browser could not be started.
+        ///{0}.
         /// </summary>
         public static string executeBrowserError {
             get {
@@ -392,7 +398,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The request items execution order is aligned..
+        ///   Looks up a localized string similar to Align the execution order of the request items?.
         /// </summary>
         public static string executionOrderAlign {
             get {
@@ -401,7 +407,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The request items execution order was compacted..
+        ///   Looks up a localized string similar to Compact the execution order of the request items?.
         /// </summary>
         public static string executionOrderCompact {
             get {
@@ -419,11 +425,10 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Please check out the SaveExecuted folder from the Configuration folder..
+        ///   Looks up a localized string similar to The execution data was saved in:
+        ///{0}.
         /// </summary>
         public static string executionSaveSuccessful {
-            // Names the SaveExecuted folder under the Configuration folder. Renaming that folder
-            // needs a matching text edit.
             get {
                 return ResourceManager.GetString("executionSaveSuccessful", resourceCulture);
             }
@@ -470,7 +475,8 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The address could not be loaded. Check if the internet is on, and the format and type of data match..
+        ///   Looks up a localized string similar to The address could not be loaded. Check if the internet is on, and the format and type of data match.
+        ///{0}.
         /// </summary>
         public static string imageBrowserViewError {
             get {
@@ -512,11 +518,9 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Invalid data..
+        ///   Looks up a localized string similar to Invalid data: {0}..
         /// </summary>
         public static string invalidData {
-            // Same wording as validationInvalidData, but under a separate key, so the two can be
-            // translated or changed independently.
             get {
                 return ResourceManager.GetString("invalidData", resourceCulture);
             }
@@ -541,7 +545,8 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The data is not in the expected format and cannot be parsed..
+        ///   Looks up a localized string similar to The data is not in the expected {0} format and cannot be parsed.
+        ///{1}.
         /// </summary>
         public static string invalidDataToParse {
             get {
@@ -568,7 +573,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The specified name is not valid..
+        ///   Looks up a localized string similar to The specified name is not valid: {0}.
         /// </summary>
         public static string invalidName {
             get {
@@ -577,7 +582,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The name must have the first character an alphabetic character, or the underline character, and for the rest must contain only alphanumeric characters, points or underline. Cross swashes are not allowed..
+        ///   Looks up a localized string similar to The {0} name &apos;{1}&apos; is not valid. The name must have the first character an alphabetic character, or the underline character, and for the rest must contain only alphanumeric characters, points or underline. Cross swashes are not allowed..
         /// </summary>
         public static string invalidNameCharacters {
             // Describes the name rules: the first character is a letter or underscore, the rest
@@ -589,7 +594,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Some of the Dynamic Parameters are invalid. Verify that the Item or Items used for Chaining are putting data in the selected field..
+        ///   Looks up a localized string similar to The Dynamic Parameter of the element {0} is invalid. Verify that the Item or Items used for Chaining are putting data in the selected field..
         /// </summary>
         public static string invalidParsedDynamicParameter {
             get {
@@ -607,7 +612,8 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The Query Expression cannot be evaluated..
+        ///   Looks up a localized string similar to The {0} expression cannot be evaluated.
+        ///{1}.
         /// </summary>
         public static string invalidQueryExpression {
             get {
@@ -616,7 +622,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The Query String Parameters has some invalid elements. Every nonempty row must contain a valid element..
+        ///   Looks up a localized string similar to The Query String Parameters has some invalid elements: {0}. Every nonempty row must contain a valid element..
         /// </summary>
         public static string invalidQueryString {
             get {
@@ -648,7 +654,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The Dynamic Parameters already contains a parameter with the same parsing information..
+        ///   Looks up a localized string similar to A {0} with the same {1} already exists..
         /// </summary>
         public static string itemAlreadyExists {
             get {
@@ -707,7 +713,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The file signature is more recent than the program version. Some data might not be processed correctly..
+        ///   Looks up a localized string similar to The file signature of {0} is more recent than the program version. Some data might not be processed correctly..
         /// </summary>
         public static string newFileOldApplication {
             get {
@@ -716,11 +722,9 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Cannot run an empty executor..
+        ///   Looks up a localized string similar to The project has no display groups. Do you want to manage the display groups now?.
         /// </summary>
         public static string noDisplayGroups {
-            // The key mentions display groups but the text speaks of an empty executor. Use the
-            // key as it stands when looking it up.
             get {
                 return ResourceManager.GetString("noDisplayGroups", resourceCulture);
             }
@@ -756,7 +760,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The names must be unique..
+        ///   Looks up a localized string similar to The names of the {0} must be unique: {1}.
         /// </summary>
         public static string nonUniqueNames {
             get {
@@ -783,7 +787,8 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The associated application could not be started..
+        ///   Looks up a localized string similar to The associated application could not be started.
+        ///{0}.
         /// </summary>
         public static string openAssociatedError {
             get {
@@ -792,7 +797,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The Chaining cannot take place because source item and the target item have the same name..
+        ///   Looks up a localized string similar to The Chaining cannot take place because the source item and the target item have the same name: {0}, {1}..
         /// </summary>
         public static string parameterChainingNameIntersect {
             get {
@@ -801,7 +806,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The Count Limit is larger than the request item count..
+        ///   Looks up a localized string similar to The Count Limit of the Dynamic Parameter {0} is larger than the request item count..
         /// </summary>
         public static string parameterExceedsItemExecutionCount {
             get {
@@ -810,7 +815,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The Increment Step must be at least one..
+        ///   Looks up a localized string similar to The Increment Step of the Dynamic Parameter {0} must be at least one..
         /// </summary>
         public static string parameterIncrementLessThanOne {
             get {
@@ -828,6 +833,15 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to The Dynamic Parameter {0} has an invalid {1} value..
+        /// </summary>
+        public static string parameterInvalidIncreasingValue {
+            get {
+                return ResourceManager.GetString("parameterInvalidIncreasingValue", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to The Static Parameter has invalid value..
         /// </summary>
         public static string parameterInvalidValue {
@@ -837,7 +851,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The Minimum Value is greater than the Maximum Value..
+        ///   Looks up a localized string similar to The Minimum Value of the Dynamic Parameter {0} is greater than the Maximum Value..
         /// </summary>
         public static string parameterMinimumGreaterThanMaximum {
             get {
@@ -846,7 +860,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The Decimal Symbols are not valid..
+        ///   Looks up a localized string similar to The Decimal Symbols of the Dynamic Parameter {0} are not valid..
         /// </summary>
         public static string parameterWithInvalidDecimalSymbols {
             get {
@@ -855,7 +869,16 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The Dynamic Parameter has no list values..
+        ///   Looks up a localized string similar to The list of values of the Dynamic Parameter {0} has an invalid value: {1}..
+        /// </summary>
+        public static string parameterWithInvalidListValue {
+            get {
+                return ResourceManager.GetString("parameterWithInvalidListValue", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The Dynamic Parameter {0} has no list values..
         /// </summary>
         public static string parameterWithoutListValues {
             get {
@@ -864,7 +887,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Parameter Registration with List Of Values type cannot contain more than 100 values..
+        ///   Looks up a localized string similar to Parameter Registration {0} with List Of Values type cannot contain more than 100 values..
         /// </summary>
         public static string parameterWithTooManyListValues {
             // The limit of 100 values is fixed in the text. Changing the enforced list size limit
@@ -884,7 +907,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The parameter which contains the value to be parsed already exists in the Dynamic Parameters collection..
+        ///   Looks up a localized string similar to The parameter {0} for the element {1} already exists in the Dynamic Parameters collection..
         /// </summary>
         public static string parsedParameterAlreadyExists {
             get {
@@ -929,11 +952,9 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to A project file with errors has been loaded:
-        ///{0}.
+        ///   Looks up a localized string similar to The project file has errors and cannot be loaded..
         /// </summary>
         public static string projectFileErrors {
-            // One {0} placeholder, typically the error details, shown after a line break.
             get {
                 return ResourceManager.GetString("projectFileErrors", resourceCulture);
             }
@@ -958,11 +979,9 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The selected project files have unsaved data:
-        ///{0}.
+        ///   Looks up a localized string similar to The selected project items have unsaved data, click Yes to save..
         /// </summary>
         public static string projectItemsDirtyConfirm {
-            // One {0} placeholder for the list of unsaved project files, shown after a line break.
             get {
                 return ResourceManager.GetString("projectItemsDirtyConfirm", resourceCulture);
             }
@@ -978,19 +997,21 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The project file was not saved entirely because a previous save was unsuccessful. The old file could not be renamed. Data may be lost..
+        ///   Looks up a localized string similar to The project file was not saved entirely. The old file was renamed to {0} and the new file was saved as {1}. Data may be lost.
+        ///{2}.
         /// </summary>
         public static string projectSaveErrorOldFileMoved {
-            // One of three save-failure texts. This one applies when the old file could not be
-            // renamed, while projectSaveErrorSavedToNewFile applies when the new data went to
-            // another name.
+            // One of three save-failure texts. This one applies when the old file was already
+            // renamed, while projectSaveErrorSavedToNewFile applies when only the new data went
+            // to another name.
             get {
                 return ResourceManager.GetString("projectSaveErrorOldFileMoved", resourceCulture);
             }
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The project file was not saved entirely because a previous save was unsuccessful. The new file was saved with another name. Data may be lost..
+        ///   Looks up a localized string similar to The project file was not saved entirely. The new file was saved with another name: {0}. Data may be lost.
+        ///{1}.
         /// </summary>
         public static string projectSaveErrorSavedToNewFile {
             get {
@@ -999,7 +1020,8 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The project file could not be saved. Data may be lost..
+        ///   Looks up a localized string similar to The project file could not be saved. Data may be lost.
+        ///{0}.
         /// </summary>
         public static string projectSaveErrorStart {
             // The general save-failure text, for failures that neither of the two more specific
@@ -1032,10 +1054,10 @@ namespace HttpMaster.Texts {
         
         /// <summary>
         ///   Looks up a localized string similar to The file could not be read for the parameter:
-        ///{0}..
+        ///{0}
+        ///{1}.
         /// </summary>
         public static string readFileParameterError {
-            // One {0} placeholder for the parameter name, followed by a period in the text.
             get {
                 return ResourceManager.GetString("readFileParameterError", resourceCulture);
             }
@@ -1129,7 +1151,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Please check out the Configuration folder..
+        ///   Looks up a localized string similar to Reset the size and position of all windows?.
         /// </summary>
         public static string resetAllWindows {
             get {
@@ -1138,7 +1160,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The displayed grids were reset..
+        ///   Looks up a localized string similar to Reset the columns of the displayed grids?.
         /// </summary>
         public static string resetColumns {
             get {
@@ -1147,7 +1169,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The Basic Form data was saved successfully..
+        ///   Looks up a localized string similar to The Basic Form data was saved successfully. Do you want to open the new project?.
         /// </summary>
         public static string saveBasicAsProjectSuccessful {
             get {
@@ -1174,7 +1196,8 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to The data could not be saved..
+        ///   Looks up a localized string similar to The data could not be saved.
+        ///{0}.
         /// </summary>
         public static string storeError {
             get {
@@ -1239,7 +1262,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to One or more dynamic parameters do not have the corresponding monitored item validation..
+        ///   Looks up a localized string similar to The dynamic parameter {0} does not have the corresponding monitored item validation..
         /// </summary>
         public static string validationForItemMissing {
             get {
@@ -1248,7 +1271,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Invalid data..
+        ///   Looks up a localized string similar to Invalid data in the validation {0}..
         /// </summary>
         public static string validationInvalidData {
             get {
@@ -1257,7 +1280,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Found invalid operator..
+        ///   Looks up a localized string similar to Found invalid operator: {0}..
         /// </summary>
         public static string validationOperatorInvalid {
             get {
@@ -1266,7 +1289,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Rule missing..
+        ///   Looks up a localized string similar to Rule missing: {0}..
         /// </summary>
         public static string validationRuleMissing {
             get {
@@ -1275,11 +1298,9 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Validations failed.
-        ///Please see the list of errors using SHOW button..
+        ///   Looks up a localized string similar to Validations failed in execution {0}. {1}.
         /// </summary>
         public static string validationsFailed {
-            // Refers to a SHOW button by name. Renaming that button needs a matching text edit.
             get {
                 return ResourceManager.GetString("validationsFailed", resourceCulture);
             }
@@ -1297,7 +1318,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Elements from one or more lists of values contain spaces..
+        ///   Looks up a localized string similar to The list of values of the validation {0} contains spaces: {1}..
         /// </summary>
         public static string validationWithInvalidListValue {
             get {
@@ -1306,7 +1327,7 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to One or more dynamic parameters have invalid array size. The size must be the same, except for arrays with size 1..
+        ///   Looks up a localized string similar to One or more dynamic parameters have invalid array size: {0}. The size must be the same, except for arrays with size 1..
         /// </summary>
         public static string validationWithInvalidSize {
             // States the array-size rule: all sizes must match, except arrays of size 1.
