@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Engine = HttpMaster.Engine;
 using HttpMaster.Global;
 using HttpMaster.Texts;
-using HttpMaster.Windows.Other.AppData;
+using static HttpMaster.Windows.Other.AppData;
 
 namespace HttpMaster.Windows
 {

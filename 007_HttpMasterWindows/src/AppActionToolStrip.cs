@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
+using HttpMaster.Windows.Components;
 
 namespace HttpMaster.Windows
 {

@@ -6,7 +6,7 @@ namespace HttpMaster.Windows
     /// <summary>
     /// This is base form, which could be used by default
     /// </summary>
-    public class BaseActiveModalForm : BaseForm
+    public class BaseActiveModalForm : BaseModalForm
     {
         /// <summary>
         /// Base form

@@ -2,7 +2,7 @@ using HttpMaster.Data;
 using HttpMaster.Global;
 using HttpMaster.Texts;
 using HttpMaster.Windows.Components;
-using HttpMaster.Windows.Other.AppData;
+using static HttpMaster.Windows.Other.AppData;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -20,11 +20,11 @@ namespace HttpMaster.Windows
 			this.basicRequestSplitContainer = new System.Windows.Forms.SplitContainer();
 			this.requestDataGroupBox = new System.Windows.Forms.GroupBox();
 			this.urlTextBox = new System.Windows.Forms.TextBox();
-			this.requestEncodingComboBox = new HttpMaster.Windows.AppEncodingComboBox();
+			this.requestEncodingComboBox = new HttpMaster.Windows.Components.AppEncodingComboBox();
 			this.httpProtocolComboBox = new System.Windows.Forms.ComboBox();
 			this.label6 = new System.Windows.Forms.Label();
 			this.label7 = new System.Windows.Forms.Label();
-			this.headersControl = new HttpMaster.Windows.HeadersControl();
+			this.headersControl = new HttpMaster.Windows.Controls.HeadersControl();
 			this.label3 = new System.Windows.Forms.Label();
 			this.urlActionButton = new HttpMaster.Windows.AppActionToolStrip();
 			this.label1 = new System.Windows.Forms.Label();
@@ -271,11 +271,11 @@ namespace HttpMaster.Windows
 		private System.Windows.Forms.GroupBox requestDataGroupBox;
 		private AppActionToolStrip urlActionButton;
 		private System.Windows.Forms.Label label3;
-		private HeadersControl headersControl;
+		private Controls.HeadersControl headersControl;
 		private System.Windows.Forms.Label label6;
 		private System.Windows.Forms.Label label7;
 		private System.Windows.Forms.ComboBox httpProtocolComboBox;
-		private AppEncodingComboBox requestEncodingComboBox;
+		private Components.AppEncodingComboBox requestEncodingComboBox;
 		private UploadDataControl uploadDataControl;
 		private System.Windows.Forms.Panel postPanel;
 	}

@@ -4,6 +4,7 @@ using HttpMaster.Images;
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using HttpMaster.Windows.Other;
 
 namespace HttpMaster.Windows
 {

@@ -2,7 +2,7 @@ using HttpMaster.Engine;
 using HttpMaster.Global;
 using HttpMaster.Texts;
 using HttpMaster.Windows.Components;
-using HttpMaster.Windows.Other.AppData;
+using static HttpMaster.Windows.Other.AppData;
 
 namespace HttpMaster.Windows
 {

@@ -1,5 +1,5 @@
 using HttpMaster.Data;
-using HttpMaster.Windows.Other.AppData;
+using static HttpMaster.Windows.Other.AppData;
 
 using System;
 using System.ComponentModel;

@@ -1,4 +1,4 @@
-using HttpMaster.Windows.Other.AppData;
+using static HttpMaster.Windows.Other.AppData;
 using System;
 using System.Windows.Forms;
 using HttpMaster.Global;
@@ -8,7 +8,7 @@ namespace HttpMaster.Windows
     /// <summary>
     /// Collects location (url or file path)
     /// </summary>
-    public class DataLocationForm : BaseForm
+    public class DataLocationForm : BaseModalForm
     {
         #region -- Properties --
 

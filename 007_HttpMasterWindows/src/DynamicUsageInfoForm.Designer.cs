@@ -17,7 +17,7 @@ namespace HttpMaster.Windows
 
 		private void InitializeComponent()
 		{
-			this.projectItemsListView = new HttpMaster.Windows.AppListView();
+			this.projectItemsListView = new HttpMaster.Windows.Components.AppListView();
 			this.controlGroupBox.SuspendLayout();
 			this.SuspendLayout();
 			// 
@@ -51,6 +51,7 @@ namespace HttpMaster.Windows
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.ClientSize = new System.Drawing.Size(443, 468);
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.Sizable;
 			this.Name = "DynamicUsageInfoForm";
 			this.Text = "Data Usage";
 			this.controlGroupBox.ResumeLayout(false);
@@ -59,6 +60,6 @@ namespace HttpMaster.Windows
 
 		#endregion
 
-		private AppListView projectItemsListView;
+		private Components.AppListView projectItemsListView;
 	}
 }

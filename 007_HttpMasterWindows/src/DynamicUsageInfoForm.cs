@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace HttpMaster.Windows
 {
-	public partial class DynamicUsageInfoForm : BaseInfoSizableForm
+	public partial class DynamicUsageInfoForm : BaseInfoForm
 	{
 		public List<ProjectItem> RequestItems { get; set; }
 

@@ -13,6 +13,7 @@ using HttpMaster.Images;
 using HttpMaster.Global;
 using HttpMaster.Texts;
 using GlobalValues = HttpMaster.Global.GlobalValues;
+using HttpMaster.Windows.Components;
 
 namespace HttpMaster.Windows
 {

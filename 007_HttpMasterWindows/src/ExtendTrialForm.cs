@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace HttpMaster.Windows
 {
-    public class ExtendTrialForm : BaseForm
+    public class ExtendTrialForm : BaseModalForm
     {
         private IContainer components;
 

@@ -11,7 +11,7 @@ namespace HttpMaster.Windows
     /// Dialog for editing a list of values, one per line. Set ListValues and call FillData before
     /// showing it; after OK, ListValues holds the edited list.
     /// </summary>
-    public class ManageListForm : BaseForm
+    public class ManageListForm : BaseModalForm
     {
         private Container components = null;
         private TextBox listValuesTextBox;

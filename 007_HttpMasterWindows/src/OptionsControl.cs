@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using HttpMaster.Windows.Components;
 
 namespace HttpMaster.Windows {
   public class OptionsControl : UserControl {

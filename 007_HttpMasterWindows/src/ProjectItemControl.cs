@@ -11,6 +11,8 @@ using HttpMaster.Engine;
 using HttpMaster.Images;
 using HttpMaster.Texts;
 using HttpMaster.Data;
+using HttpMaster.Windows.Components;
+using HttpMaster.Windows.Other;
 
 #endregion
 

@@ -12,7 +12,7 @@ namespace HttpMaster.Windows
     /// Dialog asking for a URL or a disk file path from which HTML data is loaded. ContentLocation
     /// returns the text untrimmed.
     /// </summary>
-    public class RequestBuildLocationForm : BaseForm
+    public class RequestBuildLocationForm : BaseModalForm
     {
         private Container components = null;
         private TextBox locationTextBox;

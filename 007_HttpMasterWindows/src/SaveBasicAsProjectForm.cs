@@ -1,7 +1,7 @@
 using HttpMaster.Texts;
 using HttpMaster.Windows.Components;
 using HttpMaster.Windows.Other;
-using HttpMaster.Windows.Other.AppData;
+using static HttpMaster.Windows.Other.AppData;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace HttpMaster.Windows
 {
-    public partial class SaveBasicAsProjectForm : BaseForm
+    public partial class SaveBasicAsProjectForm : BaseModalForm
     {
         private const int SelectedIndex = 0;
         private const int TabNameIndex = 1;

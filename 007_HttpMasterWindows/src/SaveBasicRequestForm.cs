@@ -4,10 +4,8 @@ using static HttpMaster.Global.GlobalValues;
 using HttpMaster.Texts;
 using HttpMaster.Windows.Other;
 using System.Linq;
-using HttpMaster.Windows.Helpers;
 using HttpMaster.Windows.Components;
-using HttpMaster.Windows.Forms.Basic;
-using HttpMaster.Windows.Other.AppData;
+using static HttpMaster.Windows.Other.AppData;
 
 namespace HttpMaster.Windows;
 

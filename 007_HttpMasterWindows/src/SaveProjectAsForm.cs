@@ -1,7 +1,4 @@
-using HttpMaster.Windows.Configuration;
-using HttpMaster.Windows.Helpers;
 using HttpMaster.Windows.Components;
-using HttpMaster.Windows.Forms.Basic;
 using System.Text;
 
 namespace HttpMaster.Windows;

@@ -5,6 +5,8 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using HttpMaster.Global;
+using HttpMaster.Windows.Components;
+using HttpMaster.Windows.Other;
 
 namespace HttpMaster.Windows
 {

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using HttpMaster.Global;
+using HttpMaster.Windows.Components;
 #endregion
 
 namespace HttpMaster.Windows {
