@@ -27,12 +27,12 @@ namespace HttpMaster.Windows {
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AuthenticationForm));
-            this.credentialsControl = new HttpMaster.Windows.Controls.CredentialsControl();
+            this.credentialsControl = new HttpMaster.Windows.CredentialsControl();
             this.noRadioButton = new HttpMaster.Windows.Components.ThemedRadioButton();
             this.defaultRadioButton = new HttpMaster.Windows.Components.ThemedRadioButton();
             this.networkRadioButton = new HttpMaster.Windows.Components.ThemedRadioButton();
             this.credentialsPanel = new HttpMaster.Windows.Components.ThemedPanel();
-            this.authorizationHeaderHelp = new HttpMaster.Windows.Components.HelpButton();
+            this.authorizationHeaderHelp = new HttpMaster.Windows.Components.AppHelpButton();
             this.topPanel.SuspendLayout();
             this.bottomPanel2.SuspendLayout();
             this.middlePanel.SuspendLayout();
@@ -210,11 +210,11 @@ namespace HttpMaster.Windows {
 
         #endregion
 
-        private HttpMaster.Windows.Controls.CredentialsControl credentialsControl;
+        private HttpMaster.Windows.CredentialsControl credentialsControl;
         private HttpMaster.Windows.Components.ThemedRadioButton noRadioButton;
         private HttpMaster.Windows.Components.ThemedRadioButton networkRadioButton;
         private HttpMaster.Windows.Components.ThemedRadioButton defaultRadioButton;
         private HttpMaster.Windows.Components.ThemedPanel credentialsPanel;
-        private HttpMaster.Windows.Components.HelpButton authorizationHeaderHelp;
+        private HttpMaster.Windows.Components.AppHelpButton authorizationHeaderHelp;
 	}
 }

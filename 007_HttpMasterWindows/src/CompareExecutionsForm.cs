@@ -116,8 +116,8 @@ namespace HttpMaster.Windows
             ComponentResourceManager resources = new ComponentResourceManager(typeof(CompareExecutionsForm));
 
             this.compareExecutionsSplitContainer = new Components.ThemedSplitContainer();
-            this.firstExecutionDataControl = new Controls.ExecutionDataControl();
-            this.secondExecutionDataControl = new Controls.ExecutionDataControl();
+            this.firstExecutionDataControl = new HttpMaster.Windows.ExecutionDataControl();
+            this.secondExecutionDataControl = new HttpMaster.Windows.ExecutionDataControl();
             this.firstExecutionToolStrip = new Components.ThemedToolStrip();
             this.firstExecutionTitleLabel = new ToolStripLabel();
             this.secondExecutionToolStrip = new Components.ThemedToolStrip();
@@ -316,8 +316,8 @@ namespace HttpMaster.Windows
         }
 
         private Components.ThemedSplitContainer compareExecutionsSplitContainer;
-        private HttpMaster.Windows.Controls.ExecutionDataControl firstExecutionDataControl;
-        private HttpMaster.Windows.Controls.ExecutionDataControl secondExecutionDataControl;
+        private HttpMaster.Windows.ExecutionDataControl firstExecutionDataControl;
+        private HttpMaster.Windows.ExecutionDataControl secondExecutionDataControl;
         private Components.ThemedToolStrip firstExecutionToolStrip;
         private ToolStripLabel firstExecutionTitleLabel;
         private Components.ThemedToolStrip secondExecutionToolStrip;

@@ -80,7 +80,7 @@ namespace HttpMaster.Windows
                 if (form.ProjectManager.ChainingsChanged)
                     renamedChainings = form.ProjectManager.GetRenamedChainings();
 
-                foreach (KeyValuePair<string, Controls.ProjectItemControl> projectItemPair in _projectItemControls)
+                foreach (KeyValuePair<string, ProjectItemControl> projectItemPair in _projectItemControls)
                 {
                     projectItemPair.Value.SetProjectProperties();
 
@@ -387,7 +387,7 @@ namespace HttpMaster.Windows
             if (projectItem == null)
                 Other.AppData.SelectedProjectItemTab = null;
 
-            Controls.ProjectItemControl newProjectItemControl = new()
+            ProjectItemControl newProjectItemControl = new()
             {
                 Dock = DockStyle.Fill,
                 IsExecutionOpen = _isExecutionOpen
@@ -485,7 +485,7 @@ namespace HttpMaster.Windows
         /// </summary>
         private void NewProjectItemControlOnProjectChange(object? sender, EventArgs eventArgs)
         {
-            foreach (KeyValuePair<string, Controls.ProjectItemControl> projectItemPair in _projectItemControls)
+            foreach (KeyValuePair<string, ProjectItemControl> projectItemPair in _projectItemControls)
             {
                 projectItemPair.Value.CreateDynamicDataList(GlobalValues.DynamicDataTypeEnum.Parameters);
                 projectItemPair.Value.CreateDynamicDataList(GlobalValues.DynamicDataTypeEnum.Validations);
@@ -495,7 +495,7 @@ namespace HttpMaster.Windows
 
         private void NewProjectItemControlOnItemChange(object? sender, EventArgs eventArgs)
         {
-            if (sender is not Controls.ProjectItemControl changedControl)
+            if (sender is not ProjectItemControl changedControl)
                 return;
 
             // First throws if the sender is not registered or its tab is gone, so the registration

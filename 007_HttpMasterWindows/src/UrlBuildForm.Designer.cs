@@ -46,7 +46,7 @@ namespace HttpMaster.Windows
             this.label4 = new HttpMaster.Windows.Components.ThemedLabel();
             this.queryStringDivider = new HttpMaster.Windows.Components.ThemedLabel();
             this.label5 = new HttpMaster.Windows.Components.ThemedLabel();
-            this.queryStringBuilderHelpButton = new HttpMaster.Windows.Components.HelpButton();
+            this.queryStringBuilderHelpButton = new HttpMaster.Windows.Components.AppHelpButton();
             this.mainToolStrip = new HttpMaster.Windows.Components.ThemedToolStrip();
             this.executeButton = new HttpMaster.Windows.Components.AppToolStripButton();
             this.reloadDataButton = new HttpMaster.Windows.Components.AppToolStripButton();
@@ -549,7 +549,7 @@ namespace HttpMaster.Windows
         private HttpMaster.Windows.Components.ThemedLabel label5;
         private HttpMaster.Windows.Components.ThemedLabel queryStringDivider;
         private HttpMaster.Windows.Components.AppToolStripButton showInfoButton;
-        private HttpMaster.Windows.Components.HelpButton queryStringBuilderHelpButton;
+        private HttpMaster.Windows.Components.AppHelpButton queryStringBuilderHelpButton;
         private HttpMaster.Windows.Components.AppToolStripButton duplicateButton;
         private HttpMaster.Windows.Components.AppToolStripSplitButton removeAllButton;
         private HttpMaster.Windows.Components.ThemedToolStrip mainToolStrip;

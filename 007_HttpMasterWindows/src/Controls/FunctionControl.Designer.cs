@@ -30,7 +30,7 @@ namespace HttpMaster.Windows.Controls
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FunctionControl));
             functionTextBox = new HttpMaster.Windows.Components.ThemedTextBox();
-            functionHelp = new HttpMaster.Windows.Components.HelpButton();
+            functionHelp = new HttpMaster.Windows.Components.AppHelpButton();
             panel1 = new HttpMaster.Windows.Components.ThemedPanel();
             SuspendLayout();
             // 
@@ -78,7 +78,7 @@ namespace HttpMaster.Windows.Controls
 
         #endregion
 
-        private HttpMaster.Windows.Components.HelpButton functionHelp;
+        private HttpMaster.Windows.Components.AppHelpButton functionHelp;
         private HttpMaster.Windows.Components.ThemedTextBox functionTextBox;
         private HttpMaster.Windows.Components.ThemedPanel panel1;
     }

@@ -36,7 +36,7 @@ namespace HttpMaster.Windows.Controls
             requestBodyIncludeExcludeButton = new IncludeExcludeLinesButton();
             headersActionButton = new ActionButton();
             headersTextBox = new ActionTextBox();
-            freeHeadersHelp = new HelpButton();
+            freeHeadersHelp = new AppHelpButton();
             insertStandardHeaderButton = new HeadersButton();
             containerPanel.SuspendLayout();
             SuspendLayout();
@@ -125,7 +125,7 @@ namespace HttpMaster.Windows.Controls
         #endregion
 
         private ActionTextBox headersTextBox;
-        private HelpButton freeHeadersHelp;
+        private AppHelpButton freeHeadersHelp;
         private ThemedPanel containerPanel;
         private ActionButton headersActionButton;
         private HeadersButton insertStandardHeaderButton;

@@ -19,7 +19,7 @@ public partial class ListValuesControl {
   private void InitializeComponent()
   {
     ComponentResourceManager resources = new ComponentResourceManager(typeof(ListValuesControl));
-    this.helpButton = new HelpButton();
+    this.helpButton = new AppHelpButton();
     this.valuesListView = new AppListView();
     this.columnHeader1 = new ColumnHeader();
     this.itemsToolStrip = new ThemedToolStrip();
@@ -257,7 +257,7 @@ public partial class ListValuesControl {
 
   private AppListView valuesListView;
   private ColumnHeader columnHeader1;
-  private HelpButton helpButton;
+  private AppHelpButton helpButton;
   private ThemedToolStrip itemsToolStrip;
   private AppToolStripButton addButton;
   private AppToolStripButton deleteButton;

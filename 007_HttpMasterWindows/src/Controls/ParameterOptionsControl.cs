@@ -23,7 +23,7 @@ namespace HttpMaster.Windows.Controls
 			set => urlEncodeControl.UrlEncode = value;
 		}
 
-		private void functionControl_OnChange(object sender, EventArgs e)
+		protected void functionControl_OnChange(object sender, EventArgs e)
 		{
 			// Changes from the function and URL encode controls are both passed to the host as a
 			// single OnChange event.
