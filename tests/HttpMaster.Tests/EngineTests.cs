@@ -1,0 +1,221 @@
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using HttpMaster.Data;
+using HttpMaster.Engine;
+using HttpMaster.Global;
+using HttpMaster.Texts;
+using Xunit;
+
+namespace HttpMaster.Tests
+{
+    /// <summary>
+    /// The rules the console jobs rest on: validations, chaining and parameters, the project file
+    /// and the execution files, and the request error paths.
+    /// </summary>
+    public class EngineTests : IDisposable
+    {
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "hmtest_" + Guid.NewGuid().ToString("N"));
+
+        public EngineTests()
+        {
+            Directory.CreateDirectory(_folder);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_folder, true);
+        }
+
+        private static Validation NewValidation(string type, string text = null, string item = null) =>
+            new Validation { Id = Guid.NewGuid().ToString(), Name = type, Type = type, TextValue = text, ListItemName = item, HttpErrorCodes = { 200 } };
+
+        [Fact]
+        public void ValidationRulesCombineTheirResults()
+        {
+            var status = NewValidation("statuscode");
+            var token = NewValidation("bodyjsonpath", "abc123", "$.token");
+            var missing = NewValidation("bodycontains", "missing");
+            var data = new ExecutionData { StatusCode = 200 };
+            data.ResponseData.Body = Encoding.UTF8.GetBytes("{\"token\":\"abc123\"}");
+            data.ResponseData.CharacterSet = "utf-8";
+            bool Validate(string rule, byte type = 2)
+            {
+                var evaluator = new ValidationEvaluator { DefaultSuccessStatusCodes = new List<int> { 200 }, ProjectValidations = new List<Validation> { status, token, missing }, ExecutionData = data, ValidationType = type, ValidationRule = rule };
+                evaluator.ParseValidationRule();
+                return evaluator.Validate(0);
+            }
+
+            Assert.True(Validate(status.Id + "&" + token.Id));
+            Assert.False(Validate(status.Id + "&" + missing.Id));
+            Assert.Equal(new[] { true, false }, data.ValidationResults.Select(x => x.Successful));
+            Assert.True(Validate(missing.Id + "|" + token.Id));
+            Assert.True(Validate(status.Id + "$" + missing.Id));
+            Assert.False(Validate("!" + status.Id));
+            // Without a rule the status code decides, and type 1 inverts it.
+            data.StatusCode = 404;
+            Assert.False(Validate(string.Empty, 0));
+            Assert.True(Validate(string.Empty, 1));
+            // A request with no response fails whatever the rule.
+            data.StatusCode = null;
+            data.ErrorMessage = "refused";
+            Assert.False(Validate(string.Empty, 1));
+        }
+
+        private static (Project Project, ProjectItemManager Items) NewProject()
+        {
+            var manager = new ProjectManager { DefaultEncoding = "utf-8", DefaultTimeout = 30 };
+            manager.CreateNewProject();
+            return (manager.CurrentProject, new ProjectItemManager { CurrentProject = manager.CurrentProject });
+        }
+
+        private static ProjectItem NewItem(ProjectItemManager items, string url)
+        {
+            items.CreateNewProjectItem();
+            items.ProjectItem.Url = url;
+            return items.ProjectItem;
+        }
+
+        [Fact]
+        public void ChainingTakesValuesFromThePreviousResponse()
+        {
+            var (project, items) = NewProject();
+            project.Chainings.Add(new Chaining { Id = "c1", Name = "token", Type = "responsebodyjsonpath", ItemName = "$.token" });
+            project.Chainings.Add(new Chaining { Id = "c2", Name = "id", Type = "responseheader", ItemName = "X-Id", Regex = "id-(\\d+)" });
+            project.Chainings.Add(new Chaining { Id = "c3", Name = "gone", Type = "responsebodyjsonpath", ItemName = "$.none", ExecutionBehavior = (int)GlobalValues.ChainingBehavior.StopOnEmpty });
+            var previous = new ChainingData
+            {
+                ResponseBody = Encoding.UTF8.GetBytes("{\"token\":\"abc123\"}"),
+                ResponseEncoding = "utf-8",
+                ResponseHeaders = new List<ExecutionHeader> { new ExecutionHeader { Name = "x-id", Value = "id-7" } }
+            };
+            var manager = new RequestDataManager { CurrentProject = project };
+            manager.AddProjectData();
+            manager.PreviousExecutionData = previous;
+            manager.CurrentProjectItem = NewItem(items, "http://host/{c1}/{c2}");
+
+            Assert.True(manager.AddItemData(true));
+            manager.GetNextRequestData(0);
+            Assert.Equal("http://host/abc123/7", manager.ExecutionData.RequestData.Url);
+
+            // An empty value stops a later execution, but not the first one.
+            manager.CurrentProjectItem = NewItem(items, "http://host/{c3}");
+            Assert.False(manager.AddItemData(true));
+            Assert.True(manager.AddItemData(false));
+        }
+
+        [Fact]
+        public void ParametersMultiplyTheExecutions()
+        {
+            var (project, items) = NewProject();
+            project.DynamicParameters.Add(new DynamicParameter { Id = "p1", Name = "letter", DataType = "text", GenerationType = "list", ListValues = { "a", "b", "c" } });
+            project.DynamicParameters.Add(new DynamicParameter { Id = "p2", Name = "sign", DataType = "text", GenerationType = "list", ListValues = { "x", "y" } });
+            NewItem(items, "http://host/{p1}/{p2}");
+
+            Assert.Equal(6, items.CalculateExecutionCount());
+            var manager = new RequestDataManager { CurrentProject = project };
+            manager.AddProjectData();
+            manager.PreviousExecutionData = new ChainingData();
+            manager.CurrentProjectItem = items.ProjectItem;
+            manager.AddItemData(false);
+            manager.GetNextRequestData(4);
+            Assert.Equal("http://host/c/x", manager.ExecutionData.RequestData.Url);
+        }
+
+        [Fact]
+        public void ProjectFileKeepsIdsAndShowsNames()
+        {
+            var serializer = new ProjectSerializer();
+            Assert.Equal(string.Empty, serializer.DeserializeProject(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Samples", "SampleProject.hmpr"), null));
+            string file = Path.Combine(_folder, "copy.hmpr");
+            Assert.Equal(string.Empty, serializer.SerializeProject(file, false));
+            Assert.Equal(string.Empty, serializer.DeserializeProject(file, null));
+
+            Project project = serializer.CurrentProject;
+            ProjectItem post = project.ProjectItems.Single(x => x.Name == "Post token");
+            Assert.Contains("{" + project.Chainings.Single().Id + "}", post.RequestBody);
+            Assert.Contains("{token}", post.DisplayRequestBody);
+            Assert.Equal(new[] { 1, 2, 3 }, project.ProjectItems.Select(x => x.ExecutionOrder));
+            Assert.Equal(2, project.ExecutionGroups.Single().ExecutionItems.Count);
+        }
+
+        [Fact]
+        public void ExecutionFilesReadBackWhatWasWritten()
+        {
+            var files = new ExecutionDataManager { ParentFolder = _folder };
+            Assert.True(files.CreateMainFolder() && files.CreateExecutionFolder());
+            files.CreateItemFolder("item");
+            files.CreateItemParentFile("item");
+            var data = new ExecutionData { Successful = true, ExecutionIndex = 1, StatusCode = 200, DisplayUrl = "http://host/", ExecutionTimeUtc = new DateTime(2024, 5, 6, 7, 8, 9) };
+            data.RequestData.ItemHeaders = new List<Header>();
+            data.RequestData.Headers.Add(new ExecutionHeader { Name = "Accept", Value = "*/*" });
+            data.ResponseData.CharacterSet = "utf-8";
+            data.ResponseData.Body = Encoding.UTF8.GetBytes("héllo");
+            data.ResponseData.BodySize = data.ResponseData.Body.Length;
+            data.ResponseData.DisplayCookies.Add(new DisplayCookie { Name = "s", Value = "1", Expires = new DateTime(2030, 1, 2) });
+            data.ValidationResults.Add(new ValidationResult { Name = "ok", Successful = true });
+            files.ExecutionData = data;
+            string child = files.GetNewChildFileName();
+            files.WriteDataToParentFile(child);
+            files.WriteDataToChildFile(child);
+            files.CloseWriter();
+
+            var rows = new List<ParentRowReadEventArgs>();
+            var reader = new ExecutionDataManager();
+            reader.ParentRowRead += (o, e) => rows.Add(e);
+            reader.ReadAllDataFromParentFile(Path.Combine(files.ExecutionFolder, "item", "item.hmparent"));
+            Assert.Equal(Path.GetFileNameWithoutExtension(child), rows.Single().ChildFile);
+            Assert.True(reader.ReadDataFromChildFile(child));
+            ExecutionData read = reader.ExecutionData;
+            Assert.Equal(200, read.StatusCode);
+            Assert.Equal(string.Empty, read.ErrorMessage);
+            Assert.Equal("héllo", Encoding.UTF8.GetString(read.ResponseData.Body));
+            Assert.Equal("Accept", read.RequestData.Headers.Single().Name);
+            Assert.Equal(new DateTime(2030, 1, 2), read.ResponseData.DisplayCookies.Single().Expires);
+            Assert.Equal(data.ExecutionTimeUtc, read.ExecutionTimeUtc);
+            Assert.True(read.ValidationResults.Single().Successful);
+
+            var execution = new ExecutionManager { ParentExecutionFolder = _folder };
+            execution.CreateExecutionFolder();
+            execution.ExecutedItems = new List<ExecutingItem> { new ExecutingItem { Id = "item", Name = "Item", ExecutionStatus = GlobalValues.ExecutionStatusEnum.FailedToPass, ExecutionCount = 3, CurrentExecutionCount = 3, FailedCount = 1 } };
+            execution.WritePrimaryExecutionFile();
+            Assert.True(execution.ReadPrimaryExecutionFile());
+            ExecutingItem item = execution.ExecutedItems.Single();
+            Assert.Equal((GlobalValues.ExecutionStatusEnum.FailedToPass, 3, 1, string.Empty), (item.ExecutionStatus, item.ExecutionCount, item.FailedCount, item.MostRecentError));
+        }
+
+        [Fact]
+        public async Task FailedRequestsKeepTheirErrorAndCancelledOnesStop()
+        {
+            var silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            ExecutionData NewData(string url)
+            {
+                var data = new ExecutionData();
+                data.RequestData.Method = "GET";
+                data.RequestData.Url = url;
+                data.RequestData.Encoding = "utf-8";
+                data.RequestData.Timeout = 1;
+                return data;
+            }
+            try
+            {
+                var timedOut = NewData("http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port + "/");
+                Assert.Equal(GlobalValues.RequestOutcomeEnum.Completed, await new HttpManager { ExecutionData = timedOut }.Execute(CancellationToken.None));
+                Assert.Equal(Messages.requestTimeout, timedOut.ErrorMessage);
+                Assert.Null(timedOut.StatusCode);
+
+                var refused = NewData("http://127.0.0.1:" + CommandTests.TestServer.FreePort() + "/");
+                await new HttpManager { ExecutionData = refused }.Execute(CancellationToken.None);
+                Assert.False(string.IsNullOrEmpty(refused.ErrorMessage));
+
+                var cancelled = NewData("http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port + "/");
+                Assert.Equal(GlobalValues.RequestOutcomeEnum.Canceled, await new HttpManager { ExecutionData = cancelled }.Execute(new CancellationToken(true)));
+            }
+            finally
+            {
+                silent.Stop();
+            }
+        }
+    }
+}
