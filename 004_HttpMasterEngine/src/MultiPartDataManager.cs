@@ -9,6 +9,11 @@ namespace HttpMaster.Engine
 {
     public class MultiPartDataManager
     {
+        /// <summary>
+        /// Multi-part data separates its lines with CR LF on every platform.
+        /// </summary>
+        private const string CrLf = "\r\n";
+
         public string Body { get; set; }
         public List<MultiPartItem> MultiPartData { get; set; }
         public string RequestEncoding { get; set; }
@@ -89,13 +94,13 @@ namespace HttpMaster.Engine
                 {
                     if (HandleComments && OtherUtils.IsRowCommented(multiPartItem.Name)) continue;
 
-                    if (index > 0) WriteToStream(Environment.NewLine, stream, encoding);
+                    if (index > 0) WriteToStream(CrLf, stream, encoding);
                     
                     if (multiPartItem.IsFile)
                     {
-                        string fileHeader = "--{0}" + Environment.NewLine +
-                                            "Content-Disposition: form-data; name=\"{1}\"; filename=\"{2}\"" + Environment.NewLine +
-                                            "Content-Type: {3}" + Environment.NewLine + Environment.NewLine;
+                        string fileHeader = "--{0}" + CrLf +
+                                            "Content-Disposition: form-data; name=\"{1}\"; filename=\"{2}\"" + CrLf +
+                                            "Content-Type: {3}" + CrLf + CrLf;
                         
                         string file = string.Format(fileHeader, FormBoundary, multiPartItem.Name, multiPartItem.FileName, multiPartItem.ContentType);
                         
@@ -108,12 +113,12 @@ namespace HttpMaster.Engine
                     }
                     else
                     {
-                        string messageHeader = "--{0}" + Environment.NewLine + 
-                                               "Content-Disposition: form-data; name=\"{1}\"{2}" + Environment.NewLine + Environment.NewLine +
+                        string messageHeader = "--{0}" + CrLf + 
+                                               "Content-Disposition: form-data; name=\"{1}\"{2}" + CrLf + CrLf +
                                                "{3}";
                         string message = string.Format(messageHeader,
                             FormBoundary, multiPartItem.Name, 
-                            String.IsNullOrEmpty(multiPartItem.ContentType) ? String.Empty : Environment.NewLine + "Content-Type: " + multiPartItem.ContentType, 
+                            String.IsNullOrEmpty(multiPartItem.ContentType) ? String.Empty : CrLf + "Content-Type: " + multiPartItem.ContentType, 
                             multiPartItem.Value);
                         
                         WriteToStream(message, stream, encoding);
@@ -122,7 +127,7 @@ namespace HttpMaster.Engine
                     index++;
                 }
                 
-                string trailer = Environment.NewLine + "--" + FormBoundary + "--";
+                string trailer = CrLf + "--" + FormBoundary + "--";
                 WriteToStream(trailer, stream, encoding);
 
                 stream.Position = 0;
