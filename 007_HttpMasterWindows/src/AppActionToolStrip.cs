@@ -8,6 +8,7 @@ using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using HttpMaster.Windows.Components;
+using HttpMaster.Windows.Other;
 
 namespace HttpMaster.Windows
 {

@@ -9,6 +9,8 @@ using HttpMaster.Engine;
 using HttpMaster.Global;
 using HttpMaster.Texts;
 using Icons = HttpMaster.Images.Icons;
+using HttpMaster.Windows.Components;
+using HttpMaster.Windows.Other;
 
 namespace HttpMaster.Windows
 {

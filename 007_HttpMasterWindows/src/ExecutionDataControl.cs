@@ -14,6 +14,7 @@ using HttpMaster.Global;
 using HttpMaster.Texts;
 using GlobalValues = HttpMaster.Global.GlobalValues;
 using HttpMaster.Windows.Components;
+using HttpMaster.Windows.Other;
 
 namespace HttpMaster.Windows
 {

@@ -346,7 +346,7 @@ namespace HttpMaster.Windows
                 var sortedProjectItems = Other.AppData.CurrentProject.ProjectItems.Join(selectedItemIdsWithIndex, pi => pi.Id, si => si.Item1, (pi, si) => new { pi, si }).OrderBy(x => x.si.Item2).Select(x => x.pi).ToList();
 
                 // Lets the user stop before opening many tabs at once.
-                if (!Other.AppProcedures.AllowMultipleOpen(sortedProjectItems.Count))
+                if (!AppProcedures.AllowMultipleOpen(sortedProjectItems.Count))
                     return;
 
                 List<Components.AppTabPage> allCurrentTabPages = [.. mainTabControl.TabPages.Cast<Components.AppTabPage>()];

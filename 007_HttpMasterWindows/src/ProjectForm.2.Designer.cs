@@ -38,7 +38,7 @@ public partial class ProjectForm
         label19 = new HttpMaster.Windows.Components.ThemedLabel();
         headersTabPage = new HttpMaster.Windows.Components.ThemedTabPage();
         headersHelp = new HttpMaster.Windows.Components.AppHelpButton();
-        headersGrid = new HttpMaster.Windows.Components.HeaderGrid();
+        headersGrid = new HttpMaster.Windows.Components.AppHeaderGrid();
         parametersTabPage = new HttpMaster.Windows.Components.ThemedTabPage();
         parametersControl = new HttpMaster.Windows.Controls.ListValuesControl();
         parameterDefinitionGroupBox = new HttpMaster.Windows.Components.ThemedGroupBox();

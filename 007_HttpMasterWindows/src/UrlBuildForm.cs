@@ -551,7 +551,7 @@ namespace HttpMaster.Windows
             // 40 include column, a 150 name column and a scaled 25 margin, the value column gets
             // 796.
             parametersGrid.Columns[ValueColumnIndex].Width = parametersGrid.Width - 
-                Other.AppProcedures.CalculateScaledSize(25) - parametersGrid.Columns[IncludeColumnIndex].Width - parametersGrid.Columns[NameColumnIndex].Width;
+                AppProcedures.CalculateScaledSize(25) - parametersGrid.Columns[IncludeColumnIndex].Width - parametersGrid.Columns[NameColumnIndex].Width;
         }
     }
 }

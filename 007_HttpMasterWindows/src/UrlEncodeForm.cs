@@ -6,6 +6,7 @@ using System.Windows.Forms;
 
 using HttpMaster.Global;
 using HttpMaster.Windows.Components;
+using HttpMaster.Windows.Other;
 #endregion
 
 namespace HttpMaster.Windows {

@@ -12,6 +12,10 @@ namespace HttpMaster.Windows.Components
     /// </summary>
     class AppHeaderGrid : DataGridView
     {
+        /// <summary>
+        /// Raised when a cell value changes or rows are removed.
+        /// </summary>
+        public event System.EventHandler DataChange;
 
         public void InitializeGrid()
         {
@@ -101,6 +105,14 @@ namespace HttpMaster.Windows.Components
                     Rows[e.RowIndex].Cells[1].ReadOnly = false;
                 }
             }
+
+            DataChange?.Invoke(this, e);
+        }
+
+        protected override void OnRowsRemoved(DataGridViewRowsRemovedEventArgs e)
+        {
+            base.OnRowsRemoved(e);
+            DataChange?.Invoke(this, e);
         }
 
         protected override void OnRowsAdded(DataGridViewRowsAddedEventArgs e)

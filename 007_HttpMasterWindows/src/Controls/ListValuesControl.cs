@@ -339,7 +339,7 @@ public partial class ListValuesControl : ThemedUserControl {
   }
 
   private void valuesListView_Resize(object sender, EventArgs e) {
-    Other.AppProcedures.SetListViewColumnWidth(valuesListView, 0, true);
+    AppProcedures.SetListViewColumnWidth(valuesListView, 0, true);
   }
 
   private void showInfoButton_ButtonClickEvent(object sender, EventArgs e) {
