@@ -8,7 +8,7 @@ using HttpMaster.Data;
 using HttpMaster.Engine;
 using HttpMaster.Global;
 using HttpMaster.Texts;
-using Icons = HttpMaster.Images.Icons;
+using HttpMaster.Images;
 using HttpMaster.Windows.Components;
 using HttpMaster.Windows.Other;
 
@@ -21,7 +21,7 @@ namespace HttpMaster.Windows
             try
             {
                 listview.Columns.Add(new AppColumnHeader { Text = FormStrings.nameHeader, Width = columnWidth });
-                listview.SmallImageList = new Icons().ListImages;
+                listview.SmallImageList = ListIcons.ListImages;
                 listview.BeginUpdate();
                 foreach (ProjectItem projectItem in projectItems)
                 {
@@ -312,6 +312,167 @@ namespace HttpMaster.Windows
                 Password = AppData.ApplicationSettings.ProxyPassword,
                 Domain = AppData.ApplicationSettings.ProxyDomain
             };
+        }
+            /// <summary>
+        /// Start of the online documentation; each form's help page lies below it.
+        /// </summary>
+        internal const string DocumentationUrl = "https://www.product.example/docs/";
+
+        /// <summary>
+        /// Scales a size given for 96 dpi by the screen scale factor taken at start.
+        /// </summary>
+        public static int CalculateScaledSize(int size)
+        {
+            return (int)Math.Round(size * AppData.ScreenScaleFactor);
+        }
+
+        public static bool IsDesignerMode()
+        {
+            return System.ComponentModel.LicenseManager.UsageMode == System.ComponentModel.LicenseUsageMode.Designtime;
+        }
+
+        /// <summary>
+        /// Gives the column the width the other columns leave free in the list.
+        /// </summary>
+        public static void SetListViewColumnWidth(ListView listView, int columnIndex, bool fillRemainingWidth)
+        {
+            if (listView.Columns.Count <= columnIndex)
+            {
+                return;
+            }
+
+            int otherColumnsWidth = listView.Columns.Cast<ColumnHeader>().Where(x => x.Index != columnIndex).Sum(x => x.Width);
+            int width = fillRemainingWidth ? listView.ClientSize.Width - otherColumnsWidth : listView.Columns[columnIndex].Width;
+            if (width > 0)
+            {
+                listView.Columns[columnIndex].Width = width;
+            }
+        }
+
+        /// <summary>
+        /// Gives the column the width the other visible columns, the row headers and a shown
+        /// vertical scroll bar leave free in the grid.
+        /// </summary>
+        public static void SetDataGridColumnWidth(DataGridView grid, int columnIndex)
+        {
+            if (grid.Columns.Count <= columnIndex)
+            {
+                return;
+            }
+
+            int usedWidth = grid.Columns.Cast<DataGridViewColumn>().Where(x => x.Visible && x.Index != columnIndex).Sum(x => x.Width);
+            if (grid.RowHeadersVisible)
+            {
+                usedWidth += grid.RowHeadersWidth;
+            }
+            if (grid.Controls.OfType<VScrollBar>().Any(x => x.Visible))
+            {
+                usedWidth += SystemInformation.VerticalScrollBarWidth;
+            }
+
+            int width = grid.ClientSize.Width - usedWidth - 2;
+            if (width > grid.Columns[columnIndex].MinimumWidth)
+            {
+                grid.Columns[columnIndex].Width = width;
+            }
+        }
+
+        /// <summary>
+        /// Fills a one-column list with the items (Tag holds the id), adding the column on the first
+        /// fill; with clear set the earlier rows go first, and the row of selectedId is selected.
+        /// </summary>
+        public static void FillItemListView(ListView listView, IEnumerable<BasicItem> items, int columnWidth, int imageIndex = 0, bool clear = false, string selectedId = null)
+        {
+            try
+            {
+                listView.BeginUpdate();
+                if (clear)
+                {
+                    listView.Items.Clear();
+                }
+                if (listView.Columns.Count == 0)
+                {
+                    listView.Columns.Add(new AppColumnHeader { Text = FormStrings.nameHeader, Width = columnWidth });
+                }
+                listView.SmallImageList = ListIcons.ListImages;
+
+                if (items == null)
+                {
+                    return;
+                }
+
+                foreach (BasicItem basicItem in items)
+                {
+                    ThemedListViewItem item = new ThemedListViewItem { Text = basicItem.Name, Tag = basicItem.Id, ImageIndex = imageIndex };
+                    listView.Items.Add(item);
+                    if (selectedId != null && string.Compare(basicItem.Id, selectedId, StringComparison.OrdinalIgnoreCase) == 0)
+                    {
+                        item.Selected = true;
+                        item.Focused = true;
+                        item.EnsureVisible();
+                    }
+                }
+            }
+            finally
+            {
+                listView.EndUpdate();
+            }
+        }
+
+        /// <summary>
+        /// Opens the documentation page of the form; a tab index above 0 points at that tab's part.
+        /// </summary>
+        public static void OpenHelpLink(Type formType, int activeTab)
+        {
+            OtherUtils.OpenUrl(GetHelpLink(formType, activeTab));
+        }
+
+        /// <summary>
+        /// The page is the form's name in lower case with underscores, e.g. ProjectForm gives
+        /// project_form, and tab 2 adds #tab2.
+        /// </summary>
+        public static string GetHelpLink(Type formType, int activeTab)
+        {
+            string page = System.Text.RegularExpressions.Regex.Replace(formType.Name, "(?<=[a-z0-9])([A-Z])", "_$1").ToLowerInvariant();
+            return DocumentationUrl + page + (activeTab > 0 ? "#tab" + activeTab : string.Empty);
+        }
+
+        public static string GetApplicationDirectory()
+        {
+            return AppDomain.CurrentDomain.BaseDirectory;
+        }
+
+        /// <summary>
+        /// Shortens a long path for a menu by keeping its start and its file name, joined by "...".
+        /// </summary>
+        public static string AdjustRecentFileText(string file, int maximumLength)
+        {
+            if (string.IsNullOrEmpty(file) || file.Length <= maximumLength)
+            {
+                return file;
+            }
+
+            string fileName = Path.GetFileName(file);
+            int startLength = maximumLength - fileName.Length - 4;
+            if (startLength <= 0)
+            {
+                return "..." + file.Substring(file.Length - maximumLength + 3);
+            }
+            return file.Substring(0, startLength) + "..." + Path.DirectorySeparatorChar + fileName;
+        }
+
+        /// <summary>
+        /// The file name of the recent project at index, empty when that file no longer exists.
+        /// </summary>
+        public static string GetProjectFilename(int index)
+        {
+            string path = DetermineProjectFilePath(index);
+            return string.IsNullOrEmpty(path) ? string.Empty : Path.GetFileName(path);
+        }
+
+        public static string GetProcessorType()
+        {
+            return Environment.Is64BitProcess ? "64-bit" : "32-bit";
         }
     }
 }
