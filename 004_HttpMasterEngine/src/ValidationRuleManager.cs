@@ -96,6 +96,24 @@ public class ValidationRuleManager
         }
     }
 
+    /// <summary>
+    /// Builds the readable text from an array of operator names and validation names, the form
+    /// ConvertValidationTextToArray reads back: "{a} AND NOT {b}".
+    /// </summary>
+    public void ConvertValidationArrayToText()
+    {
+        var validationText = new StringBuilder(100);
+        for (var i = 0; i < ValidationArray.GetLength(0); i++)
+        {
+            if (!string.IsNullOrEmpty(ValidationArray[i, 0]))
+                validationText.Append($" {ValidationArray[i, 0]} ");
+            if (!string.IsNullOrEmpty(ValidationArray[i, 1]))
+                validationText.Append($"{{{ValidationArray[i, 1]}}}");
+        }
+
+        ValidationText = validationText.ToString().Trim();
+    }
+
     public void ConvertValidationArrayToExpression()
     {
         var validationRule = new StringBuilder(100);

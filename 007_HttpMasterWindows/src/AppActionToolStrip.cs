@@ -34,6 +34,15 @@ namespace HttpMaster.Windows
         private AppToolStripMenuItem _browseFilesMenu;
         private AppToolStripMenuItem _chainingMenu;
         private AppToolStripMenuItem _chainingDefineMenu;
+        private AppToolStripMenuItem _md5Menu;
+        private AppToolStripMenuItem _sha1Menu;
+        private AppToolStripMenuItem _sha256Menu;
+        private AppToolStripMenuItem _sha384Menu;
+        private AppToolStripMenuItem _sha512Menu;
+        private AppToolStripMenuItem _base64Menu;
+        private ToolStripSeparator _convertTextSeparator;
+        private ToolStripSeparator _md5Separator;
+        private ToolStripSeparator _base64Separator;
         private ToolStripSeparator _encodeSeparator;
         private ToolStripSeparator _parametersSeparator;
         private ToolStripSeparator _chainingsSeparator;
@@ -98,11 +107,9 @@ namespace HttpMaster.Windows
         public void CreateActions()
         {
             #region Create Components
-            Icons icons = new Icons();
-
             _actionButton = new ToolStripDropDownButton
             {
-                Image = icons.GetImageFromImageList("actions.ico"),
+                Image = Icons.GetImageFromResourceIcon("actions"),
                 ShowDropDownArrow = false,
                 Width = AppData.ActionButtonSize,
                 Height = AppData.ActionButtonSize,
@@ -124,7 +131,7 @@ namespace HttpMaster.Windows
             _parseFormMenu = new AppToolStripMenuItem
             {
                 Text = FormStrings.createRequestBody,
-                Image = icons.GetImageFromImageList("parseForm.ico")
+                Image = Icons.GetImageFromResourceIcon("parseForm")
             };
 
             // Items with Enabled set to false here stay off until the text box is entered or the
@@ -132,7 +139,7 @@ namespace HttpMaster.Windows
             _makeUpperMenu = new AppToolStripMenuItem
             {
                 Text = FormStrings.makeUppercase,
-                Image = icons.GetImageFromImageList("makeUpper.ico"),
+                Image = Icons.GetImageFromResourceIcon("makeUpper"),
                 Enabled = false,
                 ShortcutKeys = Keys.U | Keys.Shift | Keys.Control
             };
@@ -140,7 +147,7 @@ namespace HttpMaster.Windows
             _makeLowerMenu = new AppToolStripMenuItem
             {
                 Text = FormStrings.makeLowercase,
-                Image = icons.GetImageFromImageList("makeLower.ico"),
+                Image = Icons.GetImageFromResourceIcon("makeLower"),
                 Enabled = false,
                 ShortcutKeys = Keys.L | Keys.Shift | Keys.Control
             };
@@ -150,14 +157,14 @@ namespace HttpMaster.Windows
             _urlEncodeMenu = new AppToolStripMenuItem
             {
                 Text = FormStrings.urlEncode,
-                Image = icons.GetImageFromImageList("urlEncode.ico"),
+                Image = Icons.GetImageFromResourceIcon("urlEncode"),
                 ShortcutKeys = Keys.E | Keys.Shift | Keys.Control
             };
 
             _urlDecodeMenu = new AppToolStripMenuItem
             {
                 Text = FormStrings.urlDecode,
-                Image = icons.GetImageFromImageList("urlDecode.ico"),
+                Image = Icons.GetImageFromResourceIcon("urlDecode"),
                 Enabled = false,
                 ShortcutKeys = Keys.D | Keys.Shift | Keys.Control
             };
@@ -165,7 +172,7 @@ namespace HttpMaster.Windows
             _parameterMenu = new AppToolStripMenuItem
             {
                 Text = FormStrings.insertDynamicParameter,
-                Image = icons.GetImageFromImageList("parameter.ico"),
+                Image = Icons.GetImageFromResourceIcon("parameter"),
                 Enabled = false,
                 ShortcutKeys = Keys.Space | Keys.Control
             };
@@ -173,14 +180,14 @@ namespace HttpMaster.Windows
             _parameterDefineMenu = new AppToolStripMenuItem
             {
                 Text = FormStrings.defineDynamicParameter,
-                Image = icons.GetImageFromImageList("parameterDefine.ico"),
+                Image = Icons.GetImageFromResourceIcon("parameterDefine"),
                 Enabled = true
             };
 
             _defaultValueMenu = new AppToolStripMenuItem
             {
                 Text = FormStrings.addDefaultValue,
-                Image = icons.GetImageFromImageList("add.ico"),
+                Image = Icons.GetImageFromResourceIcon("add"),
                 Enabled = false,
                 ShortcutKeys = Keys.I | Keys.Control
             };
@@ -188,19 +195,19 @@ namespace HttpMaster.Windows
             _helpMenu = new AppToolStripMenuItem
             {
                 Text = FormStrings.showInfoMenu,
-                Image = icons.GetImageFromImageList("info.ico")
+                Image = Icons.GetImageFromResourceIcon("info")
             };
 
             _browseFilesMenu = new AppToolStripMenuItem
             {
                 Text = FormStrings.browseFiles,
-                Image = icons.GetImageFromImageList("browseFiles.ico")
+                Image = Icons.GetImageFromResourceIcon("browseFiles")
             };
 
             _chainingMenu = new AppToolStripMenuItem
             {
                 Text = FormStrings.insertChaining,
-                Image = icons.GetImageFromImageList("chaining.ico"),
+                Image = Icons.GetImageFromResourceIcon("chaining"),
                 Enabled = false,
                 ShortcutKeys = Keys.Space | Keys.Shift | Keys.Control
             };
@@ -208,13 +215,27 @@ namespace HttpMaster.Windows
             _chainingDefineMenu = new AppToolStripMenuItem
             {
                 Text = FormStrings.defineChaining,
-                Image = icons.GetImageFromImageList("chainingDefine.ico"),
+                Image = Icons.GetImageFromResourceIcon("chainingDefine"),
                 Enabled = true
             };
+
+            // Hash and Base64 items have no shortcut keys.
+            _md5Menu = new AppToolStripMenuItem { Text = string.Format(FormStrings.convertText, "MD5"), Enabled = false };
+            _sha1Menu = new AppToolStripMenuItem { Text = string.Format(FormStrings.convertText, "SHA-1"), Enabled = false };
+            _sha256Menu = new AppToolStripMenuItem { Text = string.Format(FormStrings.convertText, "SHA-256"), Enabled = false };
+            _sha384Menu = new AppToolStripMenuItem { Text = string.Format(FormStrings.convertText, "SHA-384"), Enabled = false };
+            _sha512Menu = new AppToolStripMenuItem { Text = string.Format(FormStrings.convertText, "SHA-512"), Enabled = false };
+            _base64Menu = new AppToolStripMenuItem { Text = string.Format(FormStrings.convertText, "Base64"), Enabled = false };
 
             #endregion
 
             #region Event Handlers
+            _md5Menu.MenuClickEvent += (s, e) => TransformText(ConvertTextActionEnum.Md5);
+            _sha1Menu.MenuClickEvent += (s, e) => TransformText(ConvertTextActionEnum.Sha1);
+            _sha256Menu.MenuClickEvent += (s, e) => TransformText(ConvertTextActionEnum.Sha256);
+            _sha384Menu.MenuClickEvent += (s, e) => TransformText(ConvertTextActionEnum.Sha384);
+            _sha512Menu.MenuClickEvent += (s, e) => TransformText(ConvertTextActionEnum.Sha512);
+            _base64Menu.MenuClickEvent += (s, e) => TransformText(ConvertTextActionEnum.Base64);
             _parameterMenu.MenuClickEvent += ParameterMenuOnMenuClickEvent;
             _parameterDefineMenu.MenuClickEvent += ParameterDefineMenuOnMenuClickEvent;
             _chainingMenu.MenuClickEvent += ChainingMenuOnMenuClickEvent;
@@ -237,6 +258,9 @@ namespace HttpMaster.Windows
             _defaultValueSeparator = new ToolStripSeparator();
             _browseFilesSeparator = new ToolStripSeparator();
             _chainingsSeparator = new ToolStripSeparator();
+            _convertTextSeparator = new ToolStripSeparator();
+            _md5Separator = new ToolStripSeparator();
+            _base64Separator = new ToolStripSeparator();
             #endregion
 
             _actionButton.DropDownItems.Add(_makeUpperMenu);
@@ -244,6 +268,15 @@ namespace HttpMaster.Windows
             _actionButton.DropDownItems.Add(_encodeSeparator);
             _actionButton.DropDownItems.Add(_urlEncodeMenu);
             _actionButton.DropDownItems.Add(_urlDecodeMenu);
+            _actionButton.DropDownItems.Add(_convertTextSeparator);
+            _actionButton.DropDownItems.Add(_md5Menu);
+            _actionButton.DropDownItems.Add(_md5Separator);
+            _actionButton.DropDownItems.Add(_sha1Menu);
+            _actionButton.DropDownItems.Add(_sha256Menu);
+            _actionButton.DropDownItems.Add(_sha384Menu);
+            _actionButton.DropDownItems.Add(_sha512Menu);
+            _actionButton.DropDownItems.Add(_base64Separator);
+            _actionButton.DropDownItems.Add(_base64Menu);
 
             // Each optional group adds its separator and then its items, so a hidden group leaves
             // behind no stray separator. The order of these blocks sets the order in the menu.
@@ -306,7 +339,7 @@ namespace HttpMaster.Windows
             using (OpenFileDialog openFileDialog = new OpenFileDialog())
             {
                 openFileDialog.Filter = GlobalValues.AllFilesDialogFilter;
-                openFileDialog.InitialDirectory = GlobalProcedures.GetOpenDialogFolder(AppData.ApplicationSettings.BodyFileFolder);
+                openFileDialog.InitialDirectory = InputOutputUtils.GetOpenDialogFolder(AppData.ApplicationSettings.BodyFileFolder);
 
                 if (openFileDialog.ShowDialog() != DialogResult.OK)
                 {
@@ -365,6 +398,8 @@ namespace HttpMaster.Windows
             _parameterMenu.Enabled = true;
             _chainingMenu.Enabled = true;
             _defaultValueMenu.Enabled = true;
+            foreach (var convertMenu in new[] { _md5Menu, _sha1Menu, _sha256Menu, _sha384Menu, _sha512Menu, _base64Menu })
+                convertMenu.Enabled = true;
         }
 
         private void DisableMenuitems()
@@ -376,13 +411,15 @@ namespace HttpMaster.Windows
             _parameterMenu.Enabled = false;
             _chainingMenu.Enabled = false;
             _defaultValueMenu.Enabled = false;
+            foreach (var convertMenu in new[] { _md5Menu, _sha1Menu, _sha256Menu, _sha384Menu, _sha512Menu, _base64Menu })
+                convertMenu.Enabled = false;
         }
 
         /// <summary>
         /// Replaces the selected text with its transformed form and then selects the result. An
         /// empty selection shows a warning and leaves the text unchanged.
         /// </summary>
-        private void TransformText(ActionEnum handleText)
+        private void TransformText(ConvertTextActionEnum handleText)
         {
             if (AssociatedTextBox.SelectionLength <= 0)
             {
@@ -397,15 +434,15 @@ namespace HttpMaster.Windows
 
             switch (handleText)
             {
-                case ActionEnum.Upper:
+                case ConvertTextActionEnum.Upper:
                     selectedText = selectedText.ToUpper(CultureInfo.CurrentCulture);
                     break;
-                case ActionEnum.Lower:
+                case ConvertTextActionEnum.Lower:
                     selectedText = selectedText.ToLower(CultureInfo.CurrentCulture);
                     break;
             }
 
-            if (handleText == ActionEnum.UrlEncode || handleText == ActionEnum.UrlDecode)
+            if (handleText != ConvertTextActionEnum.Upper && handleText != ConvertTextActionEnum.Lower)
             {
                 List<string> lines = new List<string>();
                 List<string> lineList = new List<string>();
@@ -426,11 +463,18 @@ namespace HttpMaster.Windows
                 {
                     switch (handleText)
                     {
-                        case ActionEnum.UrlEncode:
-                            lineList.Add(GlobalProcedures.UrlEncodeValue(line, RequestEncoding));
+                        case ConvertTextActionEnum.UrlEncode:
+                            lineList.Add(UrlUtils.UrlEncodeValue(line, RequestEncoding));
                             break;
-                        case ActionEnum.UrlDecode:
-                            lineList.Add(GlobalProcedures.UrlDecodeValue(line, RequestEncoding));
+                        case ConvertTextActionEnum.UrlDecode:
+                            lineList.Add(UrlUtils.UrlDecodeValue(line, RequestEncoding));
+                            break;
+                        case ConvertTextActionEnum.Base64:
+                            lineList.Add(DataConversionUtils.ConvertStringToBase64(line, RequestEncoding));
+                            break;
+                        default:
+                            // MD5 ... SHA-512: the hash name is the action's name
+                            lineList.Add(EncryptionUtils.HashData(line, handleText.ToString(), RequestEncoding));
                             break;
                     }
                 }
@@ -449,22 +493,22 @@ namespace HttpMaster.Windows
 
         private void UrlDecodeMenuOnMenuClickEvent(object sender, EventArgs eventArgs)
         {
-            TransformText(ActionEnum.UrlDecode);
+            TransformText(ConvertTextActionEnum.UrlDecode);
         }
 
         private void UrlEncodeMenuOnMenuClickEvent(object sender, EventArgs eventArgs)
         {
-            TransformText(ActionEnum.UrlEncode);
+            TransformText(ConvertTextActionEnum.UrlEncode);
         }
 
         private void MakeUpperMenuOnMenuClickEvent(object sender, EventArgs eventArgs)
         {
-            TransformText(ActionEnum.Upper);
+            TransformText(ConvertTextActionEnum.Upper);
         }
 
         private void MakeLowerMenuOnMenuClickEvent(object sender, EventArgs eventArgs)
         {
-            TransformText(ActionEnum.Lower);
+            TransformText(ConvertTextActionEnum.Lower);
         }
 
         private void ParameterMenuOnMenuClickEvent(object sender, EventArgs eventArgs)
@@ -510,10 +554,13 @@ namespace HttpMaster.Windows
             {
                 requestBuilder.HeaderTitle = TextManager.GetFormHeaderTitle(requestBuilder.Name);
                 requestBuilder.ContentLocation = RequestBuildLocation;
-                requestBuilder.CurrentProject = CurrentProject;
                 requestBuilder.DynamicParameterCreateSupported = DynamicParameterHtmlParseSupported;
                 requestBuilder.RequestEncoding = RequestEncoding;
-                requestBuilder.MultiPartUploadType = MultiPartUploadType;
+                // The form edits the current project (AppData.CurrentProject) and starts from the
+                // text box's body, in the body type of the upload type.
+                requestBuilder.RequestBodyType = MultiPartUploadType ? GlobalValues.RequestBodyTypeEnum.FormMultiPart : GlobalValues.RequestBodyTypeEnum.FormUrlEncoded;
+                requestBuilder.RequestBody = AssociatedTextBox.Text;
+                requestBuilder.FillUiFromData();
 
                 if (requestBuilder.ShowDialog() != DialogResult.OK)
                 {
@@ -534,6 +581,23 @@ namespace HttpMaster.Windows
         #endregion
 
         #region Internal Methods
+        /// <summary>
+        /// Runs the four shortcut conversions of the action button. Other actions are ignored.
+        /// </summary>
+        internal void TriggerAction(ConvertTextActionEnum convertAction)
+        {
+            if (convertAction <= ConvertTextActionEnum.UrlDecode)
+                TransformText(convertAction);
+        }
+
+        /// <summary>
+        /// Opens the action menu at a point of the given control (used by the action button).
+        /// </summary>
+        internal void Show(Control control, System.Drawing.Point position)
+        {
+            _actionButton.DropDown.Show(control, position);
+        }
+
         /// <summary>
         /// Only BuildBody and BrowseFiles can be toggled here. Any other action value is ignored.
         /// </summary>
@@ -560,6 +624,20 @@ namespace HttpMaster.Windows
             UrlDecode,
             BuildBody,
             BrowseFiles
+        }
+
+        internal enum ConvertTextActionEnum
+        {
+            Upper,
+            Lower,
+            UrlEncode,
+            UrlDecode,
+            Md5,
+            Sha1,
+            Sha256,
+            Sha384,
+            Sha512,
+            Base64
         }
         #endregion
     }

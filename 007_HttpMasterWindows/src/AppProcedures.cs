@@ -334,7 +334,7 @@ namespace HttpMaster.Windows
         /// <summary>
         /// Gives the column the width the other columns leave free in the list.
         /// </summary>
-        public static void SetListViewColumnWidth(ListView listView, int columnIndex, bool fillRemainingWidth)
+        public static void SetListViewColumnWidth(ListView listView, int columnIndex, bool fillRemainingWidth = true)
         {
             if (listView.Columns.Count <= columnIndex)
             {
@@ -473,6 +473,25 @@ namespace HttpMaster.Windows
         public static string GetProcessorType()
         {
             return Environment.Is64BitProcess ? "64-bit" : "32-bit";
+        }
+
+        /// <summary>
+        /// Puts the item first in a recent list (kept to 30 entries, like the recent searches).
+        /// </summary>
+        public static void RefreshRecentList(string item, List<string> recentList)
+        {
+            new SettingsManager().AddRecentItem(item, recentList, 30);
+        }
+
+        /// <summary>
+        /// Fills the drop-down with the recent list; the text in the box stays.
+        /// </summary>
+        public static void FillRecentComboBox(List<string> recentList, ThemedToolStripComboBox comboBox)
+        {
+            string text = comboBox.Text;
+            comboBox.ComboBoxControl.Items.Clear();
+            comboBox.ComboBoxControl.Items.AddRange(recentList.Cast<object>().ToArray());
+            comboBox.Text = text;
         }
     }
 }

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using HttpMaster.Data;
 using HttpMaster.Global;
 using HttpMaster.Texts;
+using HttpMaster.Images;
 
 namespace HttpMaster.Windows
 {
@@ -36,10 +37,8 @@ namespace HttpMaster.Windows
     public AppRichTextBox()
     {
 
-      var icons = new Images.Icons();
-
-      _copyMenu = new ToolStripMenuItem { ShortcutKeys = Keys.Control | Keys.C, Text = FormStrings.copy, Image = icons.GetImageFromImageList("copy.ico") };
-      _selectAllMenu = new ToolStripMenuItem { ShortcutKeys = Keys.Control | Keys.A, Text = FormStrings.selectAll, Image = icons.GetImageFromImageList("selectAll.ico") };
+      _copyMenu = new ToolStripMenuItem { ShortcutKeys = Keys.Control | Keys.C, Text = FormStrings.copy, Image = Icons.GetImageFromResourceIcon("copy") };
+      _selectAllMenu = new ToolStripMenuItem { ShortcutKeys = Keys.Control | Keys.A, Text = FormStrings.selectAll, Image = Icons.GetImageFromResourceIcon("selectAll") };
       _wordWrapMenu = new ToolStripMenuItem {  Text = FormStrings.wordWrap};
 
 

@@ -30,6 +30,8 @@ namespace HttpMaster.Windows
         private bool _validationDesignerVisible;
 
         private readonly ProjectItemManager _projectItemManager = new ProjectItemManager();
+        private readonly RequestItemContextButton _itemContextButton;
+        private bool _isExecutionOpen;
 
         #endregion
 
@@ -130,6 +132,13 @@ namespace HttpMaster.Windows
         public event EventHandler DefineValidation;
         public event EventHandler DefineChaining;
         public event EventHandler DefineHeader;
+        public event EventHandler DefineUrlData;
+        public event EventHandler DefineCertificate;
+        public event EventHandler DefineUrlEncoding;
+        public event EventHandler CreateCurlCommand;
+        // true: pure execution (Execute) / execute at once (OpenInBasic)
+        public event EventHandler<bool> Execute;
+        public event EventHandler<bool> OpenInBasic;
 
         #endregion
 
@@ -166,14 +175,13 @@ namespace HttpMaster.Windows
             // subscribe to upload data project change event
             uploadDataControl.ProjectChange += ProjectChangeHandler;
 
-            var icons = new Icons();
-            addValidationButton.Image = icons.GetImageFromImageList("add.ico");
-            deleteValidationButton.Image = icons.GetImageFromImageList("delete.ico");
-            switchValidationViewButton.Image = icons.GetImageFromImageList("switchValidationView.ico");
-            openValidationListButton.Image = icons.GetImageFromImageList("validation.ico");
-            openOperatorListButton.Image = icons.GetImageFromImageList("operator.ico");
-            defineValidationButton.Image = icons.GetImageFromImageList("validationDefine.ico");
-            showExpressionInfoButton.Image = icons.GetImageFromImageList("info.ico");
+            addValidationButton.Image = Icons.GetImageFromResourceIcon("add");
+            deleteValidationButton.Image = Icons.GetImageFromResourceIcon("delete");
+            switchValidationViewButton.Image = Icons.GetImageFromResourceIcon("switchValidationView");
+            openValidationListButton.Image = Icons.GetImageFromResourceIcon("validation");
+            openOperatorListButton.Image = Icons.GetImageFromResourceIcon("operator");
+            defineValidationButton.Image = Icons.GetImageFromResourceIcon("validationDefine");
+            showExpressionInfoButton.Image = Icons.GetImageFromResourceIcon("info");
 
             // create validation operator context menu
             _validationOperatorContextMenu = new ContextMenuStrip();
@@ -184,7 +192,7 @@ namespace HttpMaster.Windows
                                                {
                                                    Text = operatorType.Name,
                                                    Tag = operatorType.Name,
-                                                   Image = icons.GetImageFromImageList("operator.ico"),
+                                                   Image = Icons.GetImageFromResourceIcon("operator"),
                                                    DynamicDataType = GlobalValues.DynamicDataTypeEnum.ValidationOperator
                                                };
                 operatorTypeMenuItem.Click += DynamicDataMenuOnClick;
@@ -220,6 +228,17 @@ namespace HttpMaster.Windows
 
             
 
+            // the item's action button (execute, open as basic request, curl, apply) beside its name
+            itemNameTextBox.Width -= 28;
+            var itemContextButton = new RequestItemContextButton { ItemControl = this, Left = itemNameTextBox.Right + 4, Top = itemNameTextBox.Top - 1, Anchor = AnchorStyles.Top | AnchorStyles.Right };
+            itemContextButton.Execute += (s, e) => Execute?.Invoke(this, false);
+            itemContextButton.ExecutePure += (s, e) => Execute?.Invoke(this, true);
+            itemContextButton.OpenAsBasicRequest += (s, e) => OpenInBasic?.Invoke(this, false);
+            itemContextButton.CreateCurlCommand += (s, e) => CreateCurlCommand?.Invoke(this, e);
+            itemContextButton.ApplyChanges += (s, e) => EnterKey?.Invoke(this, e);
+            nameGroupBox.Controls.Add(itemContextButton);
+            _itemContextButton = itemContextButton;
+
             // remember tpe of the tab control that was open last time (Headers, Vaildations etc)
             if (AppData.SelectedProjectItemTab != null)
                 projectItemTabControl.SelectedIndex = (int)AppData.SelectedProjectItemTab;
@@ -244,7 +263,6 @@ namespace HttpMaster.Windows
         private void OpenParseFormHandler(object sender, ParseFormEventArgs eventArgs)
         {
             eventArgs.InitialUrl = GetInitialUrl();
-            eventArgs.CurrentProject = _project;
         }
 
         #endregion
@@ -268,6 +286,24 @@ namespace HttpMaster.Windows
 
         // indicate if this items is being added or edited
         public bool IsDirty { get; set; }
+
+        /// <summary>
+        /// While an execution window is open the item cannot be executed or opened from its tab.
+        /// </summary>
+        public bool IsExecutionOpen
+        {
+            get { return _isExecutionOpen; }
+            set
+            {
+                _isExecutionOpen = value;
+                _itemContextButton.Enabled = !value;
+            }
+        }
+
+        /// <summary>
+        /// Display group a new item is created in (null: none).
+        /// </summary>
+        public string DisplayGroup { get; set; }
 
         #endregion
 
@@ -328,6 +364,11 @@ namespace HttpMaster.Windows
         /// </summary>
         public void CreateDynamicDataList(GlobalValues.DynamicDataTypeEnum dynamicDataType)
         {
+            // MainForm asks for the lists by their plural names
+            if (dynamicDataType == GlobalValues.DynamicDataTypeEnum.Parameters) dynamicDataType = GlobalValues.DynamicDataTypeEnum.Parameter;
+            if (dynamicDataType == GlobalValues.DynamicDataTypeEnum.Validations) dynamicDataType = GlobalValues.DynamicDataTypeEnum.Validation;
+            if (dynamicDataType == GlobalValues.DynamicDataTypeEnum.Chainings) dynamicDataType = GlobalValues.DynamicDataTypeEnum.Chaining;
+
             // initialize control local variables
             var dataExist = false;
             ContextMenuStrip dynamicObject = null;
@@ -348,10 +389,9 @@ namespace HttpMaster.Windows
 
             if (dataExist)
             {
-                var icon = new Icons();
-                var dynamicParameterIcon = icon.GetImageFromImageList("parameter.ico");
-                var validationIcon = icon.GetImageFromImageList("validation.ico");
-                var chainingIcon = icon.GetImageFromImageList("chaining.ico");
+                var dynamicParameterIcon = Icons.GetImageFromResourceIcon("parameter");
+                var validationIcon = Icons.GetImageFromResourceIcon("validation");
+                var chainingIcon = Icons.GetImageFromResourceIcon("chaining");
 
                 dynamicObject = new ContextMenuStrip();
 
@@ -529,7 +569,44 @@ namespace HttpMaster.Windows
 
         public void CreateNewProjectItem()
         {
-            _projectItemManager.CreateNewProjectItem();
+            _projectItemManager.CreateNewProjectItem(DisplayGroup);
+        }
+
+        /// <summary>
+        /// Takes the current project (and its changes) into the item's controls.
+        /// </summary>
+        public void SetProjectProperties()
+        {
+            ActiveProject = AppData.CurrentProject;
+        }
+
+        public void RenameUsedDynamicData(List<RenamedDynamicDataItem> renamedItems)
+        {
+            RefreshUsedDynamicData(ConvertRenamedItems(renamedItems));
+        }
+
+        public void RenameUsedValidations(List<RenamedDynamicDataItem> renamedItems)
+        {
+            RefreshUsedValidations(ConvertRenamedItems(renamedItems));
+        }
+
+        private static List<AppDynamicTextBox.RenamedItem> ConvertRenamedItems(List<RenamedDynamicDataItem> renamedItems)
+        {
+            return renamedItems.Select(x => new AppDynamicTextBox.RenamedItem { OriginalName = x.OriginalName, NewName = x.NewName }).ToList();
+        }
+
+        /// <summary>
+        /// Certificates deleted from the project are dropped from the item's own certificate list.
+        /// </summary>
+        public void HandleItemCertificatesChange()
+        {
+            if (_projectItemManager.ProjectItem.ItemCertificates == null) return;
+            _projectItemManager.ProjectItem.ItemCertificates.RemoveAll(id => !_project.Certificates.Any(x => string.Compare(x.Id, id, StringComparison.OrdinalIgnoreCase) == 0));
+        }
+
+        public void FinalizeUi()
+        {
+            FinishUi();
         }
 
         /// <summary>
@@ -707,7 +784,7 @@ namespace HttpMaster.Windows
             _projectItemManager.ProjectItem.IncludeReceivedCookies = includeCookiesCheckbox.Checked;
             // The cookie list is kept only while received cookies are included. Otherwise it is
             // null.
-            _projectItemManager.ProjectItem.IncludedCookies = (_projectItemManager.ProjectItem.IncludeReceivedCookies)
+            _projectItemManager.ProjectItem.IncludedCookies = (_projectItemManager.ProjectItem.IncludeReceivedCookies == true)
                 ? cookiesTextBox.Text.Trim() : null;
 
             // command line switch
@@ -839,7 +916,7 @@ namespace HttpMaster.Windows
             //
             // Advanded - Cookies
             //
-            includeCookiesCheckbox.Checked = _projectItemManager.ProjectItem.IncludeReceivedCookies;
+            includeCookiesCheckbox.Checked = _projectItemManager.ProjectItem.IncludeReceivedCookies == true;
             cookiesTextBox.Text = _projectItemManager.ProjectItem.IncludedCookies;
 
             // command line switch
@@ -961,7 +1038,7 @@ namespace HttpMaster.Windows
             var validator = new DataValidator();
             if (!validator.IsValidProjectItem(_projectItemManager.ProjectItem, _project)) return false;
 
-            if (_projectItemManager.ProjectItem.IsFresh) _projectItemManager.SetNewExecutinOrderIndex();
+            if (_projectItemManager.ProjectItem.IsFresh) _projectItemManager.SetNewExecutionOrderIndex();
             _projectItemManager.UpdateAfterSave();
             
             
@@ -1042,14 +1119,14 @@ namespace HttpMaster.Windows
                 // absolute URL that does not start with a parameter placeholder
                 if (!_project.DynamicParameters.Select(x => @"{" + x.Name + @"}").Any(x => itemUrlTextBox.Text.StartsWith(x, StringComparison.CurrentCultureIgnoreCase)))
                 {
-                    initialUrl = GlobalProcedures.PrependUrlScheme(itemUrlTextBox.Text);
+                    initialUrl = UrlUtils.PrependUrlScheme(itemUrlTextBox.Text);
                 }
             }
 
             if (relativeUrlRadioButton.Checked)
             {
                 // relative URL
-                initialUrl = GlobalProcedures.ComposeAbsoluteAndRelativeUrl(_project.Url, itemUrlTextBox.Text);
+                initialUrl = UrlUtils.ComposeAbsoluteAndRelativeUrl(_project.Url, itemUrlTextBox.Text);
             }
 
             if (globalUrlOnlyRadioButton.Checked)
@@ -1063,7 +1140,7 @@ namespace HttpMaster.Windows
             if (appendGlobalQueryStringCheckbox.Checked)
             {
                 // append global Query String
-                initialUrl = GlobalProcedures.AppendQueryString(initialUrl, _project.QueryString);
+                initialUrl = UrlUtils.AppendQueryString(initialUrl, _project.QueryString);
             }
 
             // test if constructed URL is valid

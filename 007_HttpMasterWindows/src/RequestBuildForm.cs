@@ -106,6 +106,7 @@ namespace HttpMaster.Windows
 
       public string ContentLocation
       {
+         get => htmlSourceComboBoxBox.Text;
          // Only fills an empty source box, so a location the user already typed or picked from the
          // recent list is never overwritten.
          set

@@ -28,7 +28,7 @@ namespace HttpMaster.Windows
         public RequestBuildLocationForm()
         {
             this.InitializeComponent();
-            this.browseFilesButton.Image = Icons.GetImageFromResourceIcon("browseFiles", false);
+            this.browseFilesButton.Image = Icons.GetImageFromResourceIcon("browseFiles");
         }
 
         private void locationTextBox_TextChanged(object sender, EventArgs e)
@@ -48,7 +48,7 @@ namespace HttpMaster.Windows
             {
                 openDialog.Filter = GlobalValues.AllFilesDialogFilter;
                 // Starts in the folder remembered from the last chosen file.
-                openDialog.InitialDirectory = GlobalProcedures.GetOpenDialogFolder(AppData.ApplicationSettings.RequestBuildFolder);
+                openDialog.InitialDirectory = InputOutputUtils.GetOpenDialogFolder(AppData.ApplicationSettings.RequestBuildFolder);
 
                 if (openDialog.ShowDialog() != DialogResult.OK)
                 {

@@ -169,14 +169,12 @@ namespace HttpMaster.Windows
         void requestBodyActionButton_ParseForm(object sender, EventArgs e)
         {
             ParseFormEventArgs args = new ParseFormEventArgs();
-            // The host fills args synchronously; with no subscriber, InitialUrl and CurrentProject
-            // stay at their defaults.
+            // The host fills args synchronously; with no subscriber, InitialUrl stays empty.
             OpenParseForm?.Invoke(sender, args);
 
             // Reuses the location from the last parse so repeated parses start where the user left
             // off; the host's initial URL is only the first fallback.
             requestBodyActionButton.RequestBuildLocation = string.IsNullOrEmpty(_lastRequestBuildLocation) ? args.InitialUrl : _lastRequestBuildLocation;
-            requestBodyActionButton.CurrentProject = args.CurrentProject;
             requestBodyActionButton.DynamicParameterHtmlParseSupported = _isProjectItem;
             // Value 2 is the multipart/form-data upload type.
             requestBodyActionButton.MultiPartUploadType = (byte)uploadTypeComboBox.SelectedValue == 2;

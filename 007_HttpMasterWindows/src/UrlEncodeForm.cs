@@ -59,10 +59,10 @@ namespace HttpMaster.Windows {
         string endText = string.Empty;
         switch(action) {
           case ActionEnum.Encode:
-            endText = GlobalProcedures.UrlEncodeValue(startTextBox.Text, encodingComboBox.SelectedValue.ToString());
+            endText = UrlUtils.UrlEncodeValue(startTextBox.Text, encodingComboBox.SelectedValue.ToString());
             break;
           case ActionEnum.Decode:
-            endText = GlobalProcedures.UrlDecodeValue(startTextBox.Text, encodingComboBox.SelectedValue.ToString());
+            endText = UrlUtils.UrlDecodeValue(startTextBox.Text, encodingComboBox.SelectedValue.ToString());
             break;
         }
         endTextBox.Text = endText;

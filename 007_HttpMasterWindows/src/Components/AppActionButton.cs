@@ -42,7 +42,7 @@ namespace HttpMaster.Windows.Components
 		protected override void OnCreateControl()
 		{
 			base.OnCreateControl();
-			Image = Icons.GetImageFromResourceIcon("actions", false);
+			Image = Icons.GetImageFromResourceIcon("actions");
 		}
 
 		private void ActionStripOnDefineChaining(object sender, EventArgs eventArgs)

@@ -27,7 +27,7 @@ namespace HttpMaster.Windows.Components
 		protected override void OnCreateControl()
 		{
 			base.OnCreateControl();
-			Image = Icons.GetImageFromResourceIcon("dynamicDataInfo", true);
+			Image = Icons.GetImageFromResourceIcon("dynamicDataInfo");
 		}
 	}
 }

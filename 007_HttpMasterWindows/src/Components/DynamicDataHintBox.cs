@@ -22,7 +22,7 @@ namespace HttpMaster.Windows.Components
         protected override void OnCreateControl() {
             base.OnCreateControl();
             // Image set only once the control is created, after base setup.
-            Image = Icons.GetImageFromResourceIcon("dynamicDataInfo", true);
+            Image = Icons.GetImageFromResourceIcon("dynamicDataInfo");
         }
     }
 }

@@ -16,6 +16,7 @@ namespace HttpMaster.Windows.Components
         public event EventHandler ExecutePure;
         public event EventHandler OpenAsBasicRequest;
         public event EventHandler ApplyChanges;
+        public event EventHandler CreateCurlCommand;
 
         public ProjectItemControl ItemControl { private get; set; }
 
@@ -42,6 +43,11 @@ namespace HttpMaster.Windows.Components
             {
                 Text = FormStrings.openItemAsBasicRequest,
                 ShortcutKeyDisplayString = FormStrings.openItemAsBasicRequestShortcut
+            };
+            //curl command of the item
+            var curlMenu = new AppToolStripMenuItem
+            {
+                Text = FormStrings.prepareCurlCommand
             };
             //update request
             _applyChangesMenu = new AppToolStripMenuItem
@@ -70,6 +76,10 @@ namespace HttpMaster.Windows.Components
             {
                 OpenAsBasicRequest?.Invoke(sender, args);
             };
+            curlMenu.MenuClickEvent += delegate (object sender, EventArgs args)
+            {
+                CreateCurlCommand?.Invoke(sender, args);
+            };
             _applyChangesMenu.MenuClickEvent += delegate (object sender, EventArgs args)
             {
                 ApplyChanges?.Invoke(sender, args);
@@ -86,6 +96,7 @@ namespace HttpMaster.Windows.Components
             _actionStrip.Items.Add(executePureMenu);
             _actionStrip.Items.Add(new ToolStripSeparator());
             _actionStrip.Items.Add(openAsBasicMenu);
+            _actionStrip.Items.Add(curlMenu);
             _actionStrip.Items.Add(new ToolStripSeparator());
             _actionStrip.Items.Add(_applyChangesMenu);
             _actionStrip.Items.Add(new ToolStripSeparator());

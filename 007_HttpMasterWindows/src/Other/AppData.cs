@@ -39,6 +39,11 @@ internal static class AppData
     /// </summary>
     internal static float ScreenScaleFactor { get; set; }
 
+    /// <summary>
+    /// Width and height of the action tool strips beside text boxes (the action button's size).
+    /// </summary>
+    internal static int ActionButtonSize { get; set; } = 22;
+
     internal static byte SelectedTheme { get; set; }
 
     internal static SolidBrush? BackBrush { get; set; }
