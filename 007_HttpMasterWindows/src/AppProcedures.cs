@@ -493,5 +493,56 @@ namespace HttpMaster.Windows
             comboBox.ComboBoxControl.Items.AddRange(recentList.Cast<object>().ToArray());
             comboBox.Text = text;
         }
+
+        /// <summary>
+        /// Sets the curl options of the settings on the manager.
+        /// </summary>
+        public static void PrepareCurlOptions(CurlManager curlManager)
+        {
+            Settings settings = AppData.ApplicationSettings;
+            curlManager.AppendExtension = settings.CurlAppendExtension;
+            curlManager.ConnectionHeader = settings.CurlConnectionHeader;
+            curlManager.AlwaysIncludeMethod = settings.CurlAlwaysIncludeMethod;
+            curlManager.Timeout = settings.CurlAddTimeout;
+            curlManager.ConnectionTimeout = settings.CurlAddConnectionTimeout;
+            curlManager.IgnoreCertificateErrors = settings.CurlIgnoreCertificateErrors;
+            curlManager.MakeVerbose = settings.CurlMakeVerbose;
+            curlManager.MakeSilent = settings.CurlMakeSilent;
+            curlManager.EscapeDoubleQuotes = settings.CurlEscapeDoubleQuotes;
+            curlManager.EscapeEncloseCharacter = settings.CurlEscapeEncloseCharacter;
+            curlManager.ExcludeRedirect = settings.CurlExcludeRedirect;
+            curlManager.ExcludeCompression = settings.CurlExcludeCompression;
+            curlManager.UseCompressedFlag = settings.CurlUseCompressedFlag;
+            curlManager.EncloseUrl = settings.CurlEncloseUrl;
+            curlManager.Protocol = settings.CurlAddProtocol;
+            curlManager.IncludeResponseHeaders = settings.CurlIncludeResponseHeaders;
+            curlManager.IncludeClientCertificate = settings.CurlIncludeClientCertificate;
+            curlManager.EncloseCharacter = settings.CurlEncloseCharacter;
+            curlManager.EscapeCharacter = settings.CurlEscapeCharacter;
+        }
+
+        /// <summary>
+        /// A deep copy of the project, for a run that must not change the open project.
+        /// </summary>
+        public static Project CloneProject(Project project)
+        {
+            return (Project)project.Clone();
+        }
+
+        /// <summary>
+        /// Asks for the values of the manual parameters the manager determined; false when
+        /// cancelled.
+        /// </summary>
+        public static bool ShowManualProjectDataForm(BaseExecutionManager executionManager, bool isBasicRequest, bool isPlain)
+        {
+            using (ManualProjectDataForm form = new ManualProjectDataForm())
+            {
+                form.HeaderTitle = TextManager.GetFormHeaderTitle(form.Name);
+                form.ExecutionManager = executionManager;
+                form.AllowNewParameters = isPlain;
+                form.FillData();
+                return form.ShowDialog() == DialogResult.OK;
+            }
+        }
     }
 }
