@@ -129,41 +129,35 @@ namespace HttpMaster.Windows
         }
 
         /// <summary>
-        /// For a plain basic request no project is handed to the form; the project the form
-        /// prepared is returned after it closes.
+        /// Opens a new request window with the data, linked to the open project.
         /// </summary>
-        public static Project OpenBasicRequestForm(List<KeyValuePair<string, BasicRequestData>> basicRequestList,
-            Project activeProject, GlobalValues.OpenBasicRequestTypeEnum openType)
+        public static void OpenBasicRequestForm(List<KeyValuePair<string, BasicRequestData>> basicRequestList,
+            GlobalValues.OpenBasicRequestTypeEnum openType)
         {
-
-            Project activeGivenProject = (openType == GlobalValues.OpenBasicRequestTypeEnum.BasicRequest)
-                ? null : activeProject;
-
-            using (BasicRequestForm basicRequestForm = new BasicRequestForm())
-            {
-                basicRequestForm.HeaderTitle = TextManager.GetFormHeaderTitle(basicRequestForm.Name);
-                basicRequestForm.OpenBasicRequestType = openType;
-                basicRequestForm.IsProjectOpened = (activeProject != null);
-                basicRequestForm.CreateExecutionProject(activeGivenProject);
-                basicRequestForm.FillUiFromData(basicRequestList);
-                basicRequestForm.SetToolbar();
-                basicRequestForm.ShowDialog();
-                return basicRequestForm.PreparedProject;
-            }
+            OpenBasicRequestForm(basicRequestList, openType, null, false, new BasicRequestForm());
         }
 
         public static ExecutionData CreateExecutionDataForBasicRequest(int executionIndex, string selectedItemId, Project project)
         {
+            // First throws if no item has the given id, compared without regard to case.
+            return CreateExecutionDataForBasicRequest(executionIndex, project.ProjectItems.First(x => string.Compare(x.Id, selectedItemId, StringComparison.OrdinalIgnoreCase) == 0), project, null, false);
+        }
+
+        /// <summary>
+        /// The request of one execution of the item, built as a run builds it but without chained
+        /// data. A global URL replaces the project's for a relative item; with
+        /// ignoreManualParameters set, manual parameters stay in the text as {name}.
+        /// </summary>
+        public static ExecutionData CreateExecutionDataForBasicRequest(int executionIndex, ProjectItem projectItem, Project project, string selectedGlobalUrl, bool ignoreManualParameters)
+        {
             RequestDataManager rdm = new RequestDataManager();
             rdm.CurrentProject = project;
-            rdm.IsExpress = false;
-            rdm.IsExpress = true;
             rdm.AddProjectData();
-            rdm.PreviousRequestData = new ChainingData();
-            // First throws if no item has the given id, compared without regard to case.
-            rdm.ProjectItem = project.ProjectItems.First(x => string.Compare(x.Id, selectedItemId, StringComparison.OrdinalIgnoreCase) == 0);
-            rdm.AddItemData();
-            return rdm.GetNextRequestData(executionIndex);
+            rdm.PreviousExecutionData = new ChainingData();
+            rdm.CurrentProjectItem = projectItem;
+            rdm.AddItemData(false, selectedGlobalUrl, ignoreManualParameters);
+            rdm.GetNextRequestData(executionIndex);
+            return rdm.ExecutionData;
         }
 
         /// <summary>
@@ -492,6 +486,197 @@ namespace HttpMaster.Windows
             comboBox.ComboBoxControl.Items.Clear();
             comboBox.ComboBoxControl.Items.AddRange(recentList.Cast<object>().ToArray());
             comboBox.Text = text;
+        }
+
+        /// <summary>
+        /// Fills the tree with the project's items: one node per display group holding its items,
+        /// then the items of no group. A node's Tag holds the item (or group) id. Items are sorted by
+        /// the property named as the main list's column tags name it.
+        /// </summary>
+        public static void FillProjectItemTree(TreeView treeView, string selectedItemId, string sortProperty)
+        {
+            IEnumerable<ProjectItem> Sort(IEnumerable<ProjectItem> items)
+            {
+                switch (sortProperty?.ToLowerInvariant())
+                {
+                    case "url": return items.OrderBy(x => x.DisplayUrl, StringComparer.CurrentCulture);
+                    case "method": return items.OrderBy(x => x.Method, StringComparer.CurrentCulture);
+                    case "executioncount": return items.OrderBy(x => x.ExecutionCount);
+                    case "executionorder": return items.OrderBy(x => x.ExecutionOrder);
+                    case "createdate": return items.OrderBy(x => x.CreateDate);
+                    case "changedate": return items.OrderBy(x => x.ChangeDate);
+                    default: return items.OrderBy(x => x.Name, StringComparer.CurrentCulture);
+                }
+            }
+
+            ThemedTreeNode CreateItemNode(ProjectItem item) => new ThemedTreeNode(item.Name) { Tag = item.Id, ImageIndex = 0, SelectedImageIndex = 0 };
+
+            var project = AppData.CurrentProject;
+            try
+            {
+                treeView.BeginUpdate();
+                treeView.Nodes.Clear();
+                treeView.ImageList = ListIcons.ListImages;
+                var groupedIds = new List<string>();
+                foreach (var displayGroup in project.DisplayGroups.OrderBy(x => x.Name, StringComparer.CurrentCulture))
+                {
+                    var groupNode = new ThemedTreeNode(displayGroup.Name) { Tag = displayGroup.Id, ImageIndex = 12, SelectedImageIndex = 12 };
+                    var groupItems = project.ProjectItems.Where(x => displayGroup.RequestItems.Contains(x.Id, StringComparer.OrdinalIgnoreCase));
+                    groupNode.Nodes.AddRange(Sort(groupItems).Select(CreateItemNode).Cast<TreeNode>().ToArray());
+                    groupedIds.AddRange(displayGroup.RequestItems);
+                    treeView.Nodes.Add(groupNode);
+                }
+
+                var ungroupedItems = project.ProjectItems.Where(x => !groupedIds.Contains(x.Id, StringComparer.OrdinalIgnoreCase));
+                treeView.Nodes.AddRange(Sort(ungroupedItems).Select(CreateItemNode).Cast<TreeNode>().ToArray());
+                treeView.ExpandAll();
+
+                var selectedNode = treeView.Nodes.Cast<TreeNode>().SelectMany(x => new[] { x }.Concat(x.Nodes.Cast<TreeNode>()))
+                                           .FirstOrDefault(x => x.Tag != null && string.Compare(x.Tag.ToString(), selectedItemId, StringComparison.OrdinalIgnoreCase) == 0);
+                treeView.SelectedNode = selectedNode ?? (treeView.Nodes.Count > 0 ? treeView.Nodes[0] : null);
+                treeView.SelectedNode?.EnsureVisible();
+            }
+            finally
+            {
+                treeView.EndUpdate();
+            }
+        }
+
+        /// <summary>
+        /// A global URL as a menu text: long ones are cut, and "&amp;" is doubled so that it shows
+        /// instead of marking a shortcut key.
+        /// </summary>
+        public static string ComposeGlobalProjectDataMenuText(string globalData)
+        {
+            var text = globalData ?? string.Empty;
+            if (text.Length > 100)
+            {
+                text = text.Substring(0, 100) + " ...";
+            }
+
+            return text.Replace("&", "&&");
+        }
+
+        /// <summary>
+        /// Points the manager at the live project (or the plain request window's own list) and
+        /// determines the manual parameters the given items use.
+        /// </summary>
+        private static void PrepareManualParameters(BaseExecutionManager executionManager, List<ExecutingItem> executingItems, List<string> executingItemIds, bool isPlain)
+        {
+            isPlain = isPlain || AppData.CurrentProject == null || executionManager.PlainBasicRequestManualParameters != null;
+            executionManager.PlainBasicRequestManualParameters = isPlain ? AppData.PlainBasicRequestManualParameters ??= new List<ManualParameter>() : null;
+            executionManager.ExecutingProject = AppData.CurrentProject;
+            executionManager.ExecutingItems = executingItems;
+            executionManager.ExecutingItemIds = executingItemIds ?? new List<string>();
+            executionManager.DetermineManualParameters();
+        }
+
+        /// <summary>
+        /// The manual parameters the items use, whose values can then be set in place.
+        /// </summary>
+        public static List<ManualParameter> GetManualProjectParameters(BaseExecutionManager executionManager, List<ExecutingItem> executingItems, List<string> executingItemIds)
+        {
+            PrepareManualParameters(executionManager, executingItems, executingItemIds, false);
+            return executionManager.PlainBasicRequestManualParameters ?? executionManager.ExecutingProject.ManualParameters;
+        }
+
+        /// <summary>
+        /// Opens the manual parameter values of the items for editing; false when cancelled.
+        /// </summary>
+        public static bool ManageProjectParameters(BaseExecutionManager executionManager, List<ExecutingItem> executingItems, List<string> executingItemIds, bool isBasicRequest, bool isPlain)
+        {
+            PrepareManualParameters(executionManager, executingItems, executingItemIds, isPlain);
+            return ShowManualProjectDataForm(executionManager, isBasicRequest, isPlain);
+        }
+
+        /// <summary>
+        /// Request window data for each item (id, name), in the given order, built with the global
+        /// URL when one is given. Opening many items asks first; null when the user declines.
+        /// </summary>
+        public static List<KeyValuePair<string, BasicRequestData>> PrepareItemsForBasicRequest(Dictionary<string, string> requestItems, string globalUrl = null, bool executeImmediately = false)
+        {
+            if (!executeImmediately && !AllowMultipleOpen(requestItems.Count))
+            {
+                return null;
+            }
+
+            var basicRequests = new List<KeyValuePair<string, BasicRequestData>>();
+            foreach (var requestItem in requestItems)
+            {
+                var projectItem = AppData.CurrentProject.ProjectItems.First(x => string.Compare(x.Id, requestItem.Key, StringComparison.OrdinalIgnoreCase) == 0);
+                var executionData = CreateExecutionDataForBasicRequest(0, projectItem, AppData.CurrentProject, globalUrl, true);
+                var basicRequestData = CreateBasicRequestDataFromExecutionData(executionData, false, requestItem.Value);
+                basicRequestData.IncludeAuthenticationData = projectItem.IncludeProjectAuthentication;
+                basicRequestData.RunBeforeAndAfterActions = projectItem.RunBeforeAndAfterActions;
+                basicRequestData.Certificates = executionData.RequestData.ItemCertificates?.Select(x => x.Id).ToList();
+                basicRequests.Add(new KeyValuePair<string, BasicRequestData>(requestItem.Key, basicRequestData));
+            }
+
+            return basicRequests;
+        }
+
+        /// <summary>
+        /// Executing right away asks first when the options say so.
+        /// </summary>
+        public static bool ConfirmBasicRequestForm(bool executeImmediately)
+        {
+            if (!executeImmediately || !AppData.ApplicationSettings.ConfirmExecution)
+            {
+                return true;
+            }
+
+            return MessageBox.Show(Messages.executeConfirmation, "HttpMaster", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes;
+        }
+
+        /// <summary>
+        /// Starts another instance of the program, opening the given project file.
+        /// </summary>
+        public static void LaunchSeparateWindow(string projectFile)
+        {
+            try
+            {
+                System.Diagnostics.Process.Start(Application.ExecutablePath, "\"" + projectFile + "\"");
+            }
+            catch (System.ComponentModel.Win32Exception ex)
+            {
+                MessageBox.Show(string.Format(Messages.openAssociatedError, ExceptionUtils.CombineExceptionMessage(ex)), "HttpMaster", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        /// <summary>
+        /// Shows the prepared request window (not modal) with the data as tabs. With a project open
+        /// the window works on a copy of it and lists its items; without one it is a plain window.
+        /// A global URL builds the tabs on that URL; OpenAll opens each item once for every global
+        /// URL of the project.
+        /// </summary>
+        public static void OpenBasicRequestForm(List<KeyValuePair<string, BasicRequestData>> basicRequestList, GlobalValues.OpenBasicRequestTypeEnum openType, string globalUrl, bool executeImmediately, BasicRequestForm basicRequestForm)
+        {
+            var project = AppData.CurrentProject;
+            if (project != null && basicRequestList != null && (!string.IsNullOrWhiteSpace(globalUrl) || openType == GlobalValues.OpenBasicRequestTypeEnum.OpenAll))
+            {
+                var requestItems = basicRequestList.Where(x => project.ProjectItems.Any(y => string.Compare(y.Id, x.Key, StringComparison.OrdinalIgnoreCase) == 0))
+                                                   .ToDictionary(x => x.Key, x => x.Value.Name);
+                var globalUrls = openType == GlobalValues.OpenBasicRequestTypeEnum.OpenAll ? project.GlobalUrlList : new List<string> { globalUrl };
+                basicRequestList = requestItems.SelectMany(x => globalUrls.SelectMany(url => PrepareItemsForBasicRequest(new Dictionary<string, string> { [x.Key] = x.Value }, url, true))).ToList();
+            }
+
+            basicRequestForm.HeaderTitle = TextManager.GetFormHeaderTitle(project == null ? basicRequestForm.Name : "BasicRequestFormIndirect");
+            basicRequestForm.WindowOpenType = project == null ? GlobalValues.OpenBasicRequestTypeEnum.Plain : openType;
+            basicRequestForm.ProjectItemsPanelVisible = project != null && project.ProjectItems.Any();
+            basicRequestForm.ExecuteImmediately = executeImmediately;
+            basicRequestForm.CreateExecutionProject(project);
+            if (project == null)
+            {
+                basicRequestForm.FillProjectData();
+            }
+            else
+            {
+                basicRequestForm.FillGlobalProjectDataControl(globalUrl);
+            }
+
+            basicRequestForm.FillUiFromData(basicRequestList);
+            basicRequestForm.SetToolbar();
+            basicRequestForm.Show();
         }
 
         /// <summary>

@@ -201,7 +201,42 @@ namespace HttpMaster.Windows
             return base.ProcessCmdKey(ref msg, keyData);
         }
 
+        /// <summary>
+        /// Opens the find window for the item tree. Each search goes on from the selected node in
+        /// its direction and wraps around once; NodeFound then gets the found node, or null.
+        /// </summary>
+        protected void ShowFindItemsForm(TreeView treeView, GlobalValues.FindRequestItemSource source)
+        {
+            using var findForm = new FindRequestItemsForm();
+            findForm.Source = source;
+            findForm.FindRequestItem += (_, e) =>
+            {
+                var projectItems = CurrentProject?.ProjectItems ?? new List<ProjectItem>();
+                var nodes = treeView.Nodes.Cast<TreeNode>().SelectMany(x => new[] { x }.Concat(x.Nodes.Cast<TreeNode>())).ToList();
+                var matchingNodes = nodes.Where(node =>
+                {
+                    var item = projectItems.FirstOrDefault(x => node.Tag != null && string.Compare(x.Id, node.Tag.ToString(), StringComparison.OrdinalIgnoreCase) == 0);
+                    return item != null && (e.Type is 0 or 1 && item.Name.IndexOf(e.Text, StringComparison.CurrentCultureIgnoreCase) >= 0
+                                            || e.Type is 0 or 2 && (item.DisplayUrl ?? string.Empty).IndexOf(e.Text, StringComparison.CurrentCultureIgnoreCase) >= 0
+                                            || e.Type is 0 or 3 && string.Compare(item.Method, e.Text, StringComparison.OrdinalIgnoreCase) == 0);
+                }).ToList();
+                if (e.SearchDirection == GlobalValues.SearchDirectionEnum.Up)
+                {
+                    matchingNodes.Reverse();
+                    nodes.Reverse();
+                }
+
+                var selectedIndex = nodes.IndexOf(treeView.SelectedNode);
+                var foundNode = matchingNodes.FirstOrDefault(x => nodes.IndexOf(x) > selectedIndex) ?? matchingNodes.FirstOrDefault();
+                e.FoundCount = matchingNodes.Count;
+                NodeFound?.Invoke(this, foundNode);
+            };
+            findForm.FillData();
+            findForm.ShowDialog(this);
+        }
+
         protected event EventHandler TimerElapsed;
+        protected event EventHandler<TreeNode> NodeFound;
         public event EventHandler<string> OnExecutionSave;
     }
 }

@@ -2,6 +2,7 @@ using HttpMaster.Data;
 using HttpMaster.Global;
 using HttpMaster.Images;
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using HttpMaster.Windows.Other;
@@ -58,6 +59,132 @@ namespace HttpMaster.Windows
 			// The Hide flags and AssociatedTextBox are set before CreateActions, so the built
 			// actions reflect them.
 			urlActionButton.CreateActions();
+
+			// The response pane raises these; the request window decides what they do.
+			executionDataControl.Closed += (_, e) =>
+			{
+				CloseUntilManuallyShown = e.CloseUntilManuallyShown;
+				LowerPartClosed?.Invoke(this, e);
+			};
+			executionDataControl.ShowHideUpperPane += (_, e) => UpperPartClosed?.Invoke(this, e);
+			executionDataControl.SetAsParameterDisplayed += (_, e) => SetAsParameterDisplayed?.Invoke(this, e);
+			executionDataControl.SetManualParameterValue += (_, e) => SetManualParameterValue?.Invoke(this, e);
+			executionDataControl.ManageParameters += (_, e) => ManageParameters?.Invoke(this, e);
+			// The protocol is a project-wide option of the request window, so the tab shows the
+			// default one.
+			httpProtocolComboBox.SelectedIndex = 0;
+		}
+
+		public GlobalValues.CreateBasicRequestTabTypeEnum CreateTabType { get; set; }
+
+		public string TabText { get; set; }
+
+		public int BodyViewer { get; set; }
+
+		public bool IncludeAuthenticationData { get; set; }
+
+		public bool RunBeforeAndAfterActions { get; set; }
+
+		public List<string> Certificates { get; set; }
+
+		public List<ParameterItem> QueryStringParameters { get; set; }
+
+		public bool IsExecutionDisabled { get; set; }
+
+		/// <summary>
+		/// Set when the response pane was closed with its own close button: it then stays closed
+		/// after a run until it is shown again by hand.
+		/// </summary>
+		public bool CloseUntilManuallyShown { get; private set; }
+
+		public bool IsRequestBodyFocused => uploadDataControl.ContainsFocus;
+
+		public event EventHandler OpenUrlBuilder;
+		public event EventHandler LowerPartClosed;
+		public event EventHandler UpperPartClosed;
+		public event EventHandler<SetAsParameterEventArgs> SetAsParameterDisplayed;
+		public event EventHandler SetManualParameterValue;
+		public event EventHandler ManageParameters;
+
+		/// <summary>
+		/// Runs when the tab is first selected: the saved splitter position and tab of the
+		/// response pane are restored.
+		/// </summary>
+		public void InitializeTab()
+		{
+			executionDataControl.InitializeTabPages(false);
+			SetSplitterVerticalOffset();
+		}
+
+		/// <summary>
+		/// While the tab executes its request data cannot change.
+		/// </summary>
+		public void SetExecutionUi(bool executing)
+		{
+			requestDataGroupBox.Enabled = !executing;
+			executionDataControl.ToggleToolStripEnabledState(!executing);
+		}
+
+		/// <summary>
+		/// The value goes in at the caret of the field that has (or last had) the focus: the URL,
+		/// the headers or the body. Without one it goes to the URL.
+		/// </summary>
+		public void InsertDataInCurrentField(string value)
+		{
+			Control control = this;
+			while (control is ContainerControl containerControl && containerControl.ActiveControl != null)
+			{
+				control = containerControl.ActiveControl;
+			}
+
+			var textBox = control as TextBoxBase ?? urlTextBox;
+			textBox.SelectedText = value ?? string.Empty;
+			textBox.Focus();
+		}
+
+		/// <summary>
+		/// A sample body of the given type, with its content type. Form and JSON or XML text go as
+		/// a text body, multi-part data as multi-part.
+		/// </summary>
+		public void InsertSampleData(GlobalValues.RequestBodyTypeEnum requestBodyType)
+		{
+			var bodyType = GlobalValues.RequestBodyTypes.FirstOrDefault(x => x.Id == requestBodyType);
+			if (bodyType == null)
+			{
+				return;
+			}
+
+			var nl = Environment.NewLine;
+			switch (requestBodyType)
+			{
+				case GlobalValues.RequestBodyTypeEnum.FormMultiPart:
+					RequestBodySource = (byte)GlobalValues.RequestBodySource.MultiPart;
+					RequestBody = "name=value" + nl + "text=sample text";
+					break;
+				case GlobalValues.RequestBodyTypeEnum.Json:
+					RequestBodySource = (byte)GlobalValues.RequestBodySource.Text;
+					RequestBody = "{" + nl + "  \"name\": \"value\"," + nl + "  \"number\": 1" + nl + "}";
+					break;
+				case GlobalValues.RequestBodyTypeEnum.Xml:
+					RequestBodySource = (byte)GlobalValues.RequestBodySource.Text;
+					RequestBody = "<?xml version=\"1.0\" encoding=\"utf-8\"?>" + nl + "<root>" + nl + "  <name>value</name>" + nl + "</root>";
+					break;
+				default:
+					RequestBodySource = (byte)GlobalValues.RequestBodySource.Text;
+					RequestBody = "name=value&text=sample+text";
+					break;
+			}
+
+			ContentType = bodyType.DefaultContentType;
+		}
+
+		public void FinalizeUi(bool urlRebuilt = false)
+		{
+			FinishUi();
+			if (urlRebuilt)
+			{
+				urlTextBox.SelectionStart = urlTextBox.TextLength;
+			}
 		}
 
 		public ExecutionDataControl ExecutionDataControl
@@ -93,7 +220,7 @@ namespace HttpMaster.Windows
 
 		public string HeadersText { get { return headersControl.HeadersText; } set { headersControl.HeadersText = value; } }
 
-		public System.Collections.Generic.IEnumerable<string> HeadersArray { get { return headersControl.HeadersArray; } }
+		public System.Collections.Generic.IEnumerable<string> HeadersArray { get { return HeadersText.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None); } }
 
 		public string ContentType { get { return uploadDataControl.ContentType; } set { uploadDataControl.ContentType = value; } }
 
@@ -126,16 +253,16 @@ namespace HttpMaster.Windows
 			// not the best method, but acceptable, controls are not big enough to have multiple user control instance
 			if (ActiveControl is SplitContainer)
 			{
-				AppData.BasicRequestSplitterVerticalOffset = e.SplitY;
+				AppData.BasicRequestHorizontalSplitterDistance = e.SplitY;
 			}
 		}
 
 		internal void SetSplitterVerticalOffset()
 		{
 			// restore user resized size
-			if (AppData.BasicRequestSplitterVerticalOffset.HasValue)
+			if (AppData.BasicRequestHorizontalSplitterDistance.HasValue)
 			{
-				basicRequestSplitContainer.SplitterDistance = AppData.BasicRequestSplitterVerticalOffset.Value;
+				basicRequestSplitContainer.SplitterDistance = AppData.BasicRequestHorizontalSplitterDistance.Value;
 			}
 
 			ActiveControl = urlTextBox;
@@ -157,13 +284,24 @@ namespace HttpMaster.Windows
 		public bool UpperPartVisible
 		{
 			get { return !basicRequestSplitContainer.Panel1Collapsed; }
-			set { basicRequestSplitContainer.Panel1Collapsed = !value; }
+			set
+			{
+				basicRequestSplitContainer.Panel1Collapsed = !value;
+				executionDataControl.SetShowHideUpperPaneButton(value);
+			}
 		}
 
 		public bool LowerPartVisible
 		{
 			get { return !basicRequestSplitContainer.Panel2Collapsed; }
-			set { basicRequestSplitContainer.Panel2Collapsed = !value; }
+			set
+			{
+				basicRequestSplitContainer.Panel2Collapsed = !value;
+				if (value)
+				{
+					CloseUntilManuallyShown = false;
+				}
+			}
 		}
 
 		#region protected override bool ProcessCmdKey(ref Message msg, Keys keyData)

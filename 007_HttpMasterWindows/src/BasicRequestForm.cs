@@ -223,8 +223,8 @@ namespace HttpMaster.Windows
 
             _executionManager.IsBasicRequest = true;
 
-            statusBarElapsedTimeLabel.Text = ComposeElapsedTime();
-            TimerElapsed += (_, _) => { statusBarElapsedTimeLabel.Text = ComposeElapsedTime(); };
+            statusBarElapsedTimeLabel.Text = ComposeElapsedTime(false);
+            TimerElapsed += (_, _) => { statusBarElapsedTimeLabel.Text = ComposeElapsedTime(false); };
             curlButton.ToolTipText = FormStrings.curlButtonBasicRequestWindowToolTip;
             curlButton.PrepareStarted += (_, e) =>
             {
@@ -329,14 +329,14 @@ namespace HttpMaster.Windows
             switch (createTabType)
             {
                 case GlobalValues.CreateBasicRequestTabTypeEnum.Sample:
-                    basicRequestControl.BodyViewer = GlobalValues.BodyViewerTypeEnum.None;
-                    basicRequestControl.OpenType = GlobalValues.OpenBasicRequestTypeEnum.Plain;
+                    basicRequestControl.BodyViewer = (int)GlobalValues.BodyViewerTypeEnum.None;
+                    basicRequestControl.OpenBasicRequestType = GlobalValues.OpenBasicRequestTypeEnum.Plain;
                     basicRequestControl.IncludeAuthenticationData = true;
                     basicRequestControl.HeadersText = string.Empty;
                     break;
 
                 case GlobalValues.CreateBasicRequestTabTypeEnum.SampleWithData:
-                    basicRequestControl.OpenType = GlobalValues.OpenBasicRequestTypeEnum.Plain;
+                    basicRequestControl.OpenBasicRequestType = GlobalValues.OpenBasicRequestTypeEnum.Plain;
                     basicRequestControl.Url = "https://www.example.com/";
                     basicRequestControl.HttpMethod = requestBodyType == GlobalValues.RequestBodyTypeEnum.NoBody ? "GET" : "POST";
                     if (requestBodyType != GlobalValues.RequestBodyTypeEnum.NoBody)
@@ -350,7 +350,7 @@ namespace HttpMaster.Windows
 
                 case GlobalValues.CreateBasicRequestTabTypeEnum.Cloned:
                     var sourceBasicRequestControl = GetBasicRequestControl(GetSelectedTab().TabId);
-                    basicRequestControl.OpenType = sourceBasicRequestControl.OpenType;
+                    basicRequestControl.OpenBasicRequestType = sourceBasicRequestControl.OpenBasicRequestType;
                     basicRequestControl.Url = sourceBasicRequestControl.Url;
                     basicRequestControl.ContentType = sourceBasicRequestControl.ContentType;
                     basicRequestControl.HttpMethod = sourceBasicRequestControl.HttpMethod;
@@ -378,11 +378,11 @@ namespace HttpMaster.Windows
                     basicRequestControl.QueryStringParameters = queryStringParameters;
                     break;
                 case GlobalValues.CreateBasicRequestTabTypeEnum.Swagger:
-                    basicRequestControl.OpenType = GlobalValues.OpenBasicRequestTypeEnum.Plain;
+                    basicRequestControl.OpenBasicRequestType = GlobalValues.OpenBasicRequestTypeEnum.Plain;
                     break;
 
                 default:
-                    basicRequestControl.OpenType = WindowOpenType;
+                    basicRequestControl.OpenBasicRequestType = WindowOpenType;
                     break;
             }
 
@@ -950,7 +950,7 @@ namespace HttpMaster.Windows
             FillDataFromUi(senderBasicRequestControl, true);
 
             var validator = new DataValidator();
-            return validator.IsValidBasicRequest(_basicRequestManager, false);
+            return validator.IsValidBasicRequest(_basicRequestManager);
         }
 
         private void stopExecuteButton_Click(object sender, EventArgs e)
@@ -1005,7 +1005,7 @@ namespace HttpMaster.Windows
 
                 // The elapsed time restarts from zero for each run.
                 SetElapsedTime(new TimeSpan(0, 0, 0));
-                statusBarElapsedTimeLabel.Text = ComposeElapsedTime();
+                statusBarElapsedTimeLabel.Text = ComposeElapsedTime(false);
                 var executionDataControl = executingBasicRequestControl.ExecutionDataControl;
                 executionDataControl.OuterExecutionFolder = null;
                 executionDataControl.InnerExecutionFolder = null;
@@ -1015,7 +1015,7 @@ namespace HttpMaster.Windows
                 // running request. Buttons that must stay off are already disabled by the
                 // RefreshActions call above, which sees _executionInProgress set to true.
                 executeToolStrip.Enabled = true;
-                await _executionManager.StartExecution();
+                await _executionManager.StartExecution(false, 0, 0);
 
                 // A cancelled or unfinished run leaves the tab results untouched, and the finally
                 // block still restores the UI. _executingTabId is cleared here because the early
@@ -1550,13 +1550,12 @@ namespace HttpMaster.Windows
             // are offered in the save dialog.
             _basicRequestManager.CreateNewDefaultProjectItem();
 
-            var validator = new DataValidator();
             var validItems = new List<(string tabId, string itemName)>();
             foreach (var tabPage in basicRequestTabControl.TabPages.Cast<AppTabPage>())
             {
                 var basicRequestControl = GetBasicRequestControl(tabPage.TabId);
                 FillDataFromUi(basicRequestControl, false);
-                if (validator.IsValidBasicRequest(_basicRequestManager, true))
+                if (_basicRequestManager.Validate() == null)
                 {
                     validItems.Add((tabPage.TabId, tabPage.FullTabText));
                 }
@@ -1609,7 +1608,7 @@ namespace HttpMaster.Windows
                         basicRequestData.ContentType = bodySource ? basicRequestControl.ContentType : string.Empty;
                         basicRequestData.Body = bodySource ? basicRequestControl.RequestBody : string.Empty;
                         basicRequestData.UploadAsBase64 = bodySource && basicRequestControl.UploadAsBase64;
-                        basicRequestData.BodyViewer = bodySource ? basicRequestControl.BodyViewer : GlobalValues.BodyViewerTypeEnum.None;
+                        basicRequestData.BodyViewer = bodySource ? basicRequestControl.BodyViewer : (int)GlobalValues.BodyViewerTypeEnum.None;
                         basicRequestData.CorrespodningProjectItem = AppData.CurrentProject?.ProjectItems.FirstOrDefault(x => x.Id.Equals(tabPage.ItemId, StringComparison.OrdinalIgnoreCase));
                         basicRequestDataList.Add(basicRequestData);
                     }

@@ -11,9 +11,10 @@ namespace HttpMaster.Windows
     /// <summary>
     /// The project behind the request window. It holds one request item, which each tab fills in
     /// turn before it is validated and executed, the parameters entered for this window only, and it
-    /// builds the project that the tabs are saved as.
+    /// builds the project that the tabs are saved as. As an execution manager it determines the
+    /// manual parameters of the open project for the window.
     /// </summary>
-    public class BasicRequestManager
+    public class BasicRequestManager : BaseExecutionManager
     {
         private readonly List<string> _localParameterIds = new List<string>();
 
@@ -118,7 +119,7 @@ namespace HttpMaster.Windows
         {
             var certificate = new Certificate
             {
-                Id = new ProjectManager().GetNewItemId(),
+                Id = GetNewItemId(),
                 Name = name,
                 Filename = filename,
                 Password = string.IsNullOrWhiteSpace(password) ? string.Empty : EncryptionUtils.Encrypt(password)

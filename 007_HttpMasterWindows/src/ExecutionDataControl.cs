@@ -49,6 +49,9 @@ namespace HttpMaster.Windows
         const int TabPadding = 3;
         const string AboutBlank = "about:blank";
         bool _isBasicRequest = false;
+        bool _isSetParameterValueAvailable = true;
+        AppToolStripButton _closeButton;
+        AppToolStripButton _showHideUpperPaneButton;
         GlobalValues.OpenBasicRequestTypeEnum _openBasicRequestType;
 
         #region Component Designer
@@ -120,8 +123,6 @@ namespace HttpMaster.Windows
         {
             InitializeComponent();
 
-            var icons = new Icons();
-
             #region Initialize toolbar
 
             // Save, export and their separators start hidden; other code must set Visible for them
@@ -136,26 +137,26 @@ namespace HttpMaster.Windows
             // so it cannot be selected unless it is added back.
             executionDataTabControl.TabPages.Remove(validationsTabPage);
 
-            saveButton.Image = icons.GetImageFromImageList("saveResponseBody.ico");
-            saveAndOpenButton.Image = icons.GetImageFromImageList("saveAndOpenResponseBody.ico");
-            executeBrowserButton.Image = icons.GetImageFromImageList("executeBrowser.ico");
-            copyUrlButton.Image = icons.GetImageFromImageList("copyUrl.ico");
-            responseViewerButton.Image = icons.GetImageFromImageList("responseViewer.ico");
+            saveButton.Image = Icons.GetImageFromResourceIcon("saveResponseBody");
+            saveAndOpenButton.Image = Icons.GetImageFromResourceIcon("saveAndOpenResponseBody");
+            executeBrowserButton.Image = Icons.GetImageFromResourceIcon("executeBrowser");
+            copyUrlButton.Image = Icons.GetImageFromResourceIcon("copyUrl");
+            responseViewerButton.Image = Icons.GetImageFromResourceIcon("responseViewer");
 
-            viewTextMenu.Image = icons.GetImageFromImageList("responseViewer.ico");
-            viewHtmlMenu.Image = icons.GetImageFromImageList("responseViewer.ico");
-            viewXmlMenu.Image = icons.GetImageFromImageList("responseViewer.ico");
-            viewJsonMenu.Image = icons.GetImageFromImageList("responseViewer.ico");
-            viewImageMenu.Image = icons.GetImageFromImageList("responseViewer.ico");
+            viewTextMenu.Image = Icons.GetImageFromResourceIcon("responseViewer");
+            viewHtmlMenu.Image = Icons.GetImageFromResourceIcon("responseViewer");
+            viewXmlMenu.Image = Icons.GetImageFromResourceIcon("responseViewer");
+            viewJsonMenu.Image = Icons.GetImageFromResourceIcon("responseViewer");
+            viewImageMenu.Image = Icons.GetImageFromResourceIcon("responseViewer");
 
-            findNextButton.Image = icons.GetImageFromImageList("moveNext.ico");
-            findPreviousButton.Image = icons.GetImageFromImageList("movePrevious.ico");
-            clearSearchButton.Image = icons.GetImageFromImageList("clearSearch.ico");
+            findNextButton.Image = Icons.GetImageFromResourceIcon("moveNext");
+            findPreviousButton.Image = Icons.GetImageFromResourceIcon("movePrevious");
+            clearSearchButton.Image = Icons.GetImageFromResourceIcon("clearSearch");
 
-            openAsBasicRequestButton.Image = icons.GetImageFromImageList("basicRequest.ico");
-            exportButton.Image = icons.GetImageFromImageList("export.ico");
+            openAsBasicRequestButton.Image = Icons.GetImageFromResourceIcon("basicRequest");
+            exportButton.Image = Icons.GetImageFromResourceIcon("export");
 
-            validationsListView.SmallImageList = icons.ListImages;
+            validationsListView.SmallImageList = ListIcons.ListImages;
 
             #endregion //Initialize toolbar
 
@@ -171,16 +172,22 @@ namespace HttpMaster.Windows
             // Passing true prefills the search box with the most recent search.
             FillRecentSearches(true);
 
-            #region Select saved tab
+            #region Pane buttons and set as parameter menus
 
-            // Restores the tab last used in any instance; this happens after the validations page
-            // is removed, so a saved index refers to the reduced tab list.
-            if (AppData.SelectedExecutionDataTab.HasValue)
-            {
-                executionDataTabControl.SelectedIndex = AppData.SelectedExecutionDataTab.Value;
-            }
+            // The pane buttons sit at the right end of the toolbar. The hosting window decides what
+            // closing this pane or toggling the upper pane means.
+            _closeButton = new AppToolStripButton { DisplayStyle = ToolStripItemDisplayStyle.Image, Alignment = ToolStripItemAlignment.Right, Image = Icons.GetImageFromResourceIcon("close"), ToolTipText = FormStrings.closeButton };
+            _closeButton.ButtonClickEvent += (_, _) => Closed?.Invoke(this, new CloseExecutionDataControlEventArgs { CloseUntilManuallyShown = true });
+            _showHideUpperPaneButton = new AppToolStripButton { DisplayStyle = ToolStripItemDisplayStyle.Image, Alignment = ToolStripItemAlignment.Right, Image = Icons.GetImageFromResourceIcon("toggleUpper") };
+            _showHideUpperPaneButton.ButtonClickEvent += (_, _) => ShowHideUpperPane?.Invoke(this, EventArgs.Empty);
+            executionResultToolStrip.Items.Add(_closeButton);
+            executionResultToolStrip.Items.Add(_showHideUpperPaneButton);
+            SetShowHideUpperPaneButton(true);
 
-            #endregion //Select saved tab
+            AddSetAsParameterMenu(responseBodyRichTextBox);
+            AddSetAsParameterMenu(browserViewRichTextBox);
+
+            #endregion
 
             IEnumerable<AppRichTextBox> applicationRichTextBoxes = AppProcedures.GetAllControls(executionDataTabControl, typeof(AppRichTextBox)).Cast<AppRichTextBox>();
 
@@ -224,6 +231,178 @@ namespace HttpMaster.Windows
             {
                 openAsBasicRequestButton.Visible = value;
             }
+        }
+
+        public int ExecutionCount { get; set; }
+
+        /// <summary>
+        /// The execution folder of the run (outer) and the item folder inside it (inner). A tab
+        /// counts as executed only once its results were read from there.
+        /// </summary>
+        public string OuterExecutionFolder { get; set; }
+        public string InnerExecutionFolder { get; set; }
+
+        public bool IsTabExecuted => !string.IsNullOrWhiteSpace(OuterExecutionFolder);
+
+        /// <summary>
+        /// False for stored executions: they cannot be reopened in the request window.
+        /// </summary>
+        public bool IsRegularExecution
+        {
+            set { openAsBasicRequestButton.Visible = value; }
+        }
+
+        public bool IsSetParameterValueAvailable
+        {
+            set { _isSetParameterValueAvailable = value; }
+        }
+
+        /// <summary>
+        /// Side by side in the compare window the pane cannot be closed or reopened elsewhere.
+        /// </summary>
+        public bool IsExecutionComparison
+        {
+            set
+            {
+                openAsBasicRequestButton.Visible = !value;
+                _closeButton.Visible = !value;
+                _showHideUpperPaneButton.Visible = !value;
+                _isSetParameterValueAvailable = !value;
+            }
+        }
+
+        /// <summary>
+        /// Status code, description and duration of the shown execution, or its error.
+        /// </summary>
+        public string ExecutionInfo
+        {
+            get
+            {
+                if (ExecutionData == null)
+                {
+                    return string.Empty;
+                }
+
+                var executionDataFormatter = new ExecutionDataFormatter { ExecutionData = ExecutionData };
+                var statusText = ExecutionData.Successful || ExecutionData.StatusCode != null
+                    ? $"{executionDataFormatter.FormatStatusCode(ExecutionData.StatusCode)} {ExecutionData.StatusDescription}".Trim()
+                    : ExecutionData.ErrorMessage;
+                return $"{statusText}, {FormStrings.duration}: {executionDataFormatter.FormatDuration(ExecutionData.Duration)}";
+            }
+        }
+
+        public event EventHandler<CloseExecutionDataControlEventArgs> Closed;
+        public event EventHandler ShowHideUpperPane;
+        public event EventHandler<int> TabSwitched;
+        public event EventHandler<SetAsParameterEventArgs> SetAsParameterDisplayed;
+        public event EventHandler SetManualParameterValue;
+        public event EventHandler ManageParameters;
+
+        /// <summary>
+        /// Outside edit mode the validations tab is shown. The tab last used in any instance is
+        /// selected again; it is stored by its name, so it survives tabs being hidden.
+        /// </summary>
+        public void InitializeTabPages(bool isInEditMode)
+        {
+            if (!isInEditMode && !executionDataTabControl.TabPages.Contains(validationsTabPage))
+            {
+                executionDataTabControl.TabPages.Add(validationsTabPage);
+            }
+
+            var savedTab = executionDataTabControl.TabPages.Cast<TabPage>().FirstOrDefault(x => string.Compare(GetTabKey(x), AppData.SelectedExecutionDataTab, StringComparison.OrdinalIgnoreCase) == 0);
+            if (savedTab != null)
+            {
+                executionDataTabControl.SelectedTab = savedTab;
+            }
+        }
+
+        public int GetSelectedTab()
+        {
+            return executionDataTabControl.SelectedIndex;
+        }
+
+        public void SetSelectedTab(int index)
+        {
+            if (index >= 0 && index < executionDataTabControl.TabCount)
+            {
+                executionDataTabControl.SelectedIndex = index;
+            }
+        }
+
+        public void SetShowHideUpperPaneButton(bool upperPaneVisible)
+        {
+            _showHideUpperPaneButton.ToolTipText = upperPaneVisible ? FormStrings.hideRequestDataPane : FormStrings.showRequestDataPane;
+        }
+
+        public void OpenAsBasicRequest()
+        {
+            openAsBasicRequestButton_ButtonClickEvent(this, EventArgs.Empty);
+        }
+
+        public void SaveResponseBody()
+        {
+            if (ExecutionData != null && ExecutionData.ResponseData.BodySize != 0)
+            {
+                SaveReponse();
+            }
+        }
+
+        public void CreatePdfReport()
+        {
+            exportButton_Click(this, EventArgs.Empty);
+        }
+
+        private static string GetTabKey(TabPage tabPage)
+        {
+            // "generalTabPage" is stored as "general", the default of the settings.
+            return tabPage.Name.Replace("TabPage", string.Empty);
+        }
+
+        /// <summary>
+        /// The selected text of the box becomes the value of the manual parameter picked from the
+        /// menu. The host supplies the parameters each time the menu opens.
+        /// </summary>
+        private void AddSetAsParameterMenu(AppRichTextBox richTextBox)
+        {
+            var setAsParameterMenu = new ToolStripMenuItem { Text = FormStrings.parameters, Image = Icons.GetImageFromResourceIcon("setAsParameter") };
+            var separator = new ToolStripSeparator();
+            richTextBox.ContextMenuStrip.Items.Add(separator);
+            richTextBox.ContextMenuStrip.Items.Add(setAsParameterMenu);
+            richTextBox.ContextMenuStrip.Opening += (_, _) =>
+            {
+                var available = _isSetParameterValueAvailable && SetAsParameterDisplayed != null;
+                separator.Visible = available;
+                setAsParameterMenu.Visible = available;
+                setAsParameterMenu.DropDownItems.Clear();
+                if (!available)
+                {
+                    return;
+                }
+
+                var setAsParameterEventArgs = new SetAsParameterEventArgs();
+                SetAsParameterDisplayed(this, setAsParameterEventArgs);
+                var selectedText = richTextBox.SelectedText;
+                foreach (var manualParameter in setAsParameterEventArgs.ManualParameters ?? new List<ManualParameter>())
+                {
+                    var parameterMenu = new ToolStripMenuItem { Text = manualParameter.Name, Enabled = selectedText.Length > 0, Image = Icons.GetImageFromResourceIcon(manualParameter.IsLocal ? "localParameter" : "parameter") };
+                    parameterMenu.Click += (_, _) =>
+                    {
+                        manualParameter.Value = selectedText;
+                        manualParameter.ValueSpecified = true;
+                        SetManualParameterValue?.Invoke(this, EventArgs.Empty);
+                    };
+                    setAsParameterMenu.DropDownItems.Add(parameterMenu);
+                }
+
+                if (setAsParameterMenu.DropDownItems.Count > 0)
+                {
+                    setAsParameterMenu.DropDownItems.Add(new ToolStripSeparator());
+                }
+
+                var manageParametersMenu = new ToolStripMenuItem { Text = FormStrings.manageParameters + " ...", Image = Icons.GetImageFromResourceIcon("manageParameter") };
+                manageParametersMenu.Click += (_, _) => ManageParameters?.Invoke(this, EventArgs.Empty);
+                setAsParameterMenu.DropDownItems.Add(manageParametersMenu);
+            };
         }
 
         #endregion
@@ -363,8 +542,22 @@ namespace HttpMaster.Windows
                 List<ExecutionNameValuePair> headersData = executionDataFormatter.PrepareHeadersData();
                 WriteDataToRichTextBox(headersData, headersRichTextBox);
 
-                List<ExecutionNameValuePair> cookiesData = executionDataFormatter.PrepareCookiesData();
+                List<ExecutionNameValuePair> cookiesData = executionDataFormatter.PrepareBasicSentCookiesData();
+                cookiesData.AddRange(executionDataFormatter.PrepareBasicReceivedCookiesData());
+                cookiesData.AddRange(executionDataFormatter.PrepareDetailedCookiesData());
                 WriteDataToRichTextBox(cookiesData, cookiesRichTextBox);
+
+                // Each validation shows as passed (ok icon) or failed (error icon); the rule text
+                // leads the list when the item has one.
+                if (!string.IsNullOrWhiteSpace(ExecutionData.ValidationRule))
+                {
+                    validationsListView.Items.Add(new ListViewItem(string.Format(FormStrings.validationRule, ExecutionData.ValidationRule)));
+                }
+
+                foreach (var validationResult in ExecutionData.ValidationResults)
+                {
+                    validationsListView.Items.Add(new ListViewItem(validationResult.Name, validationResult.Successful ? 5 : 4));
+                }
 
                 requestBodyRichTextBox.Text = ExecutionData.RequestData.DisplayBody;
                 ApplyMonoSpacedFont(requestBodyRichTextBox, requestBodyRichTextBox.Font.Size);
@@ -373,7 +566,7 @@ namespace HttpMaster.Windows
                 // panel in place of a viewer.
                 if (ExecutionData.ResponseData.BodySize != 0)
                 {
-                    responseBodyRichTextBox.Text = GlobalProcedures.ConvertByteArrayToString(ExecutionData.ResponseData.Body, ExecutionData.ResponseData.CharacterSet);
+                    responseBodyRichTextBox.Text = DataConversionUtils.ConvertByteArrayToString(ExecutionData.ResponseData.Body, ExecutionData.ResponseData.CharacterSet);
                     ApplyMonoSpacedFont(responseBodyRichTextBox, responseBodyRichTextBox.Font.Size);
 
                     // If the user has already navigated to browser view screen, display data immediately
@@ -580,7 +773,7 @@ namespace HttpMaster.Windows
                 using (Graphics g = Graphics.FromImage(_browserViewImage))
                 {
                     g.Clear(Color.White);
-                    g.DrawString(string.Format(Messages.imageBrowserViewError, GlobalProcedures.CombineExceptionMessage(x)), Font, Brushes.Black, 0, 0);
+                    g.DrawString(string.Format(Messages.imageBrowserViewError, ExceptionUtils.CombineExceptionMessage(x)), Font, Brushes.Black, 0, 0);
                     g.Flush();
                 }
             }
@@ -690,7 +883,8 @@ namespace HttpMaster.Windows
             }
 
             UpdateToolbar();
-            AppData.SelectedExecutionDataTab = executionDataTabControl.SelectedIndex;
+            AppData.SelectedExecutionDataTab = executionDataTabControl.SelectedTab == null ? null : GetTabKey(executionDataTabControl.SelectedTab);
+            TabSwitched?.Invoke(this, executionDataTabControl.SelectedIndex);
         }
 
         /// <summary>
@@ -705,13 +899,13 @@ namespace HttpMaster.Windows
             switch (browserViewType)
             {
                 case GlobalValues.BrowserViewEnum.Text:
-                    e.Result = new ExecutionResult { Result = GlobalProcedures.GetTextForViewer(ExecutionData.ResponseData.Body, ExecutionData.ResponseData.CharacterSet), BrowserViewType = browserViewType };
+                    e.Result = new ExecutionResult { Result = DataFormattingUtils.GetTextForViewer(ExecutionData.ResponseData.Body, ExecutionData.ResponseData.CharacterSet), BrowserViewType = browserViewType };
                     break;
                 case GlobalValues.BrowserViewEnum.Xml:
-                    e.Result = new ExecutionResult { Result = GlobalProcedures.GetXmlForViewer(ExecutionData.ResponseData.Body, ExecutionData.ResponseData.CharacterSet), BrowserViewType = browserViewType };
+                    e.Result = new ExecutionResult { Result = DataFormattingUtils.GetXmlForViewer(ExecutionData.ResponseData.Body, ExecutionData.ResponseData.CharacterSet).FormattedXml, BrowserViewType = browserViewType };
                     break;
                 case GlobalValues.BrowserViewEnum.Json:
-                    e.Result = new ExecutionResult { Result = GlobalProcedures.GetJsonForViewer(ExecutionData.ResponseData.Body, ExecutionData.ResponseData.CharacterSet), BrowserViewType = browserViewType };
+                    e.Result = new ExecutionResult { Result = DataFormattingUtils.GetJsonForViewer(ExecutionData.ResponseData.Body, ExecutionData.ResponseData.CharacterSet).FormattedJson, BrowserViewType = browserViewType };
                     break;
                 case GlobalValues.BrowserViewEnum.Image:
                     GetImageForBrowser(ExecutionData.ResponseData.Body);
@@ -765,7 +959,7 @@ namespace HttpMaster.Windows
             }
             catch (System.ComponentModel.Win32Exception ex)
             {
-                MessageBox.Show(string.Format(Messages.executeBrowserError, GlobalProcedures.CombineExceptionMessage(ex)), "HttpMaster", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(string.Format(Messages.executeBrowserError, ExceptionUtils.CombineExceptionMessage(ex)), "HttpMaster", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -778,7 +972,7 @@ namespace HttpMaster.Windows
             using (SaveFileDialog sfd = new SaveFileDialog())
             {
                 sfd.Filter = GlobalValues.AllFilesDialogFilter;
-                sfd.InitialDirectory = GlobalProcedures.GetOpenDialogFolder(AppData.ApplicationSettings.SaveBodyFolder);
+                sfd.InitialDirectory = InputOutputUtils.GetOpenDialogFolder(AppData.ApplicationSettings.SaveBodyFolder);
 
                 if (sfd.ShowDialog() != DialogResult.OK)
                 {
@@ -796,7 +990,7 @@ namespace HttpMaster.Windows
                 }
                 catch (IOException ex)
                 {
-                    MessageBox.Show(string.Format(Messages.storeError, GlobalProcedures.CombineExceptionMessage(ex)), "HttpMaster", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(string.Format(Messages.storeError, ExceptionUtils.CombineExceptionMessage(ex)), "HttpMaster", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return string.Empty;
                 }
                 finally
@@ -828,7 +1022,7 @@ namespace HttpMaster.Windows
             }
             catch (System.ComponentModel.Win32Exception ex)
             {
-                MessageBox.Show(string.Format(Messages.openAssociatedError, GlobalProcedures.CombineExceptionMessage(ex)), "HttpMaster", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(string.Format(Messages.openAssociatedError, ExceptionUtils.CombineExceptionMessage(ex)), "HttpMaster", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
@@ -998,7 +1192,7 @@ namespace HttpMaster.Windows
 
         private void openAsBasicRequestButton_ButtonClickEvent(object sender, EventArgs e)
         {
-            AppProcedures.OpenBasicRequestForm(new List<KeyValuePair<string, BasicRequestData>> { new KeyValuePair<string, BasicRequestData>(ItemId, AppProcedures.CreateBasicRequestDataFromExecutionData(ExecutionData, true, ItemName)) }, ActiveProject, GlobalValues.OpenBasicRequestTypeEnum.ExecutionData);
+            AppProcedures.OpenBasicRequestForm(new List<KeyValuePair<string, BasicRequestData>> { new KeyValuePair<string, BasicRequestData>(ItemId, AppProcedures.CreateBasicRequestDataFromExecutionData(ExecutionData, true, ItemName)) }, GlobalValues.OpenBasicRequestTypeEnum.ExecutionData);
         }
 
         private void exportButton_Click(object sender, EventArgs e)
