@@ -106,7 +106,7 @@ namespace HttpMaster.Windows
                     // are.
                     return true;
                 }
-                project.ExecutionAuthenticationData.UseAuthentication = true;
+                project.ExecutionAuthenticationData.IsEnabled = true;
                 project.ExecutionAuthenticationData.AuthenticationCredentials = authenticationForm.AuthenticationCredentials;
                 // An empty impersonation level is stored as "None".
                 project.ExecutionAuthenticationData.ImpersonationLevel = string.IsNullOrEmpty(authenticationForm.ImpersonationLevel) ? "None" : authenticationForm.ImpersonationLevel;
@@ -727,6 +727,22 @@ namespace HttpMaster.Windows
                 form.AllowNewParameters = isPlain;
                 form.FillData();
                 return form.ShowDialog() == DialogResult.OK;
+            }
+        }
+    
+
+        /// <summary>
+        /// Opens the options on the given page (the last one shown when none is given); true when
+        /// they were changed.
+        /// </summary>
+        public static bool OpenOptions(int? groupIndex)
+        {
+            using (SettingsForm settingsForm = new SettingsForm())
+            {
+                settingsForm.HeaderTitle = TextManager.GetFormHeaderTitle(settingsForm.Name);
+                settingsForm.SelectedGroup = groupIndex ?? AppData.LastSelectedSettingGroup;
+                settingsForm.FillData();
+                return settingsForm.ShowDialog() == DialogResult.OK;
             }
         }
     }

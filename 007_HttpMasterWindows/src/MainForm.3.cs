@@ -449,8 +449,9 @@ namespace HttpMaster.Windows
             if (IsMainTabVisible() || _isExecutionOpen)
                 return;
 
+            // A pure (Lite) run is one without monitoring, as for the open tabs' Lite entry.
             if (isPureExecution)
-                OpenExecutionForm(ExecuteItemsTypeEnum.Current, Other.AppData.ApplicationSettings.ExecutionOrderType, "");
+                OpenExecutionForm(ExecuteItemsTypeEnum.Current, Other.AppData.ApplicationSettings.ExecutionOrderType, "", false);
             else
                 OpenExecutionForm(ExecuteItemsTypeEnum.Current, Other.AppData.ApplicationSettings.ExecutionOrderType, "", true);
         }

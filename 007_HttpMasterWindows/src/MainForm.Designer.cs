@@ -289,12 +289,14 @@ namespace HttpMaster.Windows
 
             // newProjectMenu
             newProjectMenu.Name = "newProjectMenu";
+            newProjectMenu.MenuClickEvent += new System.EventHandler(MenuNewProject);
             newProjectMenu.ShortcutKeys = (System.Windows.Forms.Keys)(Keys.Control | Keys.N);
             newProjectMenu.Size = new System.Drawing.Size(277, 22);
             newProjectMenu.Text = "&New Project ...";
 
             // openProjectMenu
             openProjectMenu.Name = "openProjectMenu";
+            openProjectMenu.MenuClickEvent += new System.EventHandler(MenuOpenProject);
             openProjectMenu.ShortcutKeys = (System.Windows.Forms.Keys)(Keys.Control | Keys.O);
             openProjectMenu.Size = new System.Drawing.Size(277, 22);
             openProjectMenu.Text = "&Open Project ...";
@@ -310,6 +312,7 @@ namespace HttpMaster.Windows
 
             // projectWizardMenu
             projectWizardMenu.Name = "projectWizardMenu";
+            projectWizardMenu.MenuClickEvent += new System.EventHandler(MenuProjectWizard);
             projectWizardMenu.ShortcutKeys = (System.Windows.Forms.Keys)(Keys.Control | Keys.Shift | Keys.N);
             projectWizardMenu.Size = new System.Drawing.Size(277, 22);
             projectWizardMenu.Text = "New Project &Wizard ...";
@@ -320,11 +323,13 @@ namespace HttpMaster.Windows
 
             // newProjectSwaggerMenu
             newProjectSwaggerMenu.Name = "newProjectSwaggerMenu";
+            newProjectSwaggerMenu.MenuClickEvent += new System.EventHandler(MenuNewProjectSwagger);
             newProjectSwaggerMenu.Size = new System.Drawing.Size(277, 22);
             newProjectSwaggerMenu.Text = "New Project from OpenAPI &Data ...";
 
             // updateProjectSwaggerMenu
             updateProjectSwaggerMenu.Name = "updateProjectSwaggerMenu";
+            updateProjectSwaggerMenu.MenuClickEvent += new System.EventHandler(MenuUpdateProjectSwagger);
             updateProjectSwaggerMenu.RequiresProject = true;
             updateProjectSwaggerMenu.Size = new System.Drawing.Size(277, 22);
             updateProjectSwaggerMenu.Text = "&Update Project from OpenAPI Data ...";
@@ -335,6 +340,7 @@ namespace HttpMaster.Windows
 
             // reloadProjectMenu
             reloadProjectMenu.Name = "reloadProjectMenu";
+            reloadProjectMenu.MenuClickEvent += new System.EventHandler(MenuReloadProject);
             reloadProjectMenu.RequiresProject = true;
             reloadProjectMenu.RequiresSavedProject = true;
             reloadProjectMenu.ShortcutKeys = (System.Windows.Forms.Keys)(Keys.Control | Keys.Shift | Keys.R);
@@ -347,6 +353,7 @@ namespace HttpMaster.Windows
 
             // saveProjectMenu
             saveProjectMenu.Name = "saveProjectMenu";
+            saveProjectMenu.MenuClickEvent += new System.EventHandler(MenuSaveProject);
             saveProjectMenu.RequiresProject = true;
             saveProjectMenu.ShortcutKeys = (System.Windows.Forms.Keys)(Keys.Control | Keys.S);
             saveProjectMenu.Size = new System.Drawing.Size(277, 22);
@@ -354,6 +361,7 @@ namespace HttpMaster.Windows
 
             // saveProjectAsMenu
             saveProjectAsMenu.Name = "saveProjectAsMenu";
+            saveProjectAsMenu.MenuClickEvent += new System.EventHandler(MenuSaveProjectAs);
             saveProjectAsMenu.RequiresProject = true;
             saveProjectAsMenu.ShortcutKeys = (System.Windows.Forms.Keys)(Keys.Control | Keys.Shift | Keys.S);
             saveProjectAsMenu.Size = new System.Drawing.Size(277, 22);
@@ -361,6 +369,7 @@ namespace HttpMaster.Windows
 
             // saveProjectAsAdvancedMenu
             saveProjectAsAdvancedMenu.Name = "saveProjectAsAdvancedMenu";
+            saveProjectAsAdvancedMenu.MenuClickEvent += new System.EventHandler(MenuSaveProjectAsAdvanced);
             saveProjectAsAdvancedMenu.RequiresProject = true;
             saveProjectAsAdvancedMenu.Size = new System.Drawing.Size(277, 22);
             saveProjectAsAdvancedMenu.Text = "Save Pro&ject As (Advanced) ...";
@@ -371,6 +380,7 @@ namespace HttpMaster.Windows
 
             // closeProjectMenu
             closeProjectMenu.Name = "closeProjectMenu";
+            closeProjectMenu.MenuClickEvent += new System.EventHandler(MenuCloseProject);
             closeProjectMenu.RequiresProject = true;
             closeProjectMenu.ShortcutKeys = (System.Windows.Forms.Keys)(Keys.Control | Keys.F4);
             closeProjectMenu.Size = new System.Drawing.Size(277, 22);
@@ -386,6 +396,7 @@ namespace HttpMaster.Windows
 
             // openExecutionFileMenu
             openExecutionFileMenu.Name = "openExecutionFileMenu";
+            openExecutionFileMenu.MenuClickEvent += new System.EventHandler(MenuOpenExecutionFile);
             openExecutionFileMenu.ShortcutKeys = (System.Windows.Forms.Keys)(Keys.Control | Keys.Shift | Keys.O);
             openExecutionFileMenu.Size = new System.Drawing.Size(277, 22);
             openExecutionFileMenu.Text = "Open &Execution File ...";
@@ -402,6 +413,7 @@ namespace HttpMaster.Windows
             // exitMenu
             exitMenu.CanHaveOpenExecution = true;
             exitMenu.Name = "exitMenu";
+            exitMenu.MenuClickEvent += new System.EventHandler(MenuExit);
             exitMenu.ShortcutKeys = (System.Windows.Forms.Keys)(Keys.Alt | Keys.F4);
             exitMenu.Size = new System.Drawing.Size(277, 22);
             exitMenu.Text = "E&xit";
@@ -416,6 +428,7 @@ namespace HttpMaster.Windows
             // projectPropertiesMenu
             projectPropertiesMenu.CanHaveOpenExecution = true;
             projectPropertiesMenu.Name = "projectPropertiesMenu";
+            projectPropertiesMenu.MenuClickEvent += new System.EventHandler(MenuProjectProperties);
             projectPropertiesMenu.RequiresProject = true;
             projectPropertiesMenu.ShortcutKeys = Keys.F4;
             projectPropertiesMenu.Size = new System.Drawing.Size(314, 22);
@@ -427,6 +440,7 @@ namespace HttpMaster.Windows
 
             // newItemMenu
             newItemMenu.Name = "newItemMenu";
+            newItemMenu.MenuClickEvent += new System.EventHandler(MenuNewItem);
             newItemMenu.RequiresProject = true;
             newItemMenu.ShortcutKeys = (System.Windows.Forms.Keys)(Keys.Control | Keys.I);
             newItemMenu.Size = new System.Drawing.Size(314, 22);
@@ -435,6 +449,7 @@ namespace HttpMaster.Windows
             // editItemMenu
             editItemMenu.CanHaveOpenExecution = true;
             editItemMenu.Name = "editItemMenu";
+            editItemMenu.MenuClickEvent += new System.EventHandler(MenuEditItem);
             editItemMenu.RequiresProject = true;
             editItemMenu.RequiresSelectedItem = true;
             editItemMenu.RequiresSelectedMainTab = true;
@@ -444,6 +459,7 @@ namespace HttpMaster.Windows
 
             // deleteItemMenu
             deleteItemMenu.Name = "deleteItemMenu";
+            deleteItemMenu.MenuClickEvent += new System.EventHandler(MenuDeleteItem);
             deleteItemMenu.RequiresProject = true;
             deleteItemMenu.RequiresSelectedItem = true;
             deleteItemMenu.RequiresSelectedMainTab = true;
@@ -457,6 +473,7 @@ namespace HttpMaster.Windows
 
             // applyItemChangesMenu
             applyItemChangesMenu.Name = "applyItemChangesMenu";
+            applyItemChangesMenu.MenuClickEvent += new System.EventHandler(MenuApplyItem);
             applyItemChangesMenu.RequiresOpenedDirtyItem = true;
             applyItemChangesMenu.RequiresOpenedItem = true;
             applyItemChangesMenu.RequiresProject = true;
@@ -466,6 +483,7 @@ namespace HttpMaster.Windows
 
             // applyAllItemChangesMenu
             applyAllItemChangesMenu.Name = "applyAllItemChangesMenu";
+            applyAllItemChangesMenu.MenuClickEvent += new System.EventHandler(MenuApplyAllItems);
             applyAllItemChangesMenu.RequiresDirtyTabs = true;
             applyAllItemChangesMenu.RequiresProject = true;
             applyAllItemChangesMenu.ShortcutKeys = (System.Windows.Forms.Keys)(Keys.Control | Keys.Shift | Keys.L);
@@ -474,6 +492,7 @@ namespace HttpMaster.Windows
 
             // cloneItemMenu
             cloneItemMenu.Name = "cloneItemMenu";
+            cloneItemMenu.MenuClickEvent += new System.EventHandler(MenuCloneItem);
             cloneItemMenu.RequiresProject = true;
             cloneItemMenu.RequiresSelectedItem = true;
             cloneItemMenu.RequiresSelectedMainTab = true;
@@ -489,6 +508,7 @@ namespace HttpMaster.Windows
             // findItemMenu
             findItemMenu.CanHaveOpenExecution = true;
             findItemMenu.Name = "findItemMenu";
+            findItemMenu.MenuClickEvent += new System.EventHandler(MenuFindItems);
             findItemMenu.RequiresProject = true;
             findItemMenu.RequiresProjectItems = true;
             findItemMenu.RequiresSelectedMainTab = true;
@@ -502,6 +522,7 @@ namespace HttpMaster.Windows
 
             // changeExecutionCountMenu
             changeExecutionCountMenu.Name = "changeExecutionCountMenu";
+            changeExecutionCountMenu.MenuClickEvent += new System.EventHandler(MenuChangeExecutionCount);
             changeExecutionCountMenu.RequiresProject = true;
             changeExecutionCountMenu.RequiresSelectedMainTab = true;
             changeExecutionCountMenu.RequiresSingleSelectedItem = true;
@@ -515,6 +536,7 @@ namespace HttpMaster.Windows
 
             // changeExecutionOrderMenu
             changeExecutionOrderMenu.Name = "changeExecutionOrderMenu";
+            changeExecutionOrderMenu.MenuClickEvent += new System.EventHandler(MenuChangeExecutionOrder);
             changeExecutionOrderMenu.RequiresProject = true;
             changeExecutionOrderMenu.RequiresSelectedMainTab = true;
             changeExecutionOrderMenu.RequiresSingleSelectedItem = true;
@@ -523,12 +545,14 @@ namespace HttpMaster.Windows
             changeExecutionOrderMenu.Text = "Change &Item Execution Order ...";
 
             alignExecutionOrderContext.Name = "alignExecutionOrderContext";
+            alignExecutionOrderContext.MenuClickEvent += new System.EventHandler(MenuAlignExecutionOrder);
             alignExecutionOrderContext.Size = new System.Drawing.Size(314, 22);
             alignExecutionOrderContext.Text = "Align Execution Order";
             alignExecutionOrderContext.RequiresProject = true;
             alignExecutionOrderContext.RequiresSelectedMainTab = true;
 
             compactExecutionOrderContext.Name = "compactExecutionOrderContext";
+            compactExecutionOrderContext.MenuClickEvent += new System.EventHandler(MenuCompactExecutionOrder);
             compactExecutionOrderContext.Size = new System.Drawing.Size(314, 22);
             compactExecutionOrderContext.Text = "Compact Execution Order";
             compactExecutionOrderContext.RequiresProject = true;
@@ -536,6 +560,7 @@ namespace HttpMaster.Windows
 
             // manageExecutionOrderMenu
             manageExecutionOrderMenu.Name = "manageExecutionOrderMenu";
+            manageExecutionOrderMenu.MenuClickEvent += new System.EventHandler(MenuManageExecutionOrder);
             manageExecutionOrderMenu.RequiresProject = true;
             manageExecutionOrderMenu.RequiresProjectItems = true;
             manageExecutionOrderMenu.RequiresSelectedMainTab = true;
@@ -544,6 +569,7 @@ namespace HttpMaster.Windows
 
             // alignExecutionOrderMenu
             alignExecutionOrderMenu.Name = "alignExecutionOrderMenu";
+            alignExecutionOrderMenu.MenuClickEvent += new System.EventHandler(MenuAlignExecutionOrder);
             alignExecutionOrderMenu.RequiresProject = true;
             alignExecutionOrderMenu.RequiresProjectItems = true;
             alignExecutionOrderMenu.RequiresSelectedMainTab = true;
@@ -552,6 +578,7 @@ namespace HttpMaster.Windows
 
             // compactExecutionOrderMenu
             compactExecutionOrderMenu.Name = "compactExecutionOrderMenu";
+            compactExecutionOrderMenu.MenuClickEvent += new System.EventHandler(MenuCompactExecutionOrder);
             compactExecutionOrderMenu.RequiresProject = true;
             compactExecutionOrderMenu.RequiresProjectItems = true;
             compactExecutionOrderMenu.RequiresSelectedMainTab = true;
@@ -568,6 +595,7 @@ namespace HttpMaster.Windows
 
             // manageDisplayGroupsMenu
             manageDisplayGroupsMenu.Name = "manageDisplayGroupsMenu";
+            manageDisplayGroupsMenu.MenuClickEvent += new System.EventHandler(MenuManageDisplayGroups);
             manageDisplayGroupsMenu.RequiresProject = true;
             manageDisplayGroupsMenu.ShortcutKeys = (System.Windows.Forms.Keys)(Keys.Control | Keys.G);
             manageDisplayGroupsMenu.Size = new System.Drawing.Size(314, 22);
@@ -575,6 +603,7 @@ namespace HttpMaster.Windows
 
             // moveBetweenDisplayGroupsMenu
             moveBetweenDisplayGroupsMenu.Name = "moveBetweenDisplayGroupsMenu";
+            moveBetweenDisplayGroupsMenu.MenuClickEvent += new System.EventHandler(MenuManageDisplayGroupItems);
             moveBetweenDisplayGroupsMenu.RequiresProject = true;
             moveBetweenDisplayGroupsMenu.RequiresDisplayGroups = true;
             moveBetweenDisplayGroupsMenu.Size = new System.Drawing.Size(314, 22);
@@ -582,6 +611,7 @@ namespace HttpMaster.Windows
 
             // manageExecutionGroupsMenu
             manageExecutionGroupsMenu.Name = "manageExecutionGroupsMenu";
+            manageExecutionGroupsMenu.MenuClickEvent += new System.EventHandler(MenuOpenExecutionGroups);
             manageExecutionGroupsMenu.RequiresProject = true;
             manageExecutionGroupsMenu.ShortcutKeys = (System.Windows.Forms.Keys)(Keys.Control | Keys.Shift | Keys.G);
             manageExecutionGroupsMenu.Size = new System.Drawing.Size(314, 22);
@@ -590,6 +620,7 @@ namespace HttpMaster.Windows
             // closeItemMenu
             closeItemMenu.CanHaveOpenExecution = true;
             closeItemMenu.Name = "closeItemMenu";
+            closeItemMenu.MenuClickEvent += new System.EventHandler(MenuCloseItem);
             closeItemMenu.RequiresOpenedItem = true;
             closeItemMenu.RequiresProject = true;
             closeItemMenu.ShortcutKeys = (System.Windows.Forms.Keys)(Keys.Control | Keys.W);
@@ -605,6 +636,7 @@ namespace HttpMaster.Windows
 
             // executeSelectedMenu
             executeSelectedMenu.Name = "executeSelectedMenu";
+            executeSelectedMenu.MenuClickEvent += new System.EventHandler(MenuExecuteSelected);
             executeSelectedMenu.RequiresProject = true;
             executeSelectedMenu.RequiresSelectedItem = true;
             executeSelectedMenu.ShortcutKeys = (System.Windows.Forms.Keys)(Keys.Control | Keys.F5);
@@ -613,6 +645,7 @@ namespace HttpMaster.Windows
 
             // executeAllMenu
             executeAllMenu.Name = "executeAllMenu";
+            executeAllMenu.MenuClickEvent += new System.EventHandler(MenuExecuteAll);
             executeAllMenu.RequiresProject = true;
             executeAllMenu.RequiresProjectItems = true;
             executeAllMenu.ShortcutKeys = (System.Windows.Forms.Keys)(Keys.Control | Keys.Shift | Keys.F5);
@@ -632,6 +665,7 @@ namespace HttpMaster.Windows
 
             // executeSelectedWithoutMenu
             executeSelectedWithoutMenu.Name = "executeSelectedWithoutMenu";
+            executeSelectedWithoutMenu.MenuClickEvent += new System.EventHandler(MenuExecuteSelectedWithout);
             executeSelectedWithoutMenu.RequiresProject = true;
             executeSelectedWithoutMenu.RequiresSelectedItem = true;
             executeSelectedWithoutMenu.ShortcutKeys = (System.Windows.Forms.Keys)(Keys.Control | Keys.F6);
@@ -640,6 +674,7 @@ namespace HttpMaster.Windows
 
             // executeAllWithoutMenu
             executeAllWithoutMenu.Name = "executeAllWithoutMenu";
+            executeAllWithoutMenu.MenuClickEvent += new System.EventHandler(MenuExecuteAllWithout);
             executeAllWithoutMenu.RequiresProject = true;
             executeAllWithoutMenu.RequiresProjectItems = true;
             executeAllWithoutMenu.ShortcutKeys = (System.Windows.Forms.Keys)(Keys.Control | Keys.Shift | Keys.F6);
@@ -659,6 +694,7 @@ namespace HttpMaster.Windows
 
             // executeAsBasicMenu
             executeAsBasicMenu.Name = "executeAsBasicMenu";
+            executeAsBasicMenu.MenuClickEvent += new System.EventHandler(MenuExecuteItemAsBasicRequest);
             executeAsBasicMenu.RequiresProject = true;
             executeAsBasicMenu.RequiresProjectItems = true;
             executeAsBasicMenu.RequiresSelectedItem = true;
@@ -673,6 +709,7 @@ namespace HttpMaster.Windows
 
             // executionOptionsMenu
             executionOptionsMenu.Name = "executionOptionsMenu";
+            executionOptionsMenu.MenuClickEvent += new System.EventHandler(MenuExecutionOptions);
             executionOptionsMenu.Size = new System.Drawing.Size(291, 22);
             executionOptionsMenu.Text = "&Manage Execution Options ...";
 
@@ -685,12 +722,14 @@ namespace HttpMaster.Windows
 
             // basicRequestMenu
             basicRequestMenu.Name = "basicRequestMenu";
+            basicRequestMenu.MenuClickEvent += new System.EventHandler(MenuBasicRequest);
             basicRequestMenu.ShortcutKeys = (System.Windows.Forms.Keys)(Keys.Control | Keys.B);
             basicRequestMenu.Size = new System.Drawing.Size(313, 22);
             basicRequestMenu.Text = "Open &Request Window ...";
 
             // openAsBasicMenu
             openAsBasicMenu.Name = "openAsBasicMenu";
+            openAsBasicMenu.MenuClickEvent += new System.EventHandler(MenuOpenItemAsBasicRequest);
             openAsBasicMenu.RequiresProject = true;
             openAsBasicMenu.RequiresSelectedItem = true;
             openAsBasicMenu.ShortcutKeys = (System.Windows.Forms.Keys)(Keys.Control | Keys.F8);
@@ -710,6 +749,7 @@ namespace HttpMaster.Windows
 
             // createCurlSelectedMenu
             createCurlSelectedMenu.Name = "createCurlSelectedMenu";
+            createCurlSelectedMenu.MenuClickEvent += new System.EventHandler(MenuCreateCurlSelected);
             createCurlSelectedMenu.RequiresProject = true;
             createCurlSelectedMenu.RequiresSelectedItem = true;
             createCurlSelectedMenu.Size = new System.Drawing.Size(313, 22);
@@ -717,6 +757,7 @@ namespace HttpMaster.Windows
 
             // createCurlAllMenu
             createCurlAllMenu.Name = "createCurlAllMenu";
+            createCurlAllMenu.MenuClickEvent += new System.EventHandler(MenuCreateCurlAll);
             createCurlAllMenu.RequiresProject = true;
             createCurlAllMenu.RequiresProjectItems = true;
             createCurlAllMenu.Size = new System.Drawing.Size(313, 22);
@@ -735,18 +776,21 @@ namespace HttpMaster.Windows
 
             // authenticationMenu
             authenticationMenu.Name = "authenticationMenu";
+            authenticationMenu.MenuClickEvent += new System.EventHandler(MenuAuthenticationData);
             authenticationMenu.RequiresProject = true;
             authenticationMenu.Size = new System.Drawing.Size(313, 22);
             authenticationMenu.Text = "Manage &Authentication Data ...";
 
             // oauthMenu
             oauthMenu.Name = "oauthMenu";
+            oauthMenu.MenuClickEvent += new System.EventHandler(MenuAuthorizationCode);
             oauthMenu.RequiresProject = true;
             oauthMenu.Size = new System.Drawing.Size(313, 22);
             oauthMenu.Text = "Obtai&n OAuth Access Data ...";
 
             // oauthSetMenu
             oauthSetMenu.Name = "oauthSetMenu";
+            oauthSetMenu.MenuClickEvent += new System.EventHandler(MenuAuthorizationCodeSet);
             oauthSetMenu.RequiresProject = true;
             oauthSetMenu.Size = new System.Drawing.Size(313, 22);
             oauthSetMenu.Text = "&Manually Specify OAuth Access Data ...";
@@ -757,11 +801,13 @@ namespace HttpMaster.Windows
 
             // manageProxyMenu
             manageProxyMenu.Name = "manageProxyMenu";
+            manageProxyMenu.MenuClickEvent += new System.EventHandler(MenuManageProxy);
             manageProxyMenu.Size = new System.Drawing.Size(313, 22);
             manageProxyMenu.Text = "Manage &Proxy ...";
 
             // useProxyMenu
             useProxyMenu.Name = "useProxyMenu";
+            useProxyMenu.MenuClickEvent += new System.EventHandler(MenuUseProxy);
             useProxyMenu.RequiresProxy = true;
             useProxyMenu.ShortcutKeys = Keys.Control | Keys.Shift | Keys.P;
             useProxyMenu.Size = new System.Drawing.Size(313, 22);
@@ -780,16 +826,19 @@ namespace HttpMaster.Windows
 
             // cliOpenCommandMenu
             cliOpenCommandMenu.Name = "cliOpenCommandMenu";
+            cliOpenCommandMenu.MenuClickEvent += new System.EventHandler(MenuCliOpenCommand);
             cliOpenCommandMenu.Size = new System.Drawing.Size(288, 22);
             cliOpenCommandMenu.Text = "Open Command Line &Interface";
 
             // cliOpenWizardMenu
             cliOpenWizardMenu.Name = "cliOpenWizardMenu";
+            cliOpenWizardMenu.MenuClickEvent += new System.EventHandler(MenuCliOpenWizard);
             cliOpenWizardMenu.Size = new System.Drawing.Size(288, 22);
             cliOpenWizardMenu.Text = "Open Command Line Interface &Wizard ...";
 
             // cliHelpMenu
             cliHelpMenu.Name = "cliHelpMenu";
+            cliHelpMenu.MenuClickEvent += new System.EventHandler(MenuCliHelp);
             cliHelpMenu.Size = new System.Drawing.Size(288, 22);
             cliHelpMenu.Text = "Command Line Interface &Help";
 
@@ -799,11 +848,13 @@ namespace HttpMaster.Windows
 
             // resetAllWindowsMenu
             resetAllWindowsMenu.Name = "resetAllWindowsMenu";
+            resetAllWindowsMenu.MenuClickEvent += new System.EventHandler(MenuResetAllWindows);
             resetAllWindowsMenu.Size = new System.Drawing.Size(313, 22);
             resetAllWindowsMenu.Text = "Reset &Windows";
 
             // resetColumnsMenu
             resetColumnsMenu.Name = "resetColumnsMenu";
+            resetColumnsMenu.MenuClickEvent += new System.EventHandler(MenuResetColumns);
             resetColumnsMenu.Size = new System.Drawing.Size(313, 22);
             resetColumnsMenu.Text = "Reset &Columns";
 
@@ -813,6 +864,7 @@ namespace HttpMaster.Windows
 
             // colorThemeMenu
             colorThemeMenu.Name = "colorThemeMenu";
+            colorThemeMenu.MenuClickEvent += new System.EventHandler(MenuColorTheme);
             colorThemeMenu.Size = new System.Drawing.Size(313, 22);
             colorThemeMenu.Text = "Color Th&eme ...";
 
@@ -835,6 +887,7 @@ namespace HttpMaster.Windows
             // optionsMenu
             optionsMenu.CanHaveOpenExecution = true;
             optionsMenu.Name = "optionsMenu";
+            optionsMenu.MenuClickEvent += new System.EventHandler(MenuShowOptionsForm);
             optionsMenu.Size = new System.Drawing.Size(313, 22);
             optionsMenu.Text = "&Options ...";
 
@@ -854,6 +907,7 @@ namespace HttpMaster.Windows
             // viewHelpMenu
             viewHelpMenu.CanHaveOpenExecution = true;
             viewHelpMenu.Name = "viewHelpMenu";
+            viewHelpMenu.MenuClickEvent += new System.EventHandler(MenuViewHelp);
             viewHelpMenu.ShortcutKeys = Keys.F1;
             viewHelpMenu.Size = new System.Drawing.Size(217, 22);
             viewHelpMenu.Text = "&Browse Documentation";
@@ -864,6 +918,7 @@ namespace HttpMaster.Windows
 
             // openSampleProjectMenu
             openSampleProjectMenu.Name = "openSampleProjectMenu";
+            openSampleProjectMenu.MenuClickEvent += new System.EventHandler(MenuOpenSampleProject);
             openSampleProjectMenu.Size = new System.Drawing.Size(217, 22);
             openSampleProjectMenu.Text = "Open &Sample Project";
 
@@ -874,24 +929,28 @@ namespace HttpMaster.Windows
             // visitWebSiteMenu
             visitWebSiteMenu.CanHaveOpenExecution = true;
             visitWebSiteMenu.Name = "visitWebSiteMenu";
+            visitWebSiteMenu.MenuClickEvent += new System.EventHandler(MenuVisitWebSite);
             visitWebSiteMenu.Size = new System.Drawing.Size(217, 22);
             visitWebSiteMenu.Text = "{0} &Website";
 
             // feedbackMenu
             feedbackMenu.CanHaveOpenExecution = true;
             feedbackMenu.Name = "feedbackMenu";
+            feedbackMenu.MenuClickEvent += new System.EventHandler(MenuFeedback);
             feedbackMenu.Size = new System.Drawing.Size(217, 22);
             feedbackMenu.Text = "&Contact Us";
 
             // releaseHistoryMenu
             releaseHistoryMenu.CanHaveOpenExecution = true;
             releaseHistoryMenu.Name = "releaseHistoryMenu";
+            releaseHistoryMenu.MenuClickEvent += new System.EventHandler(MenuReleaseHistory);
             releaseHistoryMenu.Size = new System.Drawing.Size(217, 22);
             releaseHistoryMenu.Text = "&Release History";
 
             // rateMenu
             rateMenu.CanHaveOpenExecution = true;
             rateMenu.Name = "rateMenu";
+            rateMenu.MenuClickEvent += new System.EventHandler(MenuRate);
             rateMenu.Size = new System.Drawing.Size(217, 22);
             rateMenu.Text = "Ra&te HttpMaster";
 
@@ -902,6 +961,7 @@ namespace HttpMaster.Windows
             // checkUpdatesMenu
             checkUpdatesMenu.CanHaveOpenExecution = true;
             checkUpdatesMenu.Name = "checkUpdatesMenu";
+            checkUpdatesMenu.MenuClickEvent += new System.EventHandler(MenuCheckUpdates);
             checkUpdatesMenu.Size = new System.Drawing.Size(217, 22);
             checkUpdatesMenu.Text = "Check for &Updates ...";
 
@@ -912,6 +972,7 @@ namespace HttpMaster.Windows
             // aboutMenu
             aboutMenu.CanHaveOpenExecution = true;
             aboutMenu.Name = "aboutMenu";
+            aboutMenu.MenuClickEvent += new System.EventHandler(MenuAbout);
             aboutMenu.Size = new System.Drawing.Size(217, 22);
             aboutMenu.Text = "&About {0}";
 
@@ -930,18 +991,21 @@ namespace HttpMaster.Windows
             newProjectButton.Image = (System.Drawing.Image)resources.GetObject("newProjectButton.Image");
             newProjectButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             newProjectButton.Name = "newProjectButton";
+            newProjectButton.ButtonClickEvent += new System.EventHandler(MenuNewProject);
             newProjectButton.Size = new System.Drawing.Size(32, 22);
             newProjectButton.Tag = "";
             newProjectButton.ToolTipText = "Create new project";
 
             // projectWizardSplitMenu
             projectWizardSplitMenu.Name = "projectWizardSplitMenu";
+            projectWizardSplitMenu.MenuClickEvent += new System.EventHandler(MenuProjectWizard);
             projectWizardSplitMenu.ShortcutKeys = (System.Windows.Forms.Keys)(Keys.Control | Keys.Shift | Keys.N);
             projectWizardSplitMenu.Size = new System.Drawing.Size(264, 22);
             projectWizardSplitMenu.Text = "New Project Wizard ...";
 
             // newProjectSwaggerSplitMenu
             newProjectSwaggerSplitMenu.Name = "newProjectSwaggerSplitMenu";
+            newProjectSwaggerSplitMenu.MenuClickEvent += new System.EventHandler(MenuNewProjectSwagger);
             newProjectSwaggerSplitMenu.Size = new System.Drawing.Size(264, 22);
             newProjectSwaggerSplitMenu.Text = "New Project from OpenAPI Data ...";
 
@@ -950,6 +1014,7 @@ namespace HttpMaster.Windows
             openProjectButton.Image = (System.Drawing.Image)resources.GetObject("openProjectButton.Image");
             openProjectButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             openProjectButton.Name = "openProjectButton";
+            openProjectButton.ButtonClickEvent += new System.EventHandler(MenuOpenProject);
             openProjectButton.Size = new System.Drawing.Size(32, 22);
             openProjectButton.ToolTipText = "Open existing project";
 
@@ -963,17 +1028,20 @@ namespace HttpMaster.Windows
             saveProjectButton.Image = (System.Drawing.Image)resources.GetObject("saveProjectButton.Image");
             saveProjectButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             saveProjectButton.Name = "saveProjectButton";
+            saveProjectButton.ButtonClickEvent += new System.EventHandler(MenuSaveProject);
             saveProjectButton.Size = new System.Drawing.Size(32, 22);
             saveProjectButton.ToolTipText = "Save project to disk";
 
             // saveProjectAsSplitMenu
             saveProjectAsSplitMenu.Name = "saveProjectAsSplitMenu";
+            saveProjectAsSplitMenu.MenuClickEvent += new System.EventHandler(MenuSaveProjectAs);
             saveProjectAsSplitMenu.ShortcutKeys = (System.Windows.Forms.Keys)(Keys.Control | Keys.Shift | Keys.S);
             saveProjectAsSplitMenu.Size = new System.Drawing.Size(238, 22);
             saveProjectAsSplitMenu.Text = "Save Project As ...";
 
             // saveProjectAsAdvancedSplitMenu
             saveProjectAsAdvancedSplitMenu.Name = "saveProjectAsAdvancedSplitMenu";
+            saveProjectAsAdvancedSplitMenu.MenuClickEvent += new System.EventHandler(MenuSaveProjectAsAdvanced);
             saveProjectAsAdvancedSplitMenu.Size = new System.Drawing.Size(238, 22);
             saveProjectAsAdvancedSplitMenu.Text = "Save Project As (Advanced) ...";
 
@@ -986,6 +1054,7 @@ namespace HttpMaster.Windows
             closeProjectButton.Image = (System.Drawing.Image)resources.GetObject("closeProjectButton.Image");
             closeProjectButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             closeProjectButton.Name = "closeProjectButton";
+            closeProjectButton.ButtonClickEvent += new System.EventHandler(MenuCloseProject);
             closeProjectButton.Size = new System.Drawing.Size(23, 22);
             closeProjectButton.ToolTipText = "Close open project";
 
@@ -998,6 +1067,7 @@ namespace HttpMaster.Windows
             openExecutionFileButton.Image = (System.Drawing.Image)resources.GetObject("openExecutionFileButton.Image");
             openExecutionFileButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             openExecutionFileButton.Name = "openExecutionFileButton";
+            openExecutionFileButton.ButtonClickEvent += new System.EventHandler(MenuOpenExecutionFile);
             openExecutionFileButton.Size = new System.Drawing.Size(32, 22);
             openExecutionFileButton.ToolTipText = "Open saved execution file";
 
@@ -1011,6 +1081,7 @@ namespace HttpMaster.Windows
             projectPropertiesButton.Image = (System.Drawing.Image)resources.GetObject("projectPropertiesButton.Image");
             projectPropertiesButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             projectPropertiesButton.Name = "projectPropertiesButton";
+            projectPropertiesButton.ButtonClickEvent += new System.EventHandler(MenuProjectProperties);
             projectPropertiesButton.Size = new System.Drawing.Size(23, 22);
             projectPropertiesButton.ToolTipText = "Edit project properties";
 
@@ -1023,6 +1094,7 @@ namespace HttpMaster.Windows
             newItemButton.Image = (System.Drawing.Image)resources.GetObject("newItemButton.Image");
             newItemButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             newItemButton.Name = "newItemButton";
+            newItemButton.ButtonClickEvent += new System.EventHandler(MenuNewItem);
             newItemButton.Size = new System.Drawing.Size(32, 22);
             newItemButton.ToolTipText = "Add new request item to the project or display group";
 
@@ -1031,6 +1103,7 @@ namespace HttpMaster.Windows
             editItemButton.Image = (System.Drawing.Image)resources.GetObject("editItemButton.Image");
             editItemButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             editItemButton.Name = "editItemButton";
+            editItemButton.ButtonClickEvent += new System.EventHandler(MenuEditItem);
             editItemButton.Size = new System.Drawing.Size(23, 22);
             editItemButton.ToolTipText = "Edit selected request items";
 
@@ -1039,6 +1112,7 @@ namespace HttpMaster.Windows
             deleteItemButton.Image = (System.Drawing.Image)resources.GetObject("deleteItemButton.Image");
             deleteItemButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             deleteItemButton.Name = "deleteItemButton";
+            deleteItemButton.ButtonClickEvent += new System.EventHandler(MenuDeleteItem);
             deleteItemButton.Size = new System.Drawing.Size(23, 22);
             deleteItemButton.ToolTipText = "Delete selected request items";
 
@@ -1051,6 +1125,7 @@ namespace HttpMaster.Windows
             applyItemChangesButton.Image = (System.Drawing.Image)resources.GetObject("applyItemChangesButton.Image");
             applyItemChangesButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             applyItemChangesButton.Name = "applyItemChangesButton";
+            applyItemChangesButton.ButtonClickEvent += new System.EventHandler(MenuApplyItem);
             applyItemChangesButton.Size = new System.Drawing.Size(23, 22);
             applyItemChangesButton.Text = "toolStripButton1";
             applyItemChangesButton.ToolTipText = "Apply changes for the selected request item";
@@ -1060,6 +1135,7 @@ namespace HttpMaster.Windows
             applyAllItemChangesButton.Image = (System.Drawing.Image)resources.GetObject("applyAllItemChangesButton.Image");
             applyAllItemChangesButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             applyAllItemChangesButton.Name = "applyAllItemChangesButton";
+            applyAllItemChangesButton.ButtonClickEvent += new System.EventHandler(MenuApplyAllItems);
             applyAllItemChangesButton.Size = new System.Drawing.Size(23, 22);
             applyAllItemChangesButton.ToolTipText = "Apply changes for all open request items";
 
@@ -1068,6 +1144,7 @@ namespace HttpMaster.Windows
             cloneItemButton.Image = (System.Drawing.Image)resources.GetObject("cloneItemButton.Image");
             cloneItemButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             cloneItemButton.Name = "cloneItemButton";
+            cloneItemButton.ButtonClickEvent += new System.EventHandler(MenuCloneItem);
             cloneItemButton.Size = new System.Drawing.Size(23, 22);
             cloneItemButton.ToolTipText = "Duplicate selected request item";
 
@@ -1084,6 +1161,7 @@ namespace HttpMaster.Windows
             findItemButton.Image = (System.Drawing.Image)resources.GetObject("findItemButton.Image");
             findItemButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             findItemButton.Name = "findItemButton";
+            findItemButton.ButtonClickEvent += new System.EventHandler(MenuFindItems);
             findItemButton.Size = new System.Drawing.Size(23, 22);
 
             // toolStripSeparator21
@@ -1095,6 +1173,7 @@ namespace HttpMaster.Windows
             manageExecutionOrderButton.Image = (System.Drawing.Image)resources.GetObject("manageExecutionOrderButton.Image");
             manageExecutionOrderButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             manageExecutionOrderButton.Name = "manageExecutionOrderButton";
+            manageExecutionOrderButton.ButtonClickEvent += new System.EventHandler(MenuManageExecutionOrder);
             manageExecutionOrderButton.Size = new System.Drawing.Size(32, 22);
             manageExecutionOrderButton.Text = "Manage execution order of request items";
 
@@ -1108,11 +1187,13 @@ namespace HttpMaster.Windows
             manageDisplayGroupsButton.Image = (System.Drawing.Image)resources.GetObject("manageDisplayGroupsButton.Image");
             manageDisplayGroupsButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             manageDisplayGroupsButton.Name = "manageDisplayGroupsButton";
+            manageDisplayGroupsButton.ButtonClickEvent += new System.EventHandler(MenuManageDisplayGroups);
             manageDisplayGroupsButton.Size = new System.Drawing.Size(32, 22);
             manageDisplayGroupsButton.Text = "Manage display groups";
 
             // addItemsToDisplayGroupSplitMenu
             addItemsToDisplayGroupSplitMenu.Name = "addItemsToDisplayGroupSplitMenu";
+            addItemsToDisplayGroupSplitMenu.MenuClickEvent += new System.EventHandler(MenuAddItemsToDisplayGroup);
             addItemsToDisplayGroupSplitMenu.RequiresProject = true;
             addItemsToDisplayGroupSplitMenu.RequiresProjectItems = true;
             addItemsToDisplayGroupSplitMenu.RequiresSelectedItem = true;
@@ -1122,6 +1203,7 @@ namespace HttpMaster.Windows
 
             // removeItemsFromDisplayGroupSplitMenu
             removeItemsFromDisplayGroupSplitMenu.Name = "removeItemsFromDisplayGroupSplitMenu";
+            removeItemsFromDisplayGroupSplitMenu.MenuClickEvent += new System.EventHandler(MenuRemoveItemsFromDisplayGroup);
             removeItemsFromDisplayGroupSplitMenu.RequiresProject = true;
             removeItemsFromDisplayGroupSplitMenu.RequiresProjectItems = true;
             removeItemsFromDisplayGroupSplitMenu.RequiresSelectedItem = true;
@@ -1145,11 +1227,13 @@ namespace HttpMaster.Windows
             manageExecutionGroupsButton.Image = (System.Drawing.Image)resources.GetObject("manageExecutionGroupsButton.Image");
             manageExecutionGroupsButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             manageExecutionGroupsButton.Name = "manageExecutionGroupsButton";
+            manageExecutionGroupsButton.ButtonClickEvent += new System.EventHandler(MenuOpenExecutionGroups);
             manageExecutionGroupsButton.Size = new System.Drawing.Size(32, 22);
             manageExecutionGroupsButton.Text = "Manage execution groups and conditional execution";
 
             // createNewExecutionGroupSplitMenu
             createNewExecutionGroupSplitMenu.Name = "createNewExecutionGroupSplitMenu";
+            createNewExecutionGroupSplitMenu.MenuClickEvent += new System.EventHandler(MenuAddItemsToExecutionGroup);
             createNewExecutionGroupSplitMenu.RequiresProject = true;
             createNewExecutionGroupSplitMenu.RequiresProjectItems = true;
             createNewExecutionGroupSplitMenu.RequiresSelectedItem = true;
@@ -1166,6 +1250,7 @@ namespace HttpMaster.Windows
             executeSelectedButton.Image = (System.Drawing.Image)resources.GetObject("executeSelectedButton.Image");
             executeSelectedButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             executeSelectedButton.Name = "executeSelectedButton";
+            executeSelectedButton.ButtonClickEvent += new System.EventHandler(MenuExecuteSelected);
             executeSelectedButton.Size = new System.Drawing.Size(23, 22);
             executeSelectedButton.ToolTipText = "Execute selected list items";
 
@@ -1174,6 +1259,7 @@ namespace HttpMaster.Windows
             executeAllButton.Image = (System.Drawing.Image)resources.GetObject("executeAllButton.Image");
             executeAllButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             executeAllButton.Name = "executeAllButton";
+            executeAllButton.ButtonClickEvent += new System.EventHandler(MenuExecuteAll);
             executeAllButton.Size = new System.Drawing.Size(23, 22);
             executeAllButton.ToolTipText = "Execute all list items";
 
@@ -1192,6 +1278,7 @@ namespace HttpMaster.Windows
             executeAsBasicButton.Image = (System.Drawing.Image)resources.GetObject("executeAsBasicButton.Image");
             executeAsBasicButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             executeAsBasicButton.Name = "executeAsBasicButton";
+            executeAsBasicButton.ButtonClickEvent += new System.EventHandler(MenuExecuteItemAsBasicRequest);
             executeAsBasicButton.Size = new System.Drawing.Size(23, 22);
             executeAsBasicButton.ToolTipText = "Execute single list item in request window";
 
@@ -1204,6 +1291,7 @@ namespace HttpMaster.Windows
             basicRequestButton.Image = (System.Drawing.Image)resources.GetObject("basicRequestButton.Image");
             basicRequestButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             basicRequestButton.Name = "basicRequestButton";
+            basicRequestButton.ButtonClickEvent += new System.EventHandler(MenuBasicRequest);
             basicRequestButton.Size = new System.Drawing.Size(23, 22);
             basicRequestButton.ToolTipText = "Open request window";
 
@@ -1212,6 +1300,7 @@ namespace HttpMaster.Windows
             openAsBasicButton.Image = (System.Drawing.Image)resources.GetObject("openAsBasicButton.Image");
             openAsBasicButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             openAsBasicButton.Name = "openAsBasicButton";
+            openAsBasicButton.ButtonClickEvent += new System.EventHandler(MenuOpenItemAsBasicRequest);
             openAsBasicButton.Size = new System.Drawing.Size(23, 22);
             openAsBasicButton.ToolTipText = "Open selected list items in request window";
 
@@ -1234,6 +1323,7 @@ namespace HttpMaster.Windows
             createCurlSelectedButton.Image = (System.Drawing.Image)resources.GetObject("createCurlSelectedButton.Image");
             createCurlSelectedButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             createCurlSelectedButton.Name = "createCurlSelectedButton";
+            createCurlSelectedButton.ButtonClickEvent += new System.EventHandler(MenuCreateCurlSelected);
             createCurlSelectedButton.Size = new System.Drawing.Size(23, 22);
             createCurlSelectedButton.ToolTipText = "Prepare curl commands for selected list items";
 
@@ -1242,6 +1332,7 @@ namespace HttpMaster.Windows
             moveBetweenDisplayGroupsButton.Image = (System.Drawing.Image)resources.GetObject("moveBetweenDisplayGroupsButton.Image");
             moveBetweenDisplayGroupsButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             moveBetweenDisplayGroupsButton.Name = "moveBetweenDisplayGroupsButton";
+            moveBetweenDisplayGroupsButton.ButtonClickEvent += new System.EventHandler(MenuManageDisplayGroupItems);
             moveBetweenDisplayGroupsButton.Size = new System.Drawing.Size(23, 22);
             moveBetweenDisplayGroupsButton.ToolTipText = "Move items between display groups";
 
@@ -1254,6 +1345,9 @@ namespace HttpMaster.Windows
             authenticationButton.Image = (System.Drawing.Image)resources.GetObject("authenticationButton.Image");
             authenticationButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             authenticationButton.Name = "authenticationButton";
+            authenticationButton.ShowDefineInProjectMenu = true;
+            authenticationButton.AuthenticationDataManageAction = MenuAuthenticationData;
+            authenticationButton.AuthenticationDataManageProjectAction = MenuProjectAuthentication;
             authenticationButton.Size = new System.Drawing.Size(23, 22);
 
             // oauthButton
@@ -1261,6 +1355,10 @@ namespace HttpMaster.Windows
             oauthButton.Image = (System.Drawing.Image)resources.GetObject("oauthButton.Image");
             oauthButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             oauthButton.Name = "oauthButton";
+            oauthButton.ShowDefineInProjectMenu = true;
+            oauthButton.AuthorizationDataObtainAction = MenuAuthorizationCode;
+            oauthButton.AuthorizationDataSetAction = MenuAuthorizationCodeSet;
+            oauthButton.AuthorizationDataManageProjectAction = MenuProjectAuthentication;
             oauthButton.Size = new System.Drawing.Size(32, 22);
             oauthButton.ToolTipText = "Obtain OAuth access data";
 
@@ -1280,16 +1378,19 @@ namespace HttpMaster.Windows
 
             // cliOpenCommandMenuButton
             cliOpenCommandMenuButton.Name = "cliOpenCommandMenuButton";
+            cliOpenCommandMenuButton.MenuClickEvent += new System.EventHandler(MenuCliOpenCommand);
             cliOpenCommandMenuButton.Size = new System.Drawing.Size(288, 22);
             cliOpenCommandMenuButton.Text = "Open Command Line Interface";
 
             // cliOpenWizardMenuButton
             cliOpenWizardMenuButton.Name = "cliOpenWizardMenuButton";
+            cliOpenWizardMenuButton.MenuClickEvent += new System.EventHandler(MenuCliOpenWizard);
             cliOpenWizardMenuButton.Size = new System.Drawing.Size(288, 22);
             cliOpenWizardMenuButton.Text = "Open Command Line Interface Wizard ...";
 
             // cliHelpMenuButton
             cliHelpMenuButton.Name = "cliHelpMenuButton";
+            cliHelpMenuButton.MenuClickEvent += new System.EventHandler(MenuCliHelp);
             cliHelpMenuButton.Size = new System.Drawing.Size(288, 22);
             cliHelpMenuButton.Text = "Command Line Interface Help";
 
@@ -1302,6 +1403,7 @@ namespace HttpMaster.Windows
             optionsButton.Image = (System.Drawing.Image)resources.GetObject("optionsButton.Image");
             optionsButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             optionsButton.Name = "optionsButton";
+            optionsButton.ButtonClickEvent += new System.EventHandler(MenuShowOptionsForm);
             optionsButton.Size = new System.Drawing.Size(23, 22);
             optionsButton.ToolTipText = "Manage options";
 
@@ -1310,6 +1412,7 @@ namespace HttpMaster.Windows
             rateButton.Image = (System.Drawing.Image)resources.GetObject("rateButton.Image");
             rateButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             rateButton.Name = "rateButton";
+            rateButton.ButtonClickEvent += new System.EventHandler(MenuRate);
             rateButton.Size = new System.Drawing.Size(23, 22);
             rateButton.ToolTipText = "Rate HttpMaster";
 
@@ -1327,12 +1430,14 @@ namespace HttpMaster.Windows
             executeTabItemsMenu.Name = "executeTabsItemMenu";
             executeTabItemsMenu.ShortcutKeys = Keys.Alt | Keys.F5;
             executeTabItemsMenu.Size = new System.Drawing.Size(308, 22);
+            executeTabItemsMenu.Text = "Execute Items in Open Tabs ...";
             executeTabItemsMenu.MenuClickEvent += new System.EventHandler(executeTabItemsMenu_MenuClickEvent);
 
             // executeTabItemsPureMenu
             executeTabItemsPureMenu.Name = "executeTabItemsPureMenu";
             executeTabItemsPureMenu.ShortcutKeys = Keys.Alt | Keys.F6;
             executeTabItemsPureMenu.Size = new System.Drawing.Size(308, 22);
+            executeTabItemsPureMenu.Text = "Execute Items in Open Tabs (Lite) ...";
             executeTabItemsPureMenu.MenuClickEvent += new System.EventHandler(executeTabItemsPureMenu_MenuClickEvent);
 
             // toolStripSeparator52
@@ -1343,6 +1448,7 @@ namespace HttpMaster.Windows
             openTabItemsAsBasicRequestMenu.Name = "openTabItemsAsBasicRequestMenu";
             openTabItemsAsBasicRequestMenu.ShortcutKeys = (System.Windows.Forms.Keys)(Keys.Alt | Keys.F8);
             openTabItemsAsBasicRequestMenu.Size = new System.Drawing.Size(308, 22);
+            openTabItemsAsBasicRequestMenu.Text = "Open Items of Open Tabs in Request Window ...";
             openTabItemsAsBasicRequestMenu.MenuClickEvent += new System.EventHandler(openTabItemsAsBasicRequestMenu_MenuClickEvent);
 
             // curlTabsSeparator
@@ -1351,7 +1457,9 @@ namespace HttpMaster.Windows
 
             // createCurlCommandTabsMenu
             createCurlCommandTabsMenu.Name = "createCurlCommandTabsMenu";
+            createCurlCommandTabsMenu.MenuClickEvent += new System.EventHandler(MenuCreateCurlTabs);
             createCurlCommandTabsMenu.Size = new System.Drawing.Size(308, 22);
+            createCurlCommandTabsMenu.Text = "Prepare Curl Commands for Items in Open Tabs ...";
 
             // updateAvailableLabel
             updateAvailableLabel.Alignment = ToolStripItemAlignment.Right;
@@ -1391,6 +1499,7 @@ namespace HttpMaster.Windows
             statusBarProjectFile.Size = new System.Drawing.Size(985, 17);
             statusBarProjectFile.Spring = true;
             statusBarProjectFile.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            statusBarProjectFile.Click += new System.EventHandler(statusBarProjectFile_Click);
 
             // statusBarProjectEncoding
             statusBarProjectEncoding.BorderSides = ToolStripStatusLabelBorderSides.Left;
@@ -1401,42 +1510,49 @@ namespace HttpMaster.Windows
 
             // manageProjectGlobalUrlSplitMenu
             manageProjectGlobalUrlSplitMenu.Name = "manageProjectGlobalUrlSplitMenu";
+            manageProjectGlobalUrlSplitMenu.MenuClickEvent += new System.EventHandler(MenuProjectGlobalUrl);
             manageProjectGlobalUrlSplitMenu.RequiresProject = true;
             manageProjectGlobalUrlSplitMenu.Size = new System.Drawing.Size(302, 22);
             manageProjectGlobalUrlSplitMenu.Text = "URL Data ...";
 
             // manageProjectHeadersSplitMenu
             manageProjectHeadersSplitMenu.Name = "manageProjectHeadersSplitMenu";
+            manageProjectHeadersSplitMenu.MenuClickEvent += new System.EventHandler(MenuProjectHeaders);
             manageProjectHeadersSplitMenu.RequiresProject = true;
             manageProjectHeadersSplitMenu.Size = new System.Drawing.Size(302, 22);
             manageProjectHeadersSplitMenu.Text = "Headers ...";
 
             // manageProjectParametersSplitMenu
             manageProjectParametersSplitMenu.Name = "manageProjectParametersSplitMenu";
+            manageProjectParametersSplitMenu.MenuClickEvent += new System.EventHandler(MenuProjectParameters);
             manageProjectParametersSplitMenu.RequiresProject = true;
             manageProjectParametersSplitMenu.Size = new System.Drawing.Size(302, 22);
             manageProjectParametersSplitMenu.Text = "Parameters ...";
 
             // manageProjectValidationsSplitMenu
             manageProjectValidationsSplitMenu.Name = "manageProjectValidationsSplitMenu";
+            manageProjectValidationsSplitMenu.MenuClickEvent += new System.EventHandler(MenuProjectValidations);
             manageProjectValidationsSplitMenu.RequiresProject = true;
             manageProjectValidationsSplitMenu.Size = new System.Drawing.Size(302, 22);
             manageProjectValidationsSplitMenu.Text = "Validations ...";
 
             // manageProjectChainingSplitMenu
             manageProjectChainingSplitMenu.Name = "manageProjectChainingSplitMenu";
+            manageProjectChainingSplitMenu.MenuClickEvent += new System.EventHandler(MenuProjectChaining);
             manageProjectChainingSplitMenu.RequiresProject = true;
             manageProjectChainingSplitMenu.Size = new System.Drawing.Size(302, 22);
             manageProjectChainingSplitMenu.Text = "Chaining ...";
 
             // manageProjectAuthenticationSplitMenu
             manageProjectAuthenticationSplitMenu.Name = "manageProjectAuthenticationSplitMenu";
+            manageProjectAuthenticationSplitMenu.MenuClickEvent += new System.EventHandler(MenuProjectAuthentication);
             manageProjectAuthenticationSplitMenu.RequiresProject = true;
             manageProjectAuthenticationSplitMenu.Size = new System.Drawing.Size(302, 22);
             manageProjectAuthenticationSplitMenu.Text = "Authentication ...";
 
             // manageProjectCertificatesSplitMenu
             manageProjectCertificatesSplitMenu.Name = "manageProjectCertificatesSplitMenu";
+            manageProjectCertificatesSplitMenu.MenuClickEvent += new System.EventHandler(MenuProjectCertificates);
             manageProjectCertificatesSplitMenu.RequiresProject = true;
             manageProjectCertificatesSplitMenu.Size = new System.Drawing.Size(302, 22);
             manageProjectCertificatesSplitMenu.Text = "Certificates ...";
@@ -1449,11 +1565,13 @@ namespace HttpMaster.Windows
 
             // executeSelectedContext
             executeSelectedContext.Name = "executeSelectedContext";
+            executeSelectedContext.MenuClickEvent += new System.EventHandler(MenuExecuteSelected);
             executeSelectedContext.Size = new System.Drawing.Size(322, 22);
             executeSelectedContext.Text = "Execute Selected Items in Execution Window ...";
 
             // executeSelectedWithoutContext
             executeSelectedWithoutContext.Name = "executeSelectedWithoutContext";
+            executeSelectedWithoutContext.MenuClickEvent += new System.EventHandler(MenuExecuteSelectedWithout);
             executeSelectedWithoutContext.Size = new System.Drawing.Size(322, 22);
             executeSelectedWithoutContext.Text = "Execute Selected Items in Execution Window (Lite) ...";
 
@@ -1463,6 +1581,7 @@ namespace HttpMaster.Windows
 
             // executeSelectedAlternativeContext
             executeSelectedAlternativeContext.Name = "executeSelectedAlternativeContext";
+            executeSelectedAlternativeContext.MenuClickEvent += new System.EventHandler(MenuExecuteSelectedAlternative);
             executeSelectedAlternativeContext.RequiresMultipleSelectedItems = true;
             executeSelectedAlternativeContext.RequiresProject = true;
             executeSelectedAlternativeContext.Size = new System.Drawing.Size(322, 22);
@@ -1470,6 +1589,7 @@ namespace HttpMaster.Windows
 
             // executeSelectedWithoutAlternativeContext
             executeSelectedWithoutAlternativeContext.Name = "executeSelectedWithoutAlternativeContext";
+            executeSelectedWithoutAlternativeContext.MenuClickEvent += new System.EventHandler(MenuExecuteSelectedWithoutAlternative);
             executeSelectedWithoutAlternativeContext.RequiresMultipleSelectedItems = true;
             executeSelectedWithoutAlternativeContext.RequiresProject = true;
             executeSelectedWithoutAlternativeContext.Size = new System.Drawing.Size(322, 22);
@@ -1481,6 +1601,7 @@ namespace HttpMaster.Windows
 
             // executeAsBasicContext
             executeAsBasicContext.Name = "executeAsBasicContext";
+            executeAsBasicContext.MenuClickEvent += new System.EventHandler(MenuExecuteItemAsBasicRequest);
             executeAsBasicContext.Size = new System.Drawing.Size(322, 22);
             executeAsBasicContext.Text = "Execute Single Item in Request Window ...";
 
@@ -1499,6 +1620,7 @@ namespace HttpMaster.Windows
 
             // openAsBasicContext
             openAsBasicContext.Name = "openAsBasicContext";
+            openAsBasicContext.MenuClickEvent += new System.EventHandler(MenuOpenItemAsBasicRequest);
             openAsBasicContext.Size = new System.Drawing.Size(322, 22);
             openAsBasicContext.Text = "Open Selected Items in Request Window ...";
 
@@ -1515,6 +1637,7 @@ namespace HttpMaster.Windows
 
             // createCurlSelectedContext
             createCurlSelectedContext.Name = "createCurlSelectedContext";
+            createCurlSelectedContext.MenuClickEvent += new System.EventHandler(MenuCreateCurlSelected);
             createCurlSelectedContext.Size = new System.Drawing.Size(322, 22);
             createCurlSelectedContext.Text = "Prepare Curl Commands for Selected Items ...";
 
@@ -1524,17 +1647,20 @@ namespace HttpMaster.Windows
 
             // newItemContext
             newItemContext.Name = "newItemContext";
+            newItemContext.MenuClickEvent += new System.EventHandler(MenuNewItem);
             newItemContext.Size = new System.Drawing.Size(322, 22);
             newItemContext.Text = "New Item ...";
 
             // editItemContext
             editItemContext.DefaultItem = true;
             editItemContext.Name = "editItemContext";
+            editItemContext.MenuClickEvent += new System.EventHandler(MenuEditItem);
             editItemContext.Size = new System.Drawing.Size(322, 22);
             editItemContext.Text = "Edit Items ...";
 
             // deleteItemContext
             deleteItemContext.Name = "deleteItemContext";
+            deleteItemContext.MenuClickEvent += new System.EventHandler(MenuDeleteItem);
             deleteItemContext.Size = new System.Drawing.Size(322, 22);
             deleteItemContext.Text = "Delete Items";
 
@@ -1544,11 +1670,13 @@ namespace HttpMaster.Windows
 
             // cloneItemContext
             cloneItemContext.Name = "cloneItemContext";
+            cloneItemContext.MenuClickEvent += new System.EventHandler(MenuCloneItem);
             cloneItemContext.Size = new System.Drawing.Size(322, 22);
             cloneItemContext.Text = "Duplicate Item";
 
             // renameItemContext
             renameItemContext.Name = "renameItemContext";
+            renameItemContext.MenuClickEvent += new System.EventHandler(MenuRename);
             renameItemContext.RequiresProject = true;
             renameItemContext.RequiresProjectItems = true;
             renameItemContext.RequiresSelectedItem = true;
@@ -1560,6 +1688,7 @@ namespace HttpMaster.Windows
 
             // renameDisplayGroupSplitMenu
             renameDisplayGroupSplitMenu.Name = "renameDisplayGroupSplitMenu";
+            renameDisplayGroupSplitMenu.MenuClickEvent += new System.EventHandler(MenuRenameDisplayGroup);
             renameDisplayGroupSplitMenu.RequiresProject = true;
             renameDisplayGroupSplitMenu.RequiresProjectItems = true;
             renameDisplayGroupSplitMenu.RequiresSelectedItem = true;
@@ -1569,6 +1698,7 @@ namespace HttpMaster.Windows
 
             // renameDisplayGroupContext
             renameDisplayGroupContext.Name = "renameDisplayGroupContext";
+            renameDisplayGroupContext.MenuClickEvent += new System.EventHandler(MenuRenameDisplayGroup);
             renameDisplayGroupContext.RequiresProject = true;
             renameDisplayGroupContext.RequiresProjectItems = true;
             renameDisplayGroupContext.RequiresSelectedItem = true;
@@ -1578,6 +1708,7 @@ namespace HttpMaster.Windows
 
             // toggleActiveStatusContext
             toggleActiveStatusContext.Name = "toggleActiveStatusContext";
+            toggleActiveStatusContext.MenuClickEvent += new System.EventHandler(MenuToggleActiveStatus);
             toggleActiveStatusContext.RequiresProject = true;
             toggleActiveStatusContext.RequiresProjectItems = true;
             toggleActiveStatusContext.RequiresSelectedItem = true;
@@ -1592,6 +1723,7 @@ namespace HttpMaster.Windows
 
             // changeExecutionCountContext
             changeExecutionCountContext.Name = "changeExecutionCountContext";
+            changeExecutionCountContext.MenuClickEvent += new System.EventHandler(MenuChangeExecutionCount);
             changeExecutionCountContext.Size = new System.Drawing.Size(322, 22);
             changeExecutionCountContext.Text = "Change Item Execution Count ...";
 
@@ -1601,6 +1733,7 @@ namespace HttpMaster.Windows
 
             // changeExecutionOrderContext
             changeExecutionOrderContext.Name = "changeExecutionOrderContext";
+            changeExecutionOrderContext.MenuClickEvent += new System.EventHandler(MenuChangeExecutionOrder);
             changeExecutionOrderContext.Size = new System.Drawing.Size(322, 22);
             changeExecutionOrderContext.Text = "Change Item Execution Order ...";
 
@@ -1634,11 +1767,13 @@ namespace HttpMaster.Windows
 
             // manageDisplayGroupsContext
             manageDisplayGroupsContext.Name = "manageDisplayGroupsContext";
+            manageDisplayGroupsContext.MenuClickEvent += new System.EventHandler(MenuManageDisplayGroups);
             manageDisplayGroupsContext.Size = new System.Drawing.Size(322, 22);
             manageDisplayGroupsContext.Text = "Manage Display Groups ...";
 
             // addItemsToDisplayGroupContext
             addItemsToDisplayGroupContext.Name = "addItemsToDisplayGroupContext";
+            addItemsToDisplayGroupContext.MenuClickEvent += new System.EventHandler(MenuAddItemsToDisplayGroup);
             addItemsToDisplayGroupContext.RequiresProject = true;
             addItemsToDisplayGroupContext.RequiresProjectItems = true;
             addItemsToDisplayGroupContext.RequiresSelectedItem = true;
@@ -1648,6 +1783,7 @@ namespace HttpMaster.Windows
 
             // removeItemsFromDisplayGroupContext
             removeItemsFromDisplayGroupContext.Name = "removeItemsFromDisplayGroupContext";
+            removeItemsFromDisplayGroupContext.MenuClickEvent += new System.EventHandler(MenuRemoveItemsFromDisplayGroup);
             removeItemsFromDisplayGroupContext.RequiresProject = true;
             removeItemsFromDisplayGroupContext.RequiresProjectItems = true;
             removeItemsFromDisplayGroupContext.RequiresSelectedItem = true;
@@ -1657,6 +1793,7 @@ namespace HttpMaster.Windows
 
             // moveBetweenDisplayGroupsContext
             moveBetweenDisplayGroupsContext.Name = "moveBetweenDisplayGroupsContext";
+            moveBetweenDisplayGroupsContext.MenuClickEvent += new System.EventHandler(MenuManageDisplayGroupItems);
             moveBetweenDisplayGroupsContext.RequiresProject = true;
             moveBetweenDisplayGroupsContext.RequiresProjectItems = true;
             moveBetweenDisplayGroupsContext.Size = new System.Drawing.Size(322, 22);
@@ -1664,6 +1801,7 @@ namespace HttpMaster.Windows
 
             // findItemContext
             findItemContext.Name = "findItemContext";
+            findItemContext.MenuClickEvent += new System.EventHandler(MenuFindItems);
             findItemContext.Size = new System.Drawing.Size(322, 22);
             findItemContext.Text = "Find Items ...";
 
@@ -1673,11 +1811,13 @@ namespace HttpMaster.Windows
 
             // manageExecutionGroupsContext
             manageExecutionGroupsContext.Name = "manageExecutionGroupsContext";
+            manageExecutionGroupsContext.MenuClickEvent += new System.EventHandler(MenuOpenExecutionGroups);
             manageExecutionGroupsContext.Size = new System.Drawing.Size(322, 22);
             manageExecutionGroupsContext.Text = "Manage Execution Groups ...";
 
             // createNewExecutionGroupContext
             createNewExecutionGroupContext.Name = "createNewExecutionGroupContext";
+            createNewExecutionGroupContext.MenuClickEvent += new System.EventHandler(MenuAddItemsToExecutionGroup);
             createNewExecutionGroupContext.RequiresProject = true;
             createNewExecutionGroupContext.RequiresProjectItems = true;
             createNewExecutionGroupContext.RequiresSelectedItem = true;
@@ -1687,6 +1827,7 @@ namespace HttpMaster.Windows
 
             // groupMembershipContext
             groupMembershipContext.Name = "groupMembershipContext";
+            groupMembershipContext.MenuClickEvent += new System.EventHandler(MenuGroupMembership);
             groupMembershipContext.RequiresProject = true;
             groupMembershipContext.RequiresProjectItems = true;
             groupMembershipContext.RequiresSelectedItem = true;
@@ -1702,6 +1843,7 @@ namespace HttpMaster.Windows
             // copyUrlContext
             copyUrlContext.CanHaveOpenExecution = true;
             copyUrlContext.Name = "copyUrlContext";
+            copyUrlContext.MenuClickEvent += new System.EventHandler(MenuCopyUrl);
             copyUrlContext.RequiresProject = true;
             copyUrlContext.RequiresProjectItems = true;
             copyUrlContext.RequiresSelectedItem = true;
@@ -1712,6 +1854,7 @@ namespace HttpMaster.Windows
 
             // convertToRelativeUrlMenu
             convertToRelativeUrlMenu.Name = "convertToRelativeUrlMenu";
+            convertToRelativeUrlMenu.MenuClickEvent += new System.EventHandler(MenuConvertToRelativeUrl);
             convertToRelativeUrlMenu.RequiresProject = true;
             convertToRelativeUrlMenu.RequiresProjectItems = true;
             convertToRelativeUrlMenu.RequiresSelectedItem = true;
@@ -1720,6 +1863,7 @@ namespace HttpMaster.Windows
 
             // convertToAbsoluteUrlMenu
             convertToAbsoluteUrlMenu.Name = "convertToAbsoluteUrlMenu";
+            convertToAbsoluteUrlMenu.MenuClickEvent += new System.EventHandler(MenuConvertToAbsoluteUrl);
             convertToAbsoluteUrlMenu.RequiresProject = true;
             convertToAbsoluteUrlMenu.RequiresProjectItems = true;
             convertToAbsoluteUrlMenu.RequiresSelectedItem = true;
@@ -1728,16 +1872,19 @@ namespace HttpMaster.Windows
 
             // convertToRelativeUrlContext
             convertToRelativeUrlContext.Name = "convertToRelativeUrlContext";
+            convertToRelativeUrlContext.MenuClickEvent += new System.EventHandler(MenuConvertToRelativeUrl);
             convertToRelativeUrlContext.Size = new System.Drawing.Size(322, 22);
             convertToRelativeUrlContext.Text = "Convert Selected Items to Relative URL";
 
             // convertToAbsoluteUrlContext
             convertToAbsoluteUrlContext.Name = "convertToAbsoluteUrlContext";
+            convertToAbsoluteUrlContext.MenuClickEvent += new System.EventHandler(MenuConvertToAbsoluteUrl);
             convertToAbsoluteUrlContext.Size = new System.Drawing.Size(322, 22);
             convertToAbsoluteUrlContext.Text = "Convert Selected Items to Absolute URL";
 
             // manageGlobalUrlContext
             manageGlobalUrlContext.Name = "manageGlobalUrlContext";
+            manageGlobalUrlContext.MenuClickEvent += new System.EventHandler(MenuManageGlobalUrl);
             manageGlobalUrlContext.RequiresProject = true;
             manageGlobalUrlContext.RequiresSelectedMainTab = true;
             manageGlobalUrlContext.Size = new System.Drawing.Size(322, 22);
@@ -1761,6 +1908,7 @@ namespace HttpMaster.Windows
             // selectAllContext
             selectAllContext.CanHaveOpenExecution = true;
             selectAllContext.Name = "selectAllContext";
+            selectAllContext.MenuClickEvent += new System.EventHandler(MenuSelectAll);
             selectAllContext.RequiresProject = true;
             selectAllContext.RequiresProjectItems = true;
             selectAllContext.RequiresSelectedMainTab = true;
@@ -1795,6 +1943,7 @@ namespace HttpMaster.Windows
             mainTabControl.EnableItemReorder = true;
             mainTabControl.HideCloseAllMenu = false;
             mainTabControl.IsBasicRequest = false;
+            mainTabControl.IsMainWindow = true;
             mainTabControl.ItemSize = new System.Drawing.Size(150, 25);
             mainTabControl.Location = new System.Drawing.Point(0, 49);
             mainTabControl.Name = "mainTabControl";
@@ -1806,6 +1955,16 @@ namespace HttpMaster.Windows
             mainTabControl.SelectedIndexChanged += new System.EventHandler(mainTabControl_SelectedIndexChanged);
             mainTabControl.ControlAdded += new ControlEventHandler(AddTabEventHandler);
             mainTabControl.ControlRemoved += new ControlEventHandler(RemoveTabEventHandler);
+            mainTabControl.ClosingTab += new System.EventHandler<Other.TabCloseEventArgs>(mainTabControl_ClosingTab);
+            mainTabControl.ClosingAllTabs += new System.EventHandler<Other.TabCloseEventArgs>(OnClosingAllTabs);
+            mainTabControl.AllTabsRemoved += new System.EventHandler(mainTabControl_AllTabsRemoved);
+            mainTabControl.Execute += new System.EventHandler(mainTabControl_Execute);
+            mainTabControl.ExecuteLite += new System.EventHandler(mainTabControl_ExecuteLite);
+            mainTabControl.ExecuteAsBasic += new System.EventHandler(mainTabControl_ExecuteAsBasic);
+            mainTabControl.OpenAsBasic += new System.EventHandler(mainTabControl_OpenAsBasic);
+            mainTabControl.ExecuteOpenTabs += new System.EventHandler(executeTabItemsMenu_MenuClickEvent);
+            mainTabControl.OpenOpenTabs += new System.EventHandler(openTabItemsAsBasicRequestMenu_MenuClickEvent);
+            mainTabControl.ManageTabOptions += new System.EventHandler(mainTabControl_ManageTabOptions);
             
             // listTabPage
             listTabPage.AlreadyBeenSelected = false;
@@ -1855,12 +2014,14 @@ namespace HttpMaster.Windows
             
             // defineProjectOauthDataMenu
             defineProjectOauthDataMenu.Name = "defineProjectOauthDataMenu";
+            defineProjectOauthDataMenu.MenuClickEvent += new System.EventHandler(MenuProjectAuthentication);
             defineProjectOauthDataMenu.Size = new System.Drawing.Size(313, 22);
             defineProjectOauthDataMenu.Text = "&Define OAuth Data in Project ...";
             defineProjectOauthDataMenu.RequiresProject = true;
 
             // defineProjectAuthenticationDataMenu
             defineProjectAuthenticationDataMenu.Name = "defineProjectAuthenticationDataMenu";
+            defineProjectAuthenticationDataMenu.MenuClickEvent += new System.EventHandler(MenuProjectAuthentication);
             defineProjectAuthenticationDataMenu.Size = new System.Drawing.Size(313, 22);
             defineProjectAuthenticationDataMenu.Text = "Define Authentication Data in Pro&ject ...";
             defineProjectAuthenticationDataMenu.RequiresProject = true;
@@ -1894,5 +2055,250 @@ namespace HttpMaster.Windows
             ResumeLayout(false);
             PerformLayout();
         }
+
+        private IContainer components;
+        private ThemedMenuStrip mainMenuStrip;
+        private AppToolStripMenuItem fileMenuGroup;
+        private AppToolStripMenuItem newProjectMenu;
+        private AppToolStripMenuItem openProjectMenu;
+        private AppToolStripMenuItem recentProjectMenu;
+        private ToolStripSeparator toolStripSeparator4;
+        private AppToolStripMenuItem projectWizardMenu;
+        private ToolStripSeparator toolStripSeparator9;
+        private AppToolStripMenuItem newProjectSwaggerMenu;
+        private AppToolStripMenuItem updateProjectSwaggerMenu;
+        private ToolStripSeparator toolStripSeparator1;
+        private AppToolStripMenuItem reloadProjectMenu;
+        private ToolStripSeparator toolStripSeparator33;
+        private AppToolStripMenuItem saveProjectMenu;
+        private AppToolStripMenuItem saveProjectAsMenu;
+        private AppToolStripMenuItem saveProjectAsAdvancedMenu;
+        private ToolStripSeparator toolStripSeparator17;
+        private AppToolStripMenuItem closeProjectMenu;
+        private ToolStripSeparator separatorOpenExecutionFileMenu;
+        private ToolStripSeparator separatorConvertUrl;
+        private AppToolStripMenuItem openExecutionFileMenu;
+        private AppToolStripMenuItem recentExecutionFileMenu;
+        private ToolStripSeparator toolStripSeparator26;
+        private AppToolStripMenuItem exitMenu;
+        private AppToolStripMenuItem projectMenuGroup;
+        private AppToolStripMenuItem projectPropertiesMenu;
+        private ToolStripSeparator toolStripSeparator11;
+        private AppToolStripMenuItem newItemMenu;
+        private AppToolStripMenuItem editItemMenu;
+        private AppToolStripMenuItem deleteItemMenu;
+        private ToolStripSeparator toolStripMenuItem8;
+        private AppToolStripMenuItem applyItemChangesMenu;
+        private AppToolStripMenuItem applyAllItemChangesMenu;
+        private AppToolStripMenuItem cloneItemMenu;
+        private ToolStripSeparator toolStripSeparator45;
+        private AppToolStripMenuItem findItemMenu;
+        private ToolStripSeparator toolStripSeparator25;
+        private AppToolStripMenuItem changeExecutionCountMenu;
+        private ToolStripSeparator toolStripSeparator36;
+        private AppToolStripMenuItem changeExecutionOrderMenu;
+        private AppToolStripMenuItem alignExecutionOrderContext;
+        private AppToolStripMenuItem compactExecutionOrderContext;
+        private AppToolStripMenuItem manageExecutionOrderMenu;
+        private AppToolStripMenuItem alignExecutionOrderMenu;
+        private AppToolStripMenuItem compactExecutionOrderMenu;
+        private ToolStripSeparator toolStripSeparator41;
+        private ToolStripSeparator toolStripSeparator40;
+        private AppToolStripMenuItem manageDisplayGroupsMenu;
+        private AppToolStripMenuItem moveBetweenDisplayGroupsMenu;
+        private AppToolStripMenuItem manageExecutionGroupsMenu;
+        private AppToolStripMenuItem closeItemMenu;
+        private AppToolStripMenuItem runMenuGroup;
+        private AppToolStripMenuItem executeSelectedMenu;
+        private AppToolStripMenuItem executeAllMenu;
+        private AppToolStripMenuItem executeGroupMenu;
+        private ToolStripSeparator toolStripSeparator13;
+        private AppToolStripMenuItem executeSelectedWithoutMenu;
+        private AppToolStripMenuItem executeAllWithoutMenu;
+        private AppToolStripMenuItem executeGroupWithoutMenu;
+        private ToolStripSeparator toolStripSeparator29;
+        private AppToolStripMenuItem executeAsBasicMenu;
+        private ToolStripSeparator toolStripSeparator46;
+        private AppToolStripMenuItem executionOptionsMenu;
+        private AppToolStripMenuItem toolsMenuGroup;
+        private AppToolStripMenuItem basicRequestMenu;
+        private AppToolStripMenuItem openAsBasicMenu;
+        private AppToolStripMenuItem openGroupAsBasicMenu;
+        private ToolStripSeparator curlSeparator;
+        private AppToolStripMenuItem createCurlSelectedMenu;
+        private AppToolStripMenuItem createCurlAllMenu;
+        private AppToolStripMenuItem createCurlGroupMenu;
+        private ToolStripSeparator separatorAuthenticationMenu;
+        private AppToolStripMenuItem authenticationMenu;
+        private AppToolStripMenuItem oauthMenu;
+        private AppToolStripMenuItem oauthSetMenu;
+        private ToolStripSeparator separatorProxyMenu;
+        private AppToolStripMenuItem manageProxyMenu;
+        private AppToolStripMenuItem useProxyMenu;
+        private ToolStripSeparator toolStripSeparator38;
+        private AppToolStripMenuItem cliMenu;
+        private AppToolStripMenuItem cliOpenCommandMenu;
+        private AppToolStripMenuItem cliOpenWizardMenu;
+        private AppToolStripMenuItem cliHelpMenu;
+        private ToolStripSeparator separatorCliMenu;
+        private AppToolStripMenuItem resetAllWindowsMenu;
+        private AppToolStripMenuItem resetColumnsMenu;
+        private ToolStripSeparator toolStripSeparator23;
+        private AppToolStripMenuItem colorThemeMenu;
+        private ToolStripSeparator toolStripSeparator48;
+        private ToolStripSeparator toolStripSeparator49;
+        private ToolStripSeparator toolStripSeparator50;
+        private ToolStripSeparator toolStripSeparator51;
+        private AppToolStripMenuItem optionsMenu;
+        private AppToolStripMenuItem helpMenuGroup;
+        private AppToolStripMenuItem viewHelpMenu;
+        private ToolStripSeparator toolStripSeparator18;
+        private AppToolStripMenuItem openSampleProjectMenu;
+        private ToolStripSeparator toolStripSeparator37;
+        private AppToolStripMenuItem visitWebSiteMenu;
+        private AppToolStripMenuItem feedbackMenu;
+        private AppToolStripMenuItem releaseHistoryMenu;
+        private AppToolStripMenuItem rateMenu;
+        private ToolStripSeparator toolStripMenuItem19;
+        private AppToolStripMenuItem checkUpdatesMenu;
+        private ToolStripSeparator toolStripSeparator5;
+        private AppToolStripMenuItem aboutMenu;
+        private ThemedToolStrip mainToolStrip;
+        private AppToolStripSplitButton newProjectButton;
+        private AppToolStripMenuItem projectWizardSplitMenu;
+        private AppToolStripMenuItem newProjectSwaggerSplitMenu;
+        private AppToolStripSplitButton openProjectButton;
+        private ToolStripSeparator toolStripSeparator2;
+        private AppToolStripSplitButton saveProjectButton;
+        private AppToolStripMenuItem saveProjectAsSplitMenu;
+        private AppToolStripMenuItem saveProjectAsAdvancedSplitMenu;
+        private ToolStripSeparator toolStripSeparator3;
+        private AppToolStripButton closeProjectButton;
+        private ToolStripSeparator separatorOpenExecutionFileButton;
+        private AppToolStripSplitButton openExecutionFileButton;
+        private ToolStripSeparator toolStripSeparator27;
+        private AppToolStripSplitButton projectPropertiesButton;
+        private ToolStripSeparator toolStripSeparator7;
+        private AppToolStripSplitButton newItemButton;
+        private AppToolStripButton editItemButton;
+        private AppToolStripButton deleteItemButton;
+        private ToolStripSeparator toolStripSeparator6;
+        private AppToolStripButton applyItemChangesButton;
+        private AppToolStripButton applyAllItemChangesButton;
+        private AppToolStripButton cloneItemButton;
+        private ToolStripSeparator toolStripSeparator43;
+        private ToolStripSeparator toolStripSeparator44;
+        private Components.FindRequestItemButton findItemButton;
+        private ToolStripSeparator toolStripSeparator21;
+        private AppToolStripSplitButton manageExecutionOrderButton;
+        private ToolStripSeparator toolStripSeparator20;
+        private AppToolStripSplitButton manageDisplayGroupsButton;
+        private AppToolStripMenuItem addItemsToDisplayGroupSplitMenu;
+        private AppToolStripMenuItem removeItemsFromDisplayGroupSplitMenu;
+        private FindDisplayGroupDropDownButton searchDisplayGroupsButton;
+        private ToolStripSeparator separatorManageExecutionGroupsButton;
+        private AppToolStripSplitButton manageExecutionGroupsButton;
+        private AppToolStripMenuItem createNewExecutionGroupSplitMenu;
+        private ToolStripSeparator toolStripSeparator10;
+        private AppToolStripButton executeSelectedButton;
+        private AppToolStripButton executeAllButton;
+        private ToolStripDropDownButton executeGroupButton;
+        private AppToolStripButton executeAsBasicButton;
+        private ToolStripSeparator toolStripSeparator47;
+        private AppToolStripButton basicRequestButton;
+        private AppToolStripButton openAsBasicButton;
+        private ToolStripDropDownButton openGroupAsBasicButton;
+        private ToolStripSeparator curlButtonSeparator;
+        private AppToolStripButton createCurlSelectedButton;
+        private AppToolStripButton moveBetweenDisplayGroupsButton;
+        private ToolStripSeparator toolStripSeparator30;
+        private ManageAuthenticationButton authenticationButton;
+        private ManageOauthButton oauthButton;
+        private ToolStripSeparator separatorCliButton;
+        private ToolStripDropDownButton cliButton;
+        private AppToolStripMenuItem cliOpenCommandMenuButton;
+        private AppToolStripMenuItem cliOpenWizardMenuButton;
+        private AppToolStripMenuItem cliHelpMenuButton;
+        private ToolStripSeparator toolStripSeparator39;
+        private AppToolStripButton optionsButton;
+        private AppToolStripButton rateButton;
+        private ToolStripDropDownButton executeTabsButton;
+        private AppToolStripMenuItem executeTabItemsMenu;
+        private AppToolStripMenuItem executeTabItemsPureMenu;
+        private ToolStripSeparator toolStripSeparator52;
+        private AppToolStripMenuItem openTabItemsAsBasicRequestMenu;
+        private ToolStripSeparator curlTabsSeparator;
+        private AppToolStripMenuItem createCurlCommandTabsMenu;
+        private AppToolStripLinkLabel updateAvailableLabel;
+        private ThemedStatusStrip mainStatusBar;
+        private ToolStripStatusLabel statusBarItemData;
+        private ToolStripStatusLabel statusBarProjectData;
+        private ToolStripStatusLabel statusBarProjectFile;
+        private ToolStripStatusLabel statusBarProjectEncoding;
+        private ThemedContextMenuStrip mainContextMenu;
+        private AppToolStripMenuItem executeSelectedContext;
+        private AppToolStripMenuItem executeSelectedWithoutContext;
+        private ToolStripSeparator toolStripSeparator14;
+        private AppToolStripMenuItem executeSelectedAlternativeContext;
+        private AppToolStripMenuItem executeSelectedWithoutAlternativeContext;
+        private ToolStripSeparator toolStripSeparator8;
+        private AppToolStripMenuItem executeAsBasicContext;
+        private AppToolStripMenuItem executeAsBasicWithGlobalDataContext;
+        private ToolStripSeparator toolStripSeparator42;
+        private AppToolStripMenuItem openAsBasicContext;
+        private AppToolStripMenuItem openAsBasicWithGlobalDataContext;
+        private ToolStripSeparator curlContextSeparator;
+        private AppToolStripMenuItem createCurlSelectedContext;
+        private ToolStripSeparator toolStripSeparator31;
+        private AppToolStripMenuItem newItemContext;
+        private AppToolStripMenuItem editItemContext;
+        private AppToolStripMenuItem deleteItemContext;
+        private ToolStripSeparator toolStripMenuItem4;
+        private AppToolStripMenuItem cloneItemContext;
+        private AppToolStripMenuItem renameItemContext;
+        private AppToolStripMenuItem renameDisplayGroupSplitMenu;
+        private AppToolStripMenuItem renameDisplayGroupContext;
+        private AppToolStripMenuItem toggleActiveStatusContext;
+        private ToolStripSeparator toolStripMenuItem10;
+        private AppToolStripMenuItem changeExecutionCountContext;
+        private ToolStripSeparator toolStripSeparator22;
+        private AppToolStripMenuItem changeExecutionOrderContext;
+        private AppToolStripMenuItem decreaseItemExecutionOrderContext;
+        private AppToolStripMenuItem increaseItemExecutionOrderContext;
+        private ToolStripSeparator toolStripSeparator28;
+        private AppToolStripMenuItem manageDisplayGroupsContext;
+        private AppToolStripMenuItem addItemsToDisplayGroupContext;
+        private AppToolStripMenuItem removeItemsFromDisplayGroupContext;
+        private AppToolStripMenuItem moveBetweenDisplayGroupsContext;
+        private AppToolStripMenuItem findItemContext;
+        private ToolStripSeparator groupMembershipSeparator;
+        private AppToolStripMenuItem manageExecutionGroupsContext;
+        private AppToolStripMenuItem createNewExecutionGroupContext;
+        private AppToolStripMenuItem groupMembershipContext;
+        private ToolStripSeparator toolStripSeparator12;
+        private AppToolStripMenuItem copyUrlContext;
+        private AppToolStripMenuItem convertToRelativeUrlMenu;
+        private AppToolStripMenuItem convertToAbsoluteUrlMenu;
+        private AppToolStripMenuItem convertToRelativeUrlContext;
+        private AppToolStripMenuItem convertToAbsoluteUrlContext;
+        private AppToolStripMenuItem manageGlobalUrlContext;
+        private ToolStripSeparator toolStripMenuItem2;
+        private AppToolStripMenuItem visibleColumnsContext;
+        private ToolStripSeparator toolStripSeparator35;
+        private AppToolStripMenuItem selectAllContext;
+        private AppToolStripMenuItem selectAllByMethodContext;
+        private ToolStripSeparator toolStripSeparator19;
+        private System.ComponentModel.BackgroundWorker updatesBackgroundWorker;
+        private ToolStripSeparator toolStripMenuItem1;
+        private AppTabPage listTabPage;
+        private AppToolStripMenuItem manageProjectGlobalUrlSplitMenu;
+        private AppToolStripMenuItem manageProjectHeadersSplitMenu;
+        private AppToolStripMenuItem manageProjectParametersSplitMenu;
+        private AppToolStripMenuItem manageProjectValidationsSplitMenu;
+        private AppToolStripMenuItem manageProjectChainingSplitMenu;
+        private AppToolStripMenuItem manageProjectAuthenticationSplitMenu;
+        private AppToolStripMenuItem manageProjectCertificatesSplitMenu;
+        private AppToolStripMenuItem defineProjectOauthDataMenu;
+        private AppToolStripMenuItem defineProjectAuthenticationDataMenu;
     }
 }

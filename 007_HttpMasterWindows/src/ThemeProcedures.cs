@@ -29,6 +29,24 @@ namespace HttpMaster.Windows
             };
         }
 
+        /// <summary>
+        /// Makes the brushes, pen, sort images and string format the themed controls paint with,
+        /// from the colours of the selected theme.
+        /// </summary>
+        internal static void PrepareThemeData()
+        {
+            AppData.BackBrush = new SolidBrush(GetBackColor());
+            AppData.BackBrush2 = new SolidBrush(GetBackColor2());
+            AppData.ForeBrush = new SolidBrush(GetForeColor());
+            AppData.DisabledBrush = new SolidBrush(GetDisabledColor());
+            AppData.InactiveForeBrush = new SolidBrush(GetDisabledColor());
+            AppData.InactiveBackBrush = new SolidBrush(GetInactiveBackColor());
+            AppData.BorderPen = new Pen(GetBorderColor());
+            AppData.SortImageAscending = HttpMaster.Images.Icons.GetImageFromResourceIcon("sortAsc");
+            AppData.SortImageDescending = HttpMaster.Images.Icons.GetImageFromResourceIcon("sortDesc");
+            AppData.CenteredStringFormat = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center };
+        }
+
         internal static bool IsDefaultTheme()
         {
             return AppData.SelectedTheme != LightTheme && AppData.SelectedTheme != DarkTheme;

@@ -35,7 +35,7 @@ namespace HttpMaster.Windows.Components
 		protected override void OnCreateControl()
 		{
 			base.OnCreateControl();
-			Image = Icons.GetImageFromResourceIcon("info", false);
+			Image = Icons.GetImageFromResourceIcon("info");
 		}
 		#endregion
 
