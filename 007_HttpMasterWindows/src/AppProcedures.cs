@@ -745,5 +745,63 @@ namespace HttpMaster.Windows
                 return settingsForm.ShowDialog() == DialogResult.OK;
             }
         }
+    
+
+        /// <summary>
+        /// Obtains OAuth access data for the project; false when the user cancels.
+        /// </summary>
+        public static bool ShowAuthorizationCodeForm(Project project)
+        {
+            using (AuthorizationCodeForm authorizationCodeForm = new AuthorizationCodeForm())
+            {
+                authorizationCodeForm.HeaderTitle = TextManager.GetFormHeaderTitle(authorizationCodeForm.Name);
+                authorizationCodeForm.Project = project;
+                authorizationCodeForm.FillData();
+                return authorizationCodeForm.ShowDialog() == DialogResult.OK;
+            }
+        }
+
+        /// <summary>
+        /// Sets the project's OAuth code and tokens by hand; false when the user cancels.
+        /// </summary>
+        public static bool ShowAuthorizationCodeSetForm(Project project)
+        {
+            using (AuthorizationCodeSetForm authorizationCodeSetForm = new AuthorizationCodeSetForm())
+            {
+                authorizationCodeSetForm.HeaderTitle = TextManager.GetFormHeaderTitle(authorizationCodeSetForm.Name);
+                authorizationCodeSetForm.Project = project;
+                authorizationCodeSetForm.FillData();
+                return authorizationCodeSetForm.ShowDialog() == DialogResult.OK;
+            }
+        }
+
+        /// <summary>
+        /// True when the project uses OAuth, has no access token yet and the user wants to obtain it
+        /// now.
+        /// </summary>
+        public static bool PromptForAuthorizationCode(Project project)
+        {
+            if (project.ExecutionOauthData == null || !project.ExecutionOauthData.IsEnabled || !string.IsNullOrEmpty(project.AccessToken))
+            {
+                return false;
+            }
+
+            return MessageBox.Show(Messages.authorizationDataMissing, "HttpMaster", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+        }
+
+        /// <summary>
+        /// True when the project's authentication needs a user name and password that are not given
+        /// yet, so they are asked before the requests go out.
+        /// </summary>
+        public static bool PromptForCredentials(Project project)
+        {
+            ExecutionAuthentication authentication = project.ExecutionAuthenticationData;
+            if (authentication == null || !authentication.IsEnabled || authentication.CredentialsSpecified)
+            {
+                return false;
+            }
+
+            return GlobalValues.AuthenticationCredentials.Any(x => x.RequiresCredentials && string.Compare(x.Name, authentication.AuthenticationCredentials, StringComparison.OrdinalIgnoreCase) == 0);
+        }
     }
 }
