@@ -37,6 +37,11 @@ public partial class AuthenticationForm : BaseModalForm {
         }
     }
 
+    /// <summary>
+    /// The form has no field for the level: the value passed in is handed back unchanged.
+    /// </summary>
+    public string ImpersonationLevel { get; set; }
+
     public string AuthenticationUserName {
         get => credentialsControl.AuthenticationUserName;
         set => credentialsControl.AuthenticationUserName = value;

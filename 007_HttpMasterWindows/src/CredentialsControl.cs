@@ -36,6 +36,23 @@ namespace HttpMaster.Windows
 
 		public event EventHandler OnChange;
 
+		public void EnableControls()
+		{
+			SetControlsEnabled(true);
+		}
+
+		public void DisableControls()
+		{
+			SetControlsEnabled(false);
+		}
+
+		private void SetControlsEnabled(bool enabled)
+		{
+			authenticationUsernameTextBox.Enabled = enabled;
+			authenticationPasswordTextBox.Enabled = enabled;
+			authenticationDomainTextBox.Enabled = enabled;
+		}
+
 		public void SetFocus()
 		{
 			ActiveControl = authenticationUsernameTextBox;
