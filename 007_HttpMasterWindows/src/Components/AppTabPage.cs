@@ -63,7 +63,9 @@ internal class AppTabPage : ThemedTabPage
     {
         var toolTip = false;
 
-        using (var graph = CreateGraphics())
+        // Measured on a screen graphics: CreateGraphics would make the page's window before the page
+        // has its tab control, and Mono then never shows the page's controls.
+        using (var graph = Graphics.FromHwnd(IntPtr.Zero))
         {
             var displayName = itemName + (IsDirty ? "*" : string.Empty);
             var measuredString = graph.MeasureString(displayName, Font).Width;
