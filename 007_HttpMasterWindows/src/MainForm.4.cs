@@ -12,6 +12,9 @@ public partial class MainForm : BaseForm
 {
     private void MainForm_Load(object sender, EventArgs e)
     {
+        // The window takes the place and size it had at the last exit.
+        AppProcedures.SetFormSize(this);
+
         if (Windows.Other.AppData.ApplicationSettings.CheckUpdatesAtStartup)
         {
             updatesBackgroundWorker.RunWorkerAsync();

@@ -647,6 +647,9 @@ namespace HttpMaster.Windows
 			visitWebSiteMenu.Text = string.Format(visitWebSiteMenu.Text, GlobalValues.applicationName);
 			aboutMenu.Text = string.Format(aboutMenu.Text, GlobalValues.applicationName);
 
+			// The list tab was added before the Window menu followed the tab control.
+			AddTabEventHandler(mainTabControl, new ControlEventArgs(listTabPage));
+			UpdateWindowMenu(listTabPage.TabId, listTabPage.FullTabText, true);
 			SetMenuIcons();
 			PrepareMainList();
 			HandleRecentFilesMenu(GlobalValues.RecentFileTypeEnum.Project);
