@@ -93,7 +93,8 @@ namespace HttpMaster.Windows
                 authenticationForm.AuthenticationCredentials = project.ExecutionAuthenticationData.AuthenticationCredentials;
                 authenticationForm.ImpersonationLevel = project.ExecutionAuthenticationData.ImpersonationLevel;
                 authenticationForm.AuthenticationUserName = project.ExecutionAuthenticationData.AuthenticationUserName;
-                authenticationForm.AuthenticationPassword = project.ExecutionAuthenticationData.AuthenticationPassword;
+                // The execution data keeps the password encrypted, as the requests read it.
+                authenticationForm.AuthenticationPassword = string.IsNullOrEmpty(project.ExecutionAuthenticationData.AuthenticationPassword) ? string.Empty : EncryptionUtils.Decrypt(project.ExecutionAuthenticationData.AuthenticationPassword);
                 authenticationForm.AuthenticationDomain = project.ExecutionAuthenticationData.AuthenticationDomain;
                 if (authenticationForm.ShowDialog() != DialogResult.OK)
                 {
@@ -115,7 +116,7 @@ namespace HttpMaster.Windows
                 if (string.Compare(authenticationForm.AuthenticationCredentials, "Network", StringComparison.OrdinalIgnoreCase) == 0)
                 {
                     project.ExecutionAuthenticationData.AuthenticationUserName = authenticationForm.AuthenticationUserName;
-                    project.ExecutionAuthenticationData.AuthenticationPassword = authenticationForm.AuthenticationPassword;
+                    project.ExecutionAuthenticationData.AuthenticationPassword = EncryptionUtils.Encrypt(authenticationForm.AuthenticationPassword);
                     project.ExecutionAuthenticationData.AuthenticationDomain = authenticationForm.AuthenticationDomain;
                     project.ExecutionAuthenticationData.CredentialsSpecified = true;
                 }
@@ -711,7 +712,10 @@ namespace HttpMaster.Windows
         /// </summary>
         public static Project CloneProject(Project project)
         {
-            return (Project)project.Clone();
+            var clonedProject = (Project)project.Clone();
+            // The items are left out of the project's own copy, so each is copied here.
+            clonedProject.ProjectItems = project.ProjectItems?.Select(x => (ProjectItem)x.Clone()).ToList();
+            return clonedProject;
         }
 
         /// <summary>

@@ -118,15 +118,17 @@ namespace HttpMaster.Windows
                 "redirect_uri=" + Uri.EscapeDataString(oauth.AuthorizationRedirectUrl ?? string.Empty)
             };
             var headers = new Dictionary<string, string>();
+            // The project keeps the client secret encrypted.
+            var clientSecret = string.IsNullOrEmpty(oauth.AuthorizationClientSecret) ? string.Empty : EncryptionUtils.Decrypt(oauth.AuthorizationClientSecret);
             if (oauth.AuthorizationClientAuthenticationMethod == 0)
             {
-                var credentials = Uri.EscapeDataString(oauth.AuthorizationClientId ?? string.Empty) + ":" + Uri.EscapeDataString(oauth.AuthorizationClientSecret ?? string.Empty);
+                var credentials = Uri.EscapeDataString(oauth.AuthorizationClientId ?? string.Empty) + ":" + Uri.EscapeDataString(clientSecret);
                 headers.Add("Authorization", "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(credentials)));
             }
             else
             {
                 body.Add("client_id=" + Uri.EscapeDataString(oauth.AuthorizationClientId ?? string.Empty));
-                body.Add("client_secret=" + Uri.EscapeDataString(oauth.AuthorizationClientSecret ?? string.Empty));
+                body.Add("client_secret=" + Uri.EscapeDataString(clientSecret));
             }
             if (_codeVerifier != null)
             {
@@ -187,6 +189,8 @@ namespace HttpMaster.Windows
             codeTextBox = new ThemedTextBox();
             controlGroupBox.SuspendLayout();
             SuspendLayout();
+            okButton.Size = new System.Drawing.Size(87, 29);
+            cancelButton.Size = new System.Drawing.Size(87, 29);
             // 
             // addressLabel
             // 

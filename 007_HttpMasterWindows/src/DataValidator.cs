@@ -23,7 +23,9 @@ namespace HttpMaster.Windows
         {
             // Validation stops at the first problem, so at most one message box is shown per call
             // and a null result means the project passed.
-            ErrorData errorData = projectManager.Validate(GlobalValues.ProjectValidationEnum.InProject);
+            // The project form edits the values as they are shown, so the View check reads those
+            // and stores their invariant form.
+            ErrorData errorData = projectManager.Validate(GlobalValues.ProjectValidationEnum.View);
             string msg = string.Empty;
 
             // Any non-null result fails the check, even when its error value has no case below.
@@ -62,7 +64,7 @@ namespace HttpMaster.Windows
                         break;
                     case GlobalValues.ErrorValuesEnum.ParameterMinimumGreaterThanMaximum:
                         msg = string.Format(Messages.parameterMinimumGreaterThanMaximum,
-                                            errorData.AdditionalData);
+                                            (object[]) errorData.AdditionalData);
                         break;
                     case GlobalValues.ErrorValuesEnum.ParameterIncrementLessThanOne:
                         msg = string.Format(Messages.parameterIncrementLessThanOne, errorData.AdditionalData);
@@ -127,6 +129,37 @@ namespace HttpMaster.Windows
                     }
                     case GlobalValues.ErrorValuesEnum.ChainingInvalidData:
                         msg = string.Format(Messages.chainingInvalidData, errorData.AdditionalData);
+                        break;
+                    case GlobalValues.ErrorValuesEnum.InvalidPropertyValue:
+                        msg = string.Format(Messages.invalidData, errorData.AdditionalData);
+                        break;
+                    case GlobalValues.ErrorValuesEnum.InvalidSpecifiedProjectCredentials:
+                        msg = string.Format(Messages.invalidData, ValidateStrings.projectAuthenticationCredentials);
+                        break;
+                    case GlobalValues.ErrorValuesEnum.InvalidSpecifiedOauthParameters:
+                        msg = Messages.invalidAuthorizationData;
+                        break;
+                    case GlobalValues.ErrorValuesEnum.InvalidParameterProperty:
+                        msg = Messages.parameterInvalidData;
+                        break;
+                    case GlobalValues.ErrorValuesEnum.InvalidFileAndEncoding:
+                        msg = string.Format(Messages.invalidData, errorData.AdditionalData);
+                        break;
+                    case GlobalValues.ErrorValuesEnum.InvalidFunctionExpression:
+                    case GlobalValues.ErrorValuesEnum.InvalidChainingFunctionExpression:
+                        msg = $"{Messages.invalidFunctionExpression} ({errorData.AdditionalData})";
+                        break;
+                    case GlobalValues.ErrorValuesEnum.ExecutionCountTooHigh:
+                        msg = $"{Messages.executionCountExceeded} ({errorData.AdditionalData})";
+                        break;
+                    case GlobalValues.ErrorValuesEnum.CertificateNameMustBeUnique:
+                        msg = string.Format(Messages.nonUniqueNames, FormStrings.certificates.ToLowerInvariant(), errorData.AdditionalData);
+                        break;
+                    case GlobalValues.ErrorValuesEnum.CertificateNameNotValid:
+                        msg = string.Format(Messages.invalidNameCharacters, FormStrings.certificate, errorData.AdditionalData);
+                        break;
+                    case GlobalValues.ErrorValuesEnum.CertificateFileIsEmpty:
+                        msg = string.Format(Messages.dataMissing, FormStrings.certificate);
                         break;
                     case GlobalValues.ErrorValuesEnum.ParameterChainingNameIntersect:
                         // The payload is cast to object[] here as well, so the validator has to

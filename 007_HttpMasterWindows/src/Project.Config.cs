@@ -158,9 +158,9 @@ public partial class ProjectForm
         SetManualParameterValue();
         projectNameTextBox_TextChanged(sender, e);
 
-        // Index 1 moves focus to the manual value text box so the value can be typed straight
-        // away.
-        if (parameterManualValueTypeComboBox.SelectedIndex == 1)
+        // Index 0 (use the following value) moves focus to the manual value text box so the value
+        // can be typed straight away.
+        if (parameterManualValueTypeComboBox.SelectedIndex == 0)
             parameterManualValueTextBox.Focus();
     }
     #endregion

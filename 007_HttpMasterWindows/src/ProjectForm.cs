@@ -37,6 +37,8 @@ namespace HttpMaster.Windows
             };
 
             headersGrid.InitializeGrid();
+            // Under Mono adding the columns leaves an empty row before the row for new entries.
+            headersGrid.Rows.Clear();
             requestEncodingComboBox.FillComboBox();
             parameterFileEncodingComboBox.FillComboBox();
 
@@ -357,7 +359,7 @@ namespace HttpMaster.Windows
 
             project.UseAuthentication = authenticationCheckBox.Checked;
             project.AuthenticationData = new Authentication { AuthenticationCredentials = project.UseAuthentication ? credentialsComboBox.SelectedItem?.ToString() : string.Empty };
-            if (project.UseAuthentication && credentialsPanel.Visible && saveCredentialsRadioButton.Checked)
+            if (project.UseAuthentication && RequiresCredentials() && saveCredentialsRadioButton.Checked)
             {
                 project.AuthenticationData.SpecifiedCredentials.Add(new Credentials
                 {
@@ -1060,7 +1062,7 @@ namespace HttpMaster.Windows
         private void listValuesTextBox_Leave(object sender, EventArgs e)
         {
             // The empty lines that were left out of the values are removed from the box too.
-            if (parametersControl.ItemsSelected && parameterListValuesPanel.Visible)
+            if (parametersControl.ItemsSelected && GetSelectedParameter().GenerationType == "list")
             {
                 listValuesTextBox.Lines = GetSelectedParameter().ListValues.ToArray();
             }
@@ -1224,17 +1226,16 @@ namespace HttpMaster.Windows
             var isXml = validation.Type == "bodyisvalidxml";
             var isJson = validation.Type == "bodyisvalidjson";
             var isText = !isXml && !isJson && supportedData is GlobalValues.ValidationSupportedDataEnum.Text or GlobalValues.ValidationSupportedDataEnum.List;
-            // The engine compares line by line except for a regular expression match, and treats
-            // the value as a regular expression where it compares the whole value.
-            var multiValueAvailable = validation.Type != "regexmatch";
-            var regexAvailable = validation.Type is "bodyis" or "responseurlvalue" or "stringoccurrence" || supportedData == GlobalValues.ValidationSupportedDataEnum.List;
+            var (multiValueAvailable, regexAvailable) = GetValidationOptions(validation);
 
             noDataValidationPanel.Visible = false;
             xmlOptionsValidationPanel.Visible = isXml;
             jsonOptionsValidationPanel.Visible = isJson;
             validationTextPanel.Visible = isText;
-            validationCodePanel.Visible = supportedData == GlobalValues.ValidationSupportedDataEnum.HttpCodes;
-            sizeValidationPanel.Visible = supportedData is GlobalValues.ValidationSupportedDataEnum.SizeRange or GlobalValues.ValidationSupportedDataEnum.SizeRangeText;
+            var isCodes = supportedData == GlobalValues.ValidationSupportedDataEnum.HttpCodes;
+            var isSize = supportedData is GlobalValues.ValidationSupportedDataEnum.SizeRange or GlobalValues.ValidationSupportedDataEnum.SizeRangeText;
+            validationCodePanel.Visible = isCodes;
+            sizeValidationPanel.Visible = isSize;
 
             if (isText)
             {
@@ -1252,7 +1253,7 @@ namespace HttpMaster.Windows
                 FillValidationOptions(validationTextOptionsControl, validation, multiValueAvailable, regexAvailable);
             }
 
-            if (sizeValidationPanel.Visible)
+            if (isSize)
             {
                 validationSizeOptionsControl.Visible = supportedData == GlobalValues.ValidationSupportedDataEnum.SizeRangeText;
                 FillValidationOptions(validationSizeOptionsControl, validation, multiValueAvailable, regexAvailable);
@@ -1260,7 +1261,7 @@ namespace HttpMaster.Windows
                 validationMaximumValueTextBox.Text = validation.MaximumSizeDisplay;
             }
 
-            if (validationCodePanel.Visible)
+            if (isCodes)
             {
                 statusCodesTextBox.Text = validation.HttpErrorCodesDisplay;
             }
@@ -1278,6 +1279,16 @@ namespace HttpMaster.Windows
             }
         }
 
+        /// <summary>
+        /// The engine compares line by line except for a regular expression match, and treats the
+        /// value as a regular expression where it compares the whole value.
+        /// </summary>
+        private static (bool multiValueAvailable, bool regexAvailable) GetValidationOptions(Validation validation)
+        {
+            var supportedData = GlobalValues.ValidationTypes.First(x => x.Id == validation.Type).SupportedData;
+            return (validation.Type != "regexmatch", validation.Type is "bodyis" or "responseurlvalue" or "stringoccurrence" || supportedData == GlobalValues.ValidationSupportedDataEnum.List);
+        }
+
         private static void FillValidationOptions(ValidationOptionsControl optionsControl, Validation validation, bool multiValueAvailable, bool regexAvailable)
         {
             optionsControl.MultiValueAvailable = multiValueAvailable;
@@ -1290,12 +1301,14 @@ namespace HttpMaster.Windows
 
         private void ValidationOptionsOnChange(object sender, EventArgs e)
         {
-            var optionsControl = validationTextPanel.Visible ? validationTextOptionsControl : validationSizeOptionsControl;
             var validation = GetSelectedValidation();
+            // The occurrence count keeps its text with the sizes; the other types on the text panel.
+            var optionsControl = GlobalValues.ValidationTypes.First(x => x.Id == validation.Type).SupportedData == GlobalValues.ValidationSupportedDataEnum.SizeRangeText ? validationSizeOptionsControl : validationTextOptionsControl;
             validation.TextValue = optionsControl.TextValue;
             validation.MatchCase = optionsControl.MatchCase;
-            validation.MultiValue = optionsControl.MultiValueAvailable && optionsControl.MultiValue;
-            validation.ValidateAsRegex = optionsControl.ValidateAsRegexAvailable && optionsControl.ValidateAsRegex;
+            var (multiValueAvailable, regexAvailable) = GetValidationOptions(validation);
+            validation.MultiValue = multiValueAvailable && optionsControl.MultiValue;
+            validation.ValidateAsRegex = regexAvailable && optionsControl.ValidateAsRegex;
             projectNameTextBox_TextChanged(sender, e);
         }
 
@@ -1543,9 +1556,14 @@ namespace HttpMaster.Windows
         /// </summary>
         private void ShowCredentialsPanels()
         {
-            var credentialsName = credentialsComboBox.SelectedItem?.ToString();
-            credentialsPanel.Visible = GlobalValues.AuthenticationCredentials.Any(x => x.Name == credentialsName && x.RequiresCredentials);
+            credentialsPanel.Visible = RequiresCredentials();
             credentialsControl.Visible = saveCredentialsRadioButton.Checked;
+        }
+
+        private bool RequiresCredentials()
+        {
+            var credentialsName = credentialsComboBox.SelectedItem?.ToString();
+            return GlobalValues.AuthenticationCredentials.Any(x => x.Name == credentialsName && x.RequiresCredentials);
         }
 
         private void authorizationCheckBox_CheckedChanged(object sender, EventArgs e)

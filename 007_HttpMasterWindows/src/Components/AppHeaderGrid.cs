@@ -41,15 +41,15 @@ namespace HttpMaster.Windows.Components
                 Width = 200
             };
 
-            // Read-only by default so a row can't get a value before a name; the per-cell ReadOnly
-            // set in OnRowsAdded and OnCellValueChanged unlocks it.
+            // A row can't get a value before a name: the per-cell ReadOnly set in OnRowsAdded,
+            // OnCellValueChanged and OnCellEnter locks and unlocks it. (A read-only column would
+            // keep every cell from editing under Mono.)
             var valueColumn = new DataGridViewTextBoxColumn
             {
                 HeaderText = FormStrings.valueHeader,
                 SortMode = DataGridViewColumnSortMode.NotSortable,
                 Resizable = DataGridViewTriState.True,
                 Width = 595,
-                ReadOnly = true,
                 DefaultCellStyle = new DataGridViewCellStyle
                 {
                     WrapMode = DataGridViewTriState.True,
@@ -107,6 +107,17 @@ namespace HttpMaster.Windows.Components
             }
 
             DataChange?.Invoke(this, e);
+        }
+
+        protected override void OnCellEnter(DataGridViewCellEventArgs e)
+        {
+            // A row just committed from the new row gets its lock here, from its name.
+            if (e.ColumnIndex == 1 && e.RowIndex > -1 && Rows[e.RowIndex].Cells.Count == 2)
+            {
+                Rows[e.RowIndex].Cells[1].ReadOnly = Rows[e.RowIndex].Cells[0].Value == null || string.IsNullOrEmpty(Rows[e.RowIndex].Cells[0].Value.ToString().Trim());
+            }
+
+            base.OnCellEnter(e);
         }
 
         protected override void OnRowsRemoved(DataGridViewRowsRemovedEventArgs e)
