@@ -177,6 +177,15 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
+        ///   Localiza uma cadeia de caracteres localizada semelhante a Color Theme.
+        /// </summary>
+        public static string ColorThemeForm {
+            get {
+                return ResourceManager.GetString("ColorThemeForm", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Localiza uma cadeia de caracteres localizada semelhante a Internal Executions Comparison.
         /// </summary>
         public static string CompareExecutionsForm {

@@ -59,6 +59,8 @@ namespace HttpMaster.Windows
             webSiteLinkLabel = new AppLinkLabel();
             controlGroupBox.SuspendLayout();
             SuspendLayout();
+            okButton.Size = new System.Drawing.Size(87, 29);
+            cancelButton.Size = new System.Drawing.Size(87, 29);
             // 
             // productLabel
             // 

@@ -48,6 +48,8 @@ namespace HttpMaster.Windows
         {
             controlGroupBox.SuspendLayout();
             SuspendLayout();
+            okButton.Size = new System.Drawing.Size(87, 29);
+            cancelButton.Size = new System.Drawing.Size(87, 29);
             authorizationCodeTextBox = AddField("Authorization code", 15);
             accessTokenTextBox = AddField("Access token", 50);
             refreshTokenTextBox = AddField("Refresh token", 85);

@@ -40,6 +40,8 @@ namespace HttpMaster.Windows
             themeComboBox = new ThemedComboBox();
             controlGroupBox.SuspendLayout();
             SuspendLayout();
+            okButton.Size = new System.Drawing.Size(87, 29);
+            cancelButton.Size = new System.Drawing.Size(87, 29);
             // 
             // themeComboBox
             // 

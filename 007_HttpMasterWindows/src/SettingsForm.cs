@@ -44,6 +44,7 @@ namespace HttpMaster.Windows
         };
 
         private readonly Dictionary<PropertyInfo, Control> _fields = new Dictionary<PropertyInfo, Control>();
+        private readonly Dictionary<PrettyFormatStyleItem, Control> _colorFields = new Dictionary<PrettyFormatStyleItem, Control>();
         private ThemedListBox groupListBox;
         private ThemedPanel groupPanel;
 
@@ -100,7 +101,34 @@ namespace HttpMaster.Windows
                 }
             }
 
+            if (groupListBox.SelectedIndex == DataViewGroupIndex)
+            {
+                AddColorFields(layout);
+            }
+
             groupPanel.Controls.Add(layout);
+        }
+
+        /// <summary>
+        /// A field for each colour of the pretty views (e.g. "json string"), as an HTML colour.
+        /// </summary>
+        private void AddColorFields(TableLayoutPanel layout)
+        {
+            new PrettyViewStyleManager().PreparePrettyFormatStyles();
+            foreach (var style in AppData.ApplicationSettings.PrettyFormatStyles)
+            {
+                foreach (var styleItem in style.PrettyFormatStyleItems)
+                {
+                    if (!_colorFields.TryGetValue(styleItem, out var field))
+                    {
+                        field = new ThemedTextBox { Text = styleItem.Color, Width = 100 };
+                        _colorFields.Add(styleItem, field);
+                    }
+
+                    layout.Controls.Add(new ThemedLabel { Text = style.Format + " " + styleItem.Type, AutoSize = true, Anchor = AnchorStyles.Left });
+                    layout.Controls.Add(field);
+                }
+            }
         }
 
         /// <summary>
@@ -135,6 +163,23 @@ namespace HttpMaster.Windows
                 var comboBox = new ThemedComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 200 };
                 comboBox.Items.AddRange(Enum.GetNames(property.PropertyType).Distinct().Cast<object>().ToArray());
                 comboBox.SelectedItem = Enum.GetName(property.PropertyType, value);
+                return comboBox;
+            }
+
+            if (property.Name == nameof(Settings.DefaultEncoding))
+            {
+                var encodingComboBox = new EncodingComboBox { Width = 200 };
+                encodingComboBox.FillComboBox();
+                encodingComboBox.HandleCreated += (_, _) => encodingComboBox.SelectedValue = value;
+                return encodingComboBox;
+            }
+
+            if (property.Name == nameof(Settings.ProxyAuthenticationScheme))
+            {
+                var comboBox = new ThemedComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 200 };
+                comboBox.Items.Add(string.Empty);
+                comboBox.Items.AddRange(GlobalValues.AuthenticationCredentials.Select(x => (object)x.Name).ToArray());
+                comboBox.SelectedItem = comboBox.Items.Contains(value ?? string.Empty) ? value ?? string.Empty : string.Empty;
                 return comboBox;
             }
 
@@ -179,6 +224,12 @@ namespace HttpMaster.Windows
                     case ComboBox comboBox when property.Name == nameof(Settings.ExecutionOrderType):
                         value = comboBox.SelectedIndex == 1 ? 2 : 1;
                         break;
+                    case EncodingComboBox encodingComboBox:
+                        value = encodingComboBox.SelectedValue?.ToString() ?? AppData.ApplicationSettings.DefaultEncoding;
+                        break;
+                    case ComboBox comboBox when property.PropertyType == typeof(string):
+                        value = comboBox.SelectedItem?.ToString() ?? string.Empty;
+                        break;
                     case ComboBox comboBox:
                         value = Enum.Parse(property.PropertyType, comboBox.SelectedItem.ToString());
                         break;
@@ -207,9 +258,27 @@ namespace HttpMaster.Windows
                 values.Add(property, value);
             }
 
+            foreach (var colorField in _colorFields)
+            {
+                try
+                {
+                    ColorTranslator.FromHtml(colorField.Value.Text.Trim());
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show(Messages.invalidSpecifiedValue + Environment.NewLine + colorField.Key.Type, "HttpMaster", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+            }
+
             foreach (var value in values)
             {
                 value.Key.SetValue(AppData.ApplicationSettings, value.Value, null);
+            }
+
+            foreach (var colorField in _colorFields)
+            {
+                colorField.Key.Color = colorField.Value.Text.Trim();
             }
 
             DialogResult = DialogResult.OK;
@@ -221,6 +290,8 @@ namespace HttpMaster.Windows
             groupPanel = new ThemedPanel();
             controlGroupBox.SuspendLayout();
             SuspendLayout();
+            okButton.Size = new System.Drawing.Size(87, 29);
+            cancelButton.Size = new System.Drawing.Size(87, 29);
             // 
             // groupListBox
             // 

@@ -80,6 +80,8 @@ namespace HttpMaster.Windows
             downloadLinkLabel = new AppLinkLabel();
             controlGroupBox.SuspendLayout();
             SuspendLayout();
+            okButton.Size = new System.Drawing.Size(87, 29);
+            cancelButton.Size = new System.Drawing.Size(87, 29);
             // 
             // currentVersionLabel
             // 

@@ -45,6 +45,10 @@ public class ThemedListView : ListView
     {
         base.OnDrawColumnHeader(e);
 
+        // The header is filled first, so the title in the theme's fore colour stands on the theme's
+        // back colour whatever the system drew.
+        e.Graphics.FillRectangle(AppData.BackBrush, e.Bounds);
+
         // Every column header must be an AppColumnHeader, or this cast throws.
         var column = (AppColumnHeader)e.Header;
         bool hasIcon = column.ImageIndex != -1;
