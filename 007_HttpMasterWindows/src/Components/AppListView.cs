@@ -387,8 +387,9 @@ internal sealed class AppListView : ThemedListView
         var scrollInfo = new SCROLLINFO();
         scrollInfo.cbSize = System.Runtime.InteropServices.Marshal.SizeOf(scrollInfo);
         scrollInfo.fMask = (int)(ScrollInfoMask.SIF_POS);
-        // Returns 0 when the call fails; cbSize must be set before the call.
-        if (GetScrollInfo(Handle, (int)ScrollBarDirection.SB_VERT, ref scrollInfo))
+        // Returns 0 when the call fails, or where user32 has no GetScrollInfo (Mono); cbSize must
+        // be set before the call.
+        if (Environment.OSVersion.Platform == PlatformID.Win32NT && GetScrollInfo(Handle, (int)ScrollBarDirection.SB_VERT, ref scrollInfo))
         {
             scrollValue = scrollInfo.nPos;
         }
