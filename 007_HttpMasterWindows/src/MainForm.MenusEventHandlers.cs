@@ -676,12 +676,12 @@ namespace HttpMaster.Windows
                 // Post action after wizard
                 switch (form.PostAction)
                 {
-                    case GlobalValues.ProjectWizardPostActionEnum.ExecutionGroups:
+                    case GlobalValues.ProjectWizardPostActionEnum.OpenItem:
                         // The post actions simulate menu clicks so the same handlers run as when
                         // the user clicks them.
                         editItemMenu.PerformClick();
                         break;
-                    case GlobalValues.ProjectWizardPostActionEnum.Variables:
+                    case GlobalValues.ProjectWizardPostActionEnum.OpenProject:
                         projectPropertiesMenu.PerformClick();
                         break;
                 }

@@ -280,6 +280,12 @@ namespace HttpMaster.Windows
             SelectStoredItem(validationsControl, LastSelectedValidation);
             SelectStoredItem(chainingsControl, LastSelectedChaining);
             SelectStoredItem(certificatesControl, LastSelectedCertificate);
+            // A list on a page not shown yet raises no selection change under Mono, so the
+            // definitions of the selected entries are shown here.
+            parametersControl_SelectedIndexChangedList(parametersControl, EventArgs.Empty);
+            validationsControl_SelectedIndexChangedList(validationsControl, EventArgs.Empty);
+            chainingsControl_SelectedIndexChangedList(chainingsControl, EventArgs.Empty);
+            certificatesControl_SelectedIndexChangedList(certificatesControl, EventArgs.Empty);
 
             _fillingUi = false;
 
