@@ -640,6 +640,11 @@ internal sealed class AppTabControl : ThemedTabControl
                 return;
         }
 
+        // The control (under Mono) still reports the removed page's index while its removal is
+        // handled, so the tab to the left is selected before the page goes.
+        if (index > 0)
+            SelectedIndex = index - 1;
+
         TabPages.Remove(tab);
 
         // Selects the tab to the left of the closed one. When the first tab was closed, the
@@ -653,8 +658,14 @@ internal sealed class AppTabControl : ThemedTabControl
     /// </summary>
     private void CloseTabs(IEnumerable<AppTabPage> tabPages)
     {
-        // The sequence is lazy over TabPages, which this loop modifies while enumerating it.
-        foreach (var tab in tabPages)
+        // The tabs are listed before any is removed. A tab that stays is selected first, since the
+        // control (under Mono) still reports the removed page's index while its removal is handled.
+        var closingTabs = tabPages.ToList();
+        var stayingTab = TabPages.Cast<AppTabPage>().FirstOrDefault(x => !closingTabs.Contains(x));
+        if (stayingTab != null && closingTabs.Contains(SelectedTab))
+            SelectedTab = stayingTab;
+
+        foreach (var tab in closingTabs)
         {
             if (ClosingTab != null)
             {
