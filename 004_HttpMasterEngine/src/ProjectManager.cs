@@ -616,7 +616,7 @@ public class ProjectManager: BaseManager
     /// Returns the first problem found, or null when the project passes. View mode parses the
     /// user-facing display values and writes invariant copies back into the stored fields;
     /// Execution mode parses the stored invariant values and normalizes obsolete formats for
-    /// running.
+    /// running; Full mode (a file being opened) parses the stored values too.
     /// </summary>
     public ErrorData Validate(GlobalValues.ProjectValidationEnum validationOption)
     {
@@ -906,7 +906,7 @@ public class ProjectManager: BaseManager
                     incValueText = singleParameter.IncrementDisplay;
                 }
 
-                if (validationOption == GlobalValues.ProjectValidationEnum.Execution)
+                if (validationOption is GlobalValues.ProjectValidationEnum.Execution or GlobalValues.ProjectValidationEnum.Full)
                 {
                     minValueText = singleParameter.MinimumValue;
                     maxValueText = singleParameter.MaximumValue;
@@ -983,7 +983,7 @@ public class ProjectManager: BaseManager
                             }
                         }
 
-                        if (validationOption == GlobalValues.ProjectValidationEnum.Execution)
+                        if (validationOption is GlobalValues.ProjectValidationEnum.Execution or GlobalValues.ProjectValidationEnum.Full)
                         {
                             if (!DateTime.TryParse(minValueText, CultureInfo.InvariantCulture, DateTimeStyles.None, out minDateTime))
                             {
@@ -1058,7 +1058,7 @@ public class ProjectManager: BaseManager
                     maxValueText = singleParameter.MaximumValueDisplay;
                 }
 
-                if (validationOption == GlobalValues.ProjectValidationEnum.Execution)
+                if (validationOption is GlobalValues.ProjectValidationEnum.Execution or GlobalValues.ProjectValidationEnum.Full)
                 {
                     minValueText = singleParameter.MinimumValue;
                     maxValueText = singleParameter.MaximumValue;
@@ -1112,7 +1112,7 @@ public class ProjectManager: BaseManager
                             }
                         }
 
-                        if (validationOption == GlobalValues.ProjectValidationEnum.Execution)
+                        if (validationOption is GlobalValues.ProjectValidationEnum.Execution or GlobalValues.ProjectValidationEnum.Full)
                         {
                             if (!DateTime.TryParse(minValueText, CultureInfo.InvariantCulture, DateTimeStyles.None, out minDateTime))
                             {
@@ -1207,7 +1207,7 @@ public class ProjectManager: BaseManager
                         maxValueText = singleValidation.MaximumSizeDisplay;
                     }
 
-                    if (validationOption == GlobalValues.ProjectValidationEnum.Execution)
+                    if (validationOption is GlobalValues.ProjectValidationEnum.Execution or GlobalValues.ProjectValidationEnum.Full)
                     {
                         minValueText = singleValidation.MinimumSize;
                         maxValueText = singleValidation.MaximumSize;
