@@ -31,7 +31,8 @@ namespace HttpMaster.Engine
                 {
                     InternetAddress = uri,
                     ResponseEncoding = "utf-8",
-                    Proxy = Proxy
+                    Proxy = Proxy,
+                    Method = "GET"
                 };
 
                 caller.CallUrl();

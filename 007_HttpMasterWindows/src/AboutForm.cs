@@ -47,7 +47,7 @@ namespace HttpMaster.Windows
 
         private void webSiteLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            OtherUtils.OpenUrl(webSiteLinkLabel.Text);
+            AppProcedures.OpenLink(webSiteLinkLabel.Text);
         }
 
         private void InitializeComponent()

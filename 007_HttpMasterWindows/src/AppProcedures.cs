@@ -419,7 +419,22 @@ namespace HttpMaster.Windows
         /// </summary>
         public static void OpenHelpLink(Type formType, int activeTab)
         {
-            OtherUtils.OpenUrl(GetHelpLink(formType, activeTab));
+            OpenLink(GetHelpLink(formType, activeTab));
+        }
+
+        /// <summary>
+        /// Opens the address in the browser; when no browser can be started the user is told so.
+        /// </summary>
+        public static void OpenLink(string url)
+        {
+            try
+            {
+                OtherUtils.OpenUrl(url);
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                MessageBox.Show(Messages.locationCannotBeOpened + Environment.NewLine + url, "HttpMaster", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         /// <summary>

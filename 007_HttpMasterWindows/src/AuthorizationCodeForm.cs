@@ -89,7 +89,7 @@ namespace HttpMaster.Windows
 
         private void openBrowserButton_Click(object sender, EventArgs e)
         {
-            OtherUtils.OpenUrl(authorizationAddressTextBox.Text);
+            AppProcedures.OpenLink(authorizationAddressTextBox.Text);
         }
 
         private void codeTextBox_TextChanged(object sender, EventArgs e)

@@ -1856,27 +1856,27 @@ namespace HttpMaster.Windows
 
 		private void MenuViewHelp(object sender, EventArgs e)
 		{
-			OtherUtils.OpenUrl("https://www.requesttool.example/help");
+			AppProcedures.OpenLink("https://www.requesttool.example/help");
 		}
 
 		private void MenuVisitWebSite(object sender, EventArgs e)
 		{
-			OtherUtils.OpenUrl("https://www.requesttool.example");
+			AppProcedures.OpenLink("https://www.requesttool.example");
 		}
 
 		private void MenuFeedback(object sender, EventArgs e)
 		{
-			OtherUtils.OpenUrl("https://www.requesttool.example/docs/getting_started");
+			AppProcedures.OpenLink("https://www.requesttool.example/docs/getting_started");
 		}
 
 		private void MenuReleaseHistory(object sender, EventArgs e)
 		{
-			OtherUtils.OpenUrl("https://www.requesttool.example/history");
+			AppProcedures.OpenLink("https://www.requesttool.example/history");
 		}
 
 		private void MenuRate(object sender, EventArgs e)
 		{
-			OtherUtils.OpenUrl("https://www.requesttool.example");
+			AppProcedures.OpenLink("https://www.requesttool.example");
 		}
 
 		private void updateAvailableLabel_Click(object sender, EventArgs e)
@@ -1885,11 +1885,18 @@ namespace HttpMaster.Windows
 		}
 
 		/// <summary>
-		/// The check at start runs in the background, through the proxy of the settings.
+		/// The check at start runs in the background, through the proxy of the settings; a failed
+		/// check leaves the update link hidden.
 		/// </summary>
 		private void updatesBackgroundWorker_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
 		{
-			e.Result = UpdatesForm.IsUpdateAvailable();
+			var productData = AboutForm.GetProductData();
+			var startupDataManager = new StartupDataManager
+			{
+				Proxy = AppData.ApplicationSettings.ProxyEnabled ? AppProcedures.CreateProxyObject() : null
+			};
+			e.Result = !string.IsNullOrWhiteSpace(startupDataManager.GetData())
+				&& startupDataManager.IsNewVersionAvailable(productData.Major, productData.Minor, productData.Revision);
 		}
 
 		private void updatesBackgroundWorker_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)

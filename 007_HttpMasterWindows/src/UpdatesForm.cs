@@ -70,7 +70,7 @@ namespace HttpMaster.Windows
 
         private void downloadLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            OtherUtils.OpenUrl(downloadLinkLabel.Text);
+            AppProcedures.OpenLink(downloadLinkLabel.Text);
         }
 
         private void InitializeComponent()

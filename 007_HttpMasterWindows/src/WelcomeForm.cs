@@ -184,17 +184,17 @@ namespace HttpMaster.Windows
 
         private void helpLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            OtherUtils.OpenUrl("https://www.requesttool.example/help");
+            AppProcedures.OpenLink("https://www.requesttool.example/help");
         }
 
         private void sendFeedbackLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            OtherUtils.OpenUrl("https://www.requesttool.example/docs/getting_started");
+            AppProcedures.OpenLink("https://www.requesttool.example/docs/getting_started");
         }
 
         private void releaseHistoryLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            OtherUtils.OpenUrl("https://www.requesttool.example/history");
+            AppProcedures.OpenLink("https://www.requesttool.example/history");
         }
 
         private void FillRecentProjects()
@@ -226,7 +226,7 @@ namespace HttpMaster.Windows
 
         private void rateLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            OtherUtils.OpenUrl("https://www.requesttool.example");
+            AppProcedures.OpenLink("https://www.requesttool.example");
         }
 
         private void recentProjectListView_ItemActivate(object sender, EventArgs e)
