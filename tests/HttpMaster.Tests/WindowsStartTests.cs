@@ -145,5 +145,82 @@ namespace HttpMaster.Tests
             Assert.False(Field<AppToolStripMenuItem>(mainForm, "applyItemChangesMenu").Enabled);
             mainForm.Close();
         }
+
+        [Fact]
+        public void W27_OptionsChangedInTheirPageReachTheSettings()
+        {
+            var closeOnDoubleClick = AppData.ApplicationSettings.CloseTabOnDoubleClick;
+            using (var settingsForm = new SettingsForm { SelectedGroup = SettingsForm.TabsGroupIndex })
+            {
+                settingsForm.FillData();
+                var page = Field<Control>(settingsForm, "groupPanel");
+                var checkBox = page.Controls[0].Controls.OfType<CheckBox>().Single(x => x.Text == "Close tab on double click");
+                checkBox.Checked = !closeOnDoubleClick;
+
+                typeof(SettingsForm).GetMethod("OkClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(settingsForm, null);
+
+                Assert.Equal(DialogResult.OK, settingsForm.DialogResult);
+            }
+
+            Assert.Equal(!closeOnDoubleClick, AppData.ApplicationSettings.CloseTabOnDoubleClick);
+        }
+
+        [Fact]
+        public void W29_OpenSampleProjectOpensTheShippedSample()
+        {
+            var mainForm = ShowMainForm(null);
+            typeof(MainForm).GetMethod("MenuOpenSampleProject", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(mainForm, new object[] { mainForm, EventArgs.Empty });
+
+            Assert.Equal(_sampleProject, AppData.CurrentProject.FileLocation);
+            Assert.Equal(3, Field<ListView>(mainForm, "projectItemsListView").Items.Count);
+            mainForm.Close();
+        }
+
+        /// <summary>
+        /// The update server's address is fixed, so the settings' proxy points the check at a
+        /// listener of the test, which answers every request with the given version.
+        /// </summary>
+        [Theory]
+        [InlineData("1.2.0", true)]
+        [InlineData("1.0.0", false)]
+        [InlineData("", null)]
+        public void W29_CheckForUpdatesComparesTheServersVersionThroughTheProxy(string availableVersion, bool? updateAvailable)
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            string requestLine = null;
+            var server = System.Threading.Tasks.Task.Run(() =>
+            {
+                using (var client = listener.AcceptTcpClient())
+                using (var stream = client.GetStream())
+                {
+                    var reader = new StreamReader(stream);
+                    requestLine = reader.ReadLine();
+                    while (!string.IsNullOrEmpty(reader.ReadLine()))
+                    {
+                    }
+
+                    var answer = availableVersion.Length == 0 ? "HTTP/1.1 404 Not Found\r\nContent-Length: 0\r\n\r\n" : $"HTTP/1.1 200 OK\r\nContent-Length: {availableVersion.Length}\r\n\r\n{availableVersion}";
+                    var bytes = System.Text.Encoding.ASCII.GetBytes(answer);
+                    stream.Write(bytes, 0, bytes.Length);
+                }
+            });
+
+            AppData.ApplicationSettings.ProxyAddress = "http://127.0.0.1:" + ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            AppData.ApplicationSettings.ProxyAuthenticationScheme = string.Empty;
+            AppData.ApplicationSettings.ProxyEnabled = true;
+            try
+            {
+                Assert.Equal(updateAvailable, UpdatesForm.IsUpdateAvailable());
+                server.Wait(5000);
+                Assert.StartsWith("GET http://www.updates.example/version.txt?", requestLine);
+            }
+            finally
+            {
+                listener.Stop();
+                AppData.ApplicationSettings.ProxyEnabled = false;
+                AppData.ApplicationSettings.ProxyAddress = string.Empty;
+            }
+        }
     }
 }
