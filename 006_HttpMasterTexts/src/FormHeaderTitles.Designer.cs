@@ -357,6 +357,15 @@ namespace HttpMaster.Texts {
         }
         
         /// <summary>
+        ///   Localiza uma cadeia de caracteres localizada semelhante a Manage List Values.
+        /// </summary>
+        public static string ManageListForm {
+            get {
+                return ResourceManager.GetString("ManageListForm", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Localiza uma cadeia de caracteres localizada semelhante a Manage Recent Items.
         /// </summary>
         public static string ManageRecentItemsForm {

@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using HttpMaster.Windows.Components;
 using HttpMaster.Windows.Other;
@@ -22,6 +23,7 @@ namespace HttpMaster.Windows
     {
         #region Declarations
         private ToolStripDropDownButton _actionButton;
+        private ContextMenuStrip _contextMenu;
         private AppToolStripMenuItem _parseFormMenu;
         private AppToolStripMenuItem _makeUpperMenu;
         private AppToolStripMenuItem _makeLowerMenu;
@@ -591,11 +593,20 @@ namespace HttpMaster.Windows
         }
 
         /// <summary>
-        /// Opens the action menu at a point of the given control (used by the action button).
+        /// Opens the action menu at a point of the given control (used by the action button). The
+        /// strip itself is on no form then, so its items move to a context menu of their own.
         /// </summary>
         internal void Show(Control control, System.Drawing.Point position)
         {
-            _actionButton.DropDown.Show(control, position);
+            if (_contextMenu == null)
+            {
+                _contextMenu = new ContextMenuStrip();
+                _contextMenu.Items.AddRange(_actionButton.DropDownItems.Cast<ToolStripItem>().ToArray());
+                _contextMenu.Opened += ActionButtonOnDropDownOpened;
+                _contextMenu.Closed += (sender, e) => ActionButtonOnDropDownClosed(sender, e);
+            }
+
+            _contextMenu.Show(control, position);
         }
 
         /// <summary>

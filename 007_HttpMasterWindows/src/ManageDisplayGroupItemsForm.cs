@@ -147,6 +147,8 @@ public class ManageDisplayGroupItemsForm : BaseModalForm
         controlGroupBox.SuspendLayout();
         groupPanel.SuspendLayout();
         SuspendLayout();
+        okButton.Size = new Size(88, 29);
+        cancelButton.Size = new Size(88, 29);
         itemsListView.Columns.Add(FormStrings.nameHeader, 400);
         itemsListView.Columns.Add(FormStrings.displayGroups, 300);
         itemsListView.Dock = DockStyle.Fill;

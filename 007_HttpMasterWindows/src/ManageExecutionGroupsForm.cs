@@ -274,14 +274,15 @@ public class ManageExecutionGroupsForm : ManageGroupsForm
         if (groupItem == null)
             return;
 
-        // An item another item watches stays, unless the user lets the watching items go back to
-        // the default condition.
-        var clearMonitored = _projectManager.IsItemMonitored(group.Id, groupItem.Id);
-        if (clearMonitored && MessageBox.Show(Messages.deleteMonitoredItemError, "HttpMaster", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) != DialogResult.OK)
+        // An item another item of the group watches cannot be removed.
+        if (_projectManager.IsItemMonitored(group.Id, groupItem.Id))
+        {
+            MessageBox.Show(Messages.deleteMonitoredItemError, "HttpMaster", MessageBoxButtons.OK, MessageBoxIcon.Error);
             return;
+        }
 
         var index = requestItemListView.SelectedItems[0].Index;
-        _projectManager.RemoveItemFromExecutionGroup(group.Id, groupItem.Id, clearMonitored);
+        _projectManager.RemoveItemFromExecutionGroup(group.Id, groupItem.Id, false);
         FillGroupItems(index);
         EnableSave();
     }
@@ -359,6 +360,8 @@ public class ManageExecutionGroupsForm : ManageGroupsForm
         itemsToolStrip.SuspendLayout();
         conditionPanel.SuspendLayout();
         SuspendLayout();
+        okButton.Size = new Size(88, 29);
+        cancelButton.Size = new Size(88, 29);
         // execution groups
         executionGroupsControl.Dock = DockStyle.Fill;
         executionGroupsControl.HelpId = "";

@@ -85,6 +85,8 @@ public class ManualProjectDataForm : BaseModalForm
         controlGroupBox.SuspendLayout();
         ((System.ComponentModel.ISupportInitialize)parametersGrid).BeginInit();
         SuspendLayout();
+        okButton.Size = new Size(88, 29);
+        cancelButton.Size = new Size(88, 29);
         parametersGrid.AllowUserToDeleteRows = false;
         parametersGrid.AllowUserToResizeRows = false;
         parametersGrid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
