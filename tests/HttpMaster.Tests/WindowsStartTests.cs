@@ -12,19 +12,32 @@ using Xunit;
 namespace HttpMaster.Tests
 {
     /// <summary>
+    /// The Windows program keeps its settings in the user's data folder; the tests keep theirs in a
+    /// folder of the run. It is set once, as the test assembly loads, so no test changes the
+    /// environment while another one starts a process.
+    /// </summary>
+    internal static class TestSettingsFolder
+    {
+        internal static readonly string Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "hm_tests_" + Guid.NewGuid().ToString("N"));
+
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void Initialize()
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path);
+        }
+    }
+
+    /// <summary>
     /// W1: the program's start as Program.Main does it (settings into AppData, the main window),
     /// with the settings in a folder of the test's own.
     /// </summary>
     [Collection("Windows")]
     public class WindowsStartTests : IDisposable
     {
-        private readonly string _dataFolder = Path.Combine(Path.GetTempPath(), "hm_start_" + Guid.NewGuid().ToString("N"));
-        private readonly string _previousDataFolder = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
         private readonly string _sampleProject = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Samples", "SampleProject.hmpr");
 
         public WindowsStartTests()
         {
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", _dataFolder);
             Program.PrepareApplication();
             AppData.ApplicationSettings.ShowWelcomeForm = false;
             AppData.ApplicationSettings.CheckUpdatesAtStartup = false;
@@ -34,11 +47,6 @@ namespace HttpMaster.Tests
         public void Dispose()
         {
             AppData.CurrentProject = null;
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", _previousDataFolder);
-            if (Directory.Exists(_dataFolder))
-            {
-                Directory.Delete(_dataFolder, true);
-            }
         }
 
         private static MainForm ShowMainForm(string projectFile)
@@ -74,10 +82,11 @@ namespace HttpMaster.Tests
             Assert.Equal(7, Field<ListView>(mainForm, "projectItemsListView").Columns.Count);
             Assert.Equal(GlobalValuesName(), mainForm.Text);
 
+            var settingsFile = new SettingsManager().GetSettingsFilePath();
+            File.Delete(settingsFile);
             mainForm.Close();
 
-            var settingsFile = new SettingsManager().GetSettingsFilePath();
-            Assert.StartsWith(_dataFolder, settingsFile);
+            Assert.StartsWith(TestSettingsFolder.Path, settingsFile);
             Assert.Contains("<MainListColumnWidths>", File.ReadAllText(settingsFile));
         }
 
@@ -111,7 +120,7 @@ namespace HttpMaster.Tests
             };
             closer.Start();
 
-            var missingFile = Path.Combine(_dataFolder, "Missing.hmpr");
+            var missingFile = Path.Combine(TestSettingsFolder.Path, "Missing.hmpr");
             var mainForm = ShowMainForm(missingFile);
             closer.Stop();
 
