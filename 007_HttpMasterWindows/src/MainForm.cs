@@ -1160,7 +1160,8 @@ namespace HttpMaster.Windows
 					return;
 				}
 
-				var project = (Project)AppData.CurrentProject.Clone();
+				// The project's own copy leaves the items out; this one copies them too.
+				var project = AppProcedures.CloneProject(AppData.CurrentProject);
 				project.Name = form.ProjectName;
 				project.ProjectFileEncoding = form.Encoding;
 				project.SaveCompact = form.SaveCompact;
