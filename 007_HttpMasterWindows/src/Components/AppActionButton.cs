@@ -27,10 +27,15 @@ namespace HttpMaster.Windows.Components
 			var tooltip = new ToolTip();
 			tooltip.SetToolTip(this, FormStrings.actionsButton);
 
+			// The button offers the text conversions only.
 			_actionStrip = new AppActionToolStrip
 				{
 					HideParameters = true,
-					HideChainings = true
+					HideChainings = true,
+					HideParseForm = true,
+					HideBrowseFiles = true,
+					HideHelp = true,
+					HideDefaultValue = true
 				};
 
 			_actionStrip.DefineParameter += ActionStripOnDefineParameter;

@@ -105,7 +105,11 @@ namespace HttpMaster.Windows.Components
 
 		private void helpForm_LostFocus(object sender, System.EventArgs e)
 		{
-			_helpForm.Close();
+			// Closing the form (Escape, a click) also takes its focus away; a form already going
+			// away is not closed a second time.
+			var helpForm = (HelpForm)sender;
+			if (!helpForm.Disposing && !helpForm.IsDisposed)
+				helpForm.Close();
 		}
 		#endregion
 	}
