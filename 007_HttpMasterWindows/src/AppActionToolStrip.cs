@@ -77,6 +77,7 @@ namespace HttpMaster.Windows
         public bool DynamicParameterHtmlParseSupported { get; set; }
         public bool IgnoreLineBreaks { get; set; }
         public bool MultiPartUploadType { get; set; }
+        public string ContentType { get; set; }
         public string RequestBody { get; set; }
         public bool ProjectChanged { get; set; }
         public TextBox AssociatedTextBox { get; set; }
@@ -559,8 +560,12 @@ namespace HttpMaster.Windows
                 requestBuilder.DynamicParameterCreateSupported = DynamicParameterHtmlParseSupported;
                 requestBuilder.RequestEncoding = RequestEncoding;
                 // The form edits the current project (AppData.CurrentProject) and starts from the
-                // text box's body, in the body type of the upload type.
-                requestBuilder.RequestBodyType = MultiPartUploadType ? GlobalValues.RequestBodyTypeEnum.FormMultiPart : GlobalValues.RequestBodyTypeEnum.FormUrlEncoded;
+                // text box's body: multipart for a multipart upload, else JSON or XML when the
+                // content type says so, else key/value pairs.
+                var contentBodyType = GlobalValues.ContentTypes.FirstOrDefault(x => (ContentType ?? string.Empty).IndexOf(x.Name, StringComparison.OrdinalIgnoreCase) >= 0)?.RequestBodyType;
+                requestBuilder.RequestBodyType = MultiPartUploadType ? GlobalValues.RequestBodyTypeEnum.FormMultiPart
+                    : contentBodyType == GlobalValues.RequestBodyTypeEnum.Json || contentBodyType == GlobalValues.RequestBodyTypeEnum.Xml ? contentBodyType.Value
+                    : GlobalValues.RequestBodyTypeEnum.FormUrlEncoded;
                 requestBuilder.RequestBody = AssociatedTextBox.Text;
                 requestBuilder.FillUiFromData();
 

@@ -86,6 +86,8 @@ namespace HttpMaster.Windows
          if (htmlElementsGrid.Rows.Count > 1)
             htmlElementsGrid.CurrentCell = htmlElementsGrid.Rows[0].Cells[NameColumnIndex];
 
+         // The source box takes the strip's free width from the start, not only after a resize.
+         mainToolStrip_Resize(mainToolStrip, EventArgs.Empty);
          RefreshActions();
       }
 

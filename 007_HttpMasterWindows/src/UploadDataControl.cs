@@ -92,8 +92,8 @@ namespace HttpMaster.Windows
             // must be set before this call.
             requestBodyActionButton.HideParameters = !_isProjectItem;
             requestBodyActionButton.HideChainings = !_isProjectItem;
-            requestBodyActionButton.HideParseForm = true;
-            // Overrides the line above: chainings stay hidden whatever the item kind.
+            // Overrides the line above: chainings stay hidden whatever the item kind. The request
+            // body builder stays on: it is the body's only entry to it.
             requestBodyActionButton.HideChainings = true;
 
             requestBodyActionButton.AssociatedTextBox = requestBodyTextBox;
@@ -178,6 +178,7 @@ namespace HttpMaster.Windows
             requestBodyActionButton.DynamicParameterHtmlParseSupported = _isProjectItem;
             // Value 2 is the multipart/form-data upload type.
             requestBodyActionButton.MultiPartUploadType = (byte)uploadTypeComboBox.SelectedValue == 2;
+            requestBodyActionButton.ContentType = ContentType;
         }
 
         void requestBodyActionButton_HtmlParsed(object sender, EventArgs e)
