@@ -72,7 +72,7 @@ namespace HttpMaster.Windows
 			executionDataControl.ManageParameters += (_, e) => ManageParameters?.Invoke(this, e);
 			// The protocol is a project-wide option of the request window, so the tab shows the
 			// default one.
-			httpProtocolComboBox.SelectedIndex = 0;
+			HttpProtocol = GlobalValues.HttpProtocols.First(x => x.Default).Name;
 		}
 
 		public GlobalValues.CreateBasicRequestTabTypeEnum CreateTabType { get; set; }

@@ -983,7 +983,7 @@ namespace HttpMaster.Windows
 
                 _executionManager.ExecutingProject = _basicRequestManager.Project;
                 _executionManager.ParentExecutionFolder = AppData.ApplicationSettings.ExecutionFolder;
-                _executionManager.ExecutionProxy = AppProcedures.CreateProxyObject();
+                _executionManager.ExecutionProxy = AppData.ApplicationSettings.ProxyEnabled ? AppProcedures.CreateProxyObject() : null;
                 _executionManager.StoreData = true;
 
                 var projectItem = _basicRequestManager.Project.ProjectItems[0];
@@ -1106,7 +1106,11 @@ namespace HttpMaster.Windows
                     // differ from the one that ran.
                     _urlBuildForm?.NotifyExecutionStartStop(_executionInProgress || selectedTabBasicRequestControl.IsExecutionDisabled);
                     executingBasicRequestControl.SetExecutionUi(false);
-                    statusBarExecutionLabel.Text = string.Empty;
+                    // A completed run leaves its summary in the status bar.
+                    if (statusBarExecutionLabel.Text.StartsWith(FormStrings.executing, StringComparison.CurrentCulture))
+                    {
+                        statusBarExecutionLabel.Text = string.Empty;
+                    }
                     _executionTimer.Stop();
                     statusBarElapsedTimeLabel.Text = ComposeElapsedTime(true);
                     RefreshActions();

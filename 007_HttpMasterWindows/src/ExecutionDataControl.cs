@@ -509,6 +509,7 @@ namespace HttpMaster.Windows
             
             // Scrolls the box back to the start after appending.
             richTextBox.SelectionStart = 0;
+            richTextBox.SelectionLength = 0;
         }
 
         void DisposeImageResources()

@@ -182,6 +182,14 @@ namespace HttpMaster.Windows
             {
                 await _executionManager.StartExecution(fromPause, _resumeItemIndex, _resumeExecutionIndex);
             }
+            catch (Exception ex)
+            {
+                // As in the console runner, an unexpected failure ends the run with its message.
+                using var errorForm = new ErrorForm();
+                errorForm.HeaderTitle = TextManager.GetFormHeaderTitle(errorForm.Name);
+                errorForm.ErrorText = ex.ToString();
+                errorForm.ShowDialog(this);
+            }
             finally
             {
                 _executionTimer.Stop();
@@ -284,6 +292,12 @@ namespace HttpMaster.Windows
         /// </summary>
         private List<ExecutingItem> GetStoredItems()
         {
+            // A Lite run has no execution folder.
+            if (string.IsNullOrEmpty(_executionManager.ExecutionFolder))
+            {
+                return new List<ExecutingItem>();
+            }
+
             return ExecutingItems.Where(x => Directory.Exists(Path.Combine(_executionManager.ExecutionFolder, x.Id))).ToList();
         }
 
@@ -383,7 +397,9 @@ namespace HttpMaster.Windows
                 return;
             }
 
-            var resultType = saveFileDialog.FilterIndex == 2 ? GlobalValues.ExecutionResultExportTypeEnum.XML : GlobalValues.ExecutionResultExportTypeEnum.JSON;
+            // The file's extension decides the format; without a known one, the chosen filter does.
+            var extension = Path.GetExtension(saveFileDialog.FileName).ToLowerInvariant();
+            var resultType = extension == ".xml" || (extension != ".json" && saveFileDialog.FilterIndex == 2) ? GlobalValues.ExecutionResultExportTypeEnum.XML : GlobalValues.ExecutionResultExportTypeEnum.JSON;
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
@@ -438,7 +454,7 @@ namespace HttpMaster.Windows
             var tabPage = GetTabById(executionTabControl, executingItem.Id);
             if (tabPage == null)
             {
-                if (!Directory.Exists(Path.Combine(_executionManager.ExecutionFolder, executingItem.Id)))
+                if (!GetStoredItems().Contains(executingItem))
                 {
                     return null;
                 }
@@ -460,6 +476,9 @@ namespace HttpMaster.Windows
                 tabPage = executionTabControl.CreateNewTab(executingItem.Id, executingItem.Name, true, executingItem.Id);
                 tabPage.Controls.Add(executionListControl);
                 executionTabControl.TabPages.Add(tabPage);
+                // The list is filled once its tab shows, so that the first execution can be
+                // selected in it.
+                executionTabControl.SelectedTab = tabPage;
                 executionListControl.SetSplitterVerticalOffset();
                 executionListControl.FillUiFromData();
                 executionListControl.SelectFirstItem();

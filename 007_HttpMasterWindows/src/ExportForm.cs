@@ -170,8 +170,9 @@ namespace HttpMaster.Windows
 
         private void itemsListBox_ItemCheck(object sender, ItemCheckEventArgs e)
         {
-            // ItemCheck comes before the check state changes, so the check runs afterwards.
-            BeginInvoke(new Action(RefreshOk));
+            // ItemCheck comes before the check state changes, so the new state is counted here.
+            var checkedCount = itemsListBox.CheckedItems.Count + (e.NewValue == CheckState.Checked ? 1 : 0) - (e.CurrentValue == CheckState.Checked ? 1 : 0);
+            okButton.Enabled = ExecutionData != null || checkedCount > 0;
         }
 
         private sealed class ListItem

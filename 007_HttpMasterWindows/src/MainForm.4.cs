@@ -79,6 +79,8 @@ public partial class MainForm : BaseForm
         // Closing the basic window is what unlocks the tabs again, so each form from here has to
         // be shown after PrepareUiForExecution.
         basicRequestForm.FormClosed += (_, _) => { ResetUiAfterExecution(); };
+        // Results saved there join the recent execution files, as those of the execution window.
+        basicRequestForm.OnExecutionSave += ExecutionSaveHandler;
         return basicRequestForm;
     }
 

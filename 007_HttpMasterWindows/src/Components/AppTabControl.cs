@@ -330,6 +330,14 @@ internal sealed class AppTabControl : ThemedTabControl
     /// </summary>
     protected override void OnSelectedIndexChanged(EventArgs e)
     {
+        // Tabs added before the control is created (Mono raises the event then) find no menu yet;
+        // OnCreateControl builds it.
+        if (_contextMenu == null)
+        {
+            base.OnSelectedIndexChanged(e);
+            return;
+        }
+
         if (IsOnTabWithPartialMenu(SelectedIndex))
         {
             _closeTabContextMenu!.Enabled = false;
