@@ -236,7 +236,8 @@ namespace HttpMaster.Tests
                 {
                     if (form.GetType().Name.Contains("MessageBox"))
                     {
-                        texts.Add(string.Join(" ", form.Controls.Cast<Control>().Select(x => x.Text)));
+                        // The message box keeps its text in a field of its own.
+                        texts.Add(string.Join(" ", form.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(x => x.FieldType == typeof(string)).Select(x => x.GetValue(form))));
                         form.Close();
                     }
                     else if (form.Modal && answerForm != null)
@@ -274,6 +275,18 @@ namespace HttpMaster.Tests
             using var archive = ZipFile.OpenRead(hmexFile);
             Assert.Equal(3, archive.Entries.Count(x => x.FullName.EndsWith(".hmchild", StringComparison.Ordinal)));
             Assert.Single(archive.Entries, x => x.FullName.EndsWith(".hmprimary", StringComparison.Ordinal));
+        }
+
+        [Fact]
+        public void W18_ExecutingWithNoItemsSelectedSaysSoAndOpensNoWindow()
+        {
+            var mainForm = ShowMainForm(CreateProjectFile(("First", "/first", 1)));
+
+            var messages = AnswerMessages(() => Call(mainForm, "MenuExecuteSelected", mainForm, EventArgs.Empty));
+
+            Assert.Contains(HttpMaster.Texts.Messages.noItemsToExecute, Assert.Single(messages));
+            Assert.Null(OpenForm<ExecutionForm>());
+            Assert.Empty(_server.Requests);
         }
 
         [Fact]
