@@ -2231,7 +2231,7 @@ namespace HttpMaster.Windows
                         executedItems.Add(new ExecutingItem
                                           {
                                               Id = executionDataControl.InnerExecutionFolder,
-                                              Name = tabPage.FullTabText,
+                                              Name = saveBasicResultsForm.SelectedItems[tabPage.TabId],
                                               ExecutionCount = 1,
                                               CurrentExecutionCount = 1,
                                               ExecutionStatus = executionDataControl.ExecutionData.Successful ? GlobalValues.ExecutionStatusEnum.RequestSuccess : GlobalValues.ExecutionStatusEnum.RequestFailure,

@@ -91,6 +91,7 @@ namespace HttpMaster.Windows
             }
 
             dataTypeLabel.Text = IsViewFile || MonitorData ? FormStrings.executionDataTypeStandard : FormStrings.executionDataTypePlain;
+            elapsedTimeLabel.Visible = !IsViewFile;
             startButton.Visible = !IsViewFile;
             pauseButton.Visible = !IsViewFile;
             stopButton.Visible = !IsViewFile;
@@ -197,7 +198,7 @@ namespace HttpMaster.Windows
                 _isPaused = _pauseRequested && !_executionManager.ExecutionCompleted && !_executionManager.FatalError;
                 _executed = !_executionManager.FatalError;
                 elapsedTimeLabel.Text = ComposeElapsedTime(true);
-                statusLabel.Text = _isPaused ? FormStrings.pauseExecuteTooltip : $"{FormStrings.lastExecution}: {FormatSummary()}";
+                statusLabel.Text = $"{FormStrings.lastExecution}: {FormatSummary()}";
                 RefreshActions();
             }
         }

@@ -517,7 +517,7 @@ namespace HttpMaster.Tests
             var viewForm = new ExecutionForm { ExecutionType = GlobalValues.ExecutionTypeEnum.ViewFile };
             _forms.Add(viewForm);
             viewForm.CreateExecutionFolder();
-            Assert.Equal("Request", Assert.Single(viewForm.OpenHmexFile(hmexFile)).Name);
+            Assert.Equal("Saved tab", Assert.Single(viewForm.OpenHmexFile(hmexFile)).Name);
             var projectSerializer = new ProjectSerializer();
             Assert.Equal(string.Empty, projectSerializer.DeserializeProject(projectFile, null));
             var project = projectSerializer.CurrentProject;
