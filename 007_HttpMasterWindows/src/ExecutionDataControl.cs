@@ -284,7 +284,7 @@ namespace HttpMaster.Windows
                 }
 
                 var executionDataFormatter = new ExecutionDataFormatter { ExecutionData = ExecutionData };
-                var statusText = ExecutionData.Successful || ExecutionData.StatusCode != null
+                var statusText = ExecutionData.StatusCode > 0
                     ? $"{executionDataFormatter.FormatStatusCode(ExecutionData.StatusCode)} {ExecutionData.StatusDescription}".Trim()
                     : ExecutionData.ErrorMessage;
                 return $"{statusText}, {FormStrings.duration}: {executionDataFormatter.FormatDuration(ExecutionData.Duration)}";
