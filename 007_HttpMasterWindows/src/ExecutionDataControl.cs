@@ -680,6 +680,15 @@ namespace HttpMaster.Windows
                 browserViewBrowser.Navigate(AboutBlank);
             }
 
+            // Without a browser engine (as under Mono) there is no document to write into, so the
+            // view is not available and another viewer can be chosen.
+            if (browserViewBrowser.Document == null)
+            {
+                browserViewProgressPanel.Visible = false;
+                browserViewNotAvailablePanel.Visible = true;
+                return;
+            }
+
             if (browserViewBrowser.Document != null)
             {
                 browserViewBrowser.Document.OpenNew(replaceInHistory: true);
