@@ -238,21 +238,30 @@ namespace HttpMaster.Windows
 
         private void InitializeComponent()
         {
-            sourceComboBox = new ThemedComboBox { Location = new Point(170, 8), Size = new Size(610, 23), Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right, Name = "sourceComboBox" };
-            locationButton = new BaseButton { Location = new Point(786, 8), Size = new Size(25, 23), Anchor = AnchorStyles.Top | AnchorStyles.Right, Name = "locationButton" };
-            parseButton = new ThemedButton { Location = new Point(817, 7), Size = new Size(110, 25), Anchor = AnchorStyles.Top | AnchorStyles.Right, Text = "Read", Name = "parseButton" };
-            manualDataTextBox = new ThemedTextBox { Location = new Point(170, 38), Size = new Size(757, 60), Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right, Multiline = true, ScrollBars = ScrollBars.Vertical, AcceptsReturn = true, Name = "manualDataTextBox" };
+            bottomPanel2.SuspendLayout();
+            middlePanel.SuspendLayout();
+            controlGroupBox.SuspendLayout();
+            SuspendLayout();
+            // The size comes first, so the anchored fields below keep the places given them.
+            ClientSize = new Size(951, 640);
+            okButton.Size = new Size(87, 29);
+            cancelButton.Size = new Size(87, 29);
+            bottomPanel2.Height = 29;
+            sourceComboBox = new ThemedComboBox { Location = new Point(170, 8), Size = new Size(610, 23), Name = "sourceComboBox" };
+            locationButton = new BaseButton { Location = new Point(786, 8), Size = new Size(25, 23), Name = "locationButton" };
+            parseButton = new ThemedButton { Location = new Point(817, 7), Size = new Size(110, 25), Text = "Read", Name = "parseButton" };
+            manualDataTextBox = new ThemedTextBox { Location = new Point(170, 38), Size = new Size(757, 60), Multiline = true, ScrollBars = ScrollBars.Vertical, AcceptsReturn = true, Name = "manualDataTextBox" };
             nameDataComboBox = new ThemedComboBox { Location = new Point(170, 106), Size = new Size(150, 23), DropDownStyle = ComboBoxStyle.DropDownList, Name = "nameDataComboBox" };
             descriptionDataComboBox = new ThemedComboBox { Location = new Point(450, 106), Size = new Size(150, 23), DropDownStyle = ComboBoxStyle.DropDownList, Name = "descriptionDataComboBox" };
             sortComboBox = new ThemedComboBox { Location = new Point(700, 106), Size = new Size(150, 23), DropDownStyle = ComboBoxStyle.DropDownList, Name = "sortComboBox" };
             excludeExistingCheckBox = new ThemedCheckBox { Location = new Point(170, 136), AutoSize = true, Text = "Exclude existing items", Name = "excludeExistingCheckBox" };
             selectExistingCheckBox = new ThemedCheckBox { Location = new Point(370, 136), AutoSize = true, Text = "Select existing items", Name = "selectExistingCheckBox" };
             preventDuplicateOperationIdCheckBox = new ThemedCheckBox { Location = new Point(570, 136), AutoSize = true, Text = "Operation IDs must be unique", Name = "preventDuplicateOperationIdCheckBox" };
-            projectNameTextBox = new ThemedTextBox { Location = new Point(170, 168), Size = new Size(757, 23), Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right, Name = "projectNameTextBox" };
-            projectDescriptionTextBox = new ThemedTextBox { Location = new Point(170, 197), Size = new Size(757, 23), Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right, Name = "projectDescriptionTextBox" };
-            globalUrlTextBox = new ThemedTextBox { Location = new Point(170, 226), Size = new Size(757, 23), Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right, Name = "globalUrlTextBox" };
-            itemsListView = new ThemedListView { Location = new Point(8, 258), Size = new Size(919, 230), Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right, View = View.Details, CheckBoxes = true, FullRowSelect = true, LabelEdit = true, HideSelection = false, Name = "itemsListView" };
-            statusLabel = new ThemedLabel { Location = new Point(8, 494), Size = new Size(919, 40), Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right, Name = "statusLabel" };
+            projectNameTextBox = new ThemedTextBox { Location = new Point(170, 168), Size = new Size(757, 23), Name = "projectNameTextBox" };
+            projectDescriptionTextBox = new ThemedTextBox { Location = new Point(170, 197), Size = new Size(757, 23), Name = "projectDescriptionTextBox" };
+            globalUrlTextBox = new ThemedTextBox { Location = new Point(170, 226), Size = new Size(757, 23), Name = "globalUrlTextBox" };
+            itemsListView = new ThemedListView { Location = new Point(8, 258), Size = new Size(919, 230), View = View.Details, CheckBoxes = true, FullRowSelect = true, LabelEdit = true, HideSelection = false, Name = "itemsListView" };
+            statusLabel = new ThemedLabel { Location = new Point(8, 494), Size = new Size(919, 40), Name = "statusLabel" };
 
             itemsListView.Columns.Add(FormStrings.name, 280);
             itemsListView.Columns.Add(FormStrings.method, 80);
@@ -279,11 +288,24 @@ namespace HttpMaster.Windows
             ]);
 
             helpButton.Visible = true;
-            ClientSize = new Size(951, 640);
             MinimumSize = new Size(800, 500);
             MaximizeBox = true;
             FormBorderStyle = FormBorderStyle.Sizable;
             Name = nameof(ImportSwaggerForm);
+            bottomPanel2.ResumeLayout();
+            middlePanel.ResumeLayout();
+            controlGroupBox.ResumeLayout();
+            ResumeLayout();
+
+            // Anchored once the panels have their size, so the fields keep their places.
+            foreach (Control field in new Control[] { sourceComboBox, manualDataTextBox, projectNameTextBox, projectDescriptionTextBox, globalUrlTextBox })
+            {
+                field.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            }
+            locationButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            parseButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            itemsListView.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            statusLabel.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
         }
         #endregion
     }

@@ -1828,6 +1828,9 @@ namespace HttpMaster.Windows
 		private void MenuManageProxy(object sender, EventArgs e)
 		{
 			OpenOptionsWindow(SettingsForm.ProxyGroupIndex);
+			// The proxy entries follow the address just set (the window is not always activated
+			// again when the dialog closes).
+			RefreshActions(GlobalValues.RefreshActionsEnum.None);
 		}
 
 		private void MenuUseProxy(object sender, EventArgs e)

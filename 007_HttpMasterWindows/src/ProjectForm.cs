@@ -158,7 +158,7 @@ namespace HttpMaster.Windows
             // General
             projectNameTextBox.Text = project.Name;
             projectDescriptionTextBox.Text = project.Description;
-            createAndChangeTimeLabel.Text = _isNewProject ? string.Empty : $"{FormatTime(project.CreateDate)} ({project.CreateUser}) / {FormatTime(project.ChangeDate)} ({project.ChangeUser})";
+            createAndChangeTimeLabel.Text = _isNewProject ? string.Empty : $"{FormatTime(project.CreateDate)} / {FormatTime(project.ChangeDate)}";
             FillGlobalList(urlComboBox, project.GlobalUrlList, project.Url);
             FillGlobalList(queryStringComboBox, project.GlobalQueryStringList, project.QueryString);
             requestTimeoutTextBox.Text = project.Timeout.ToString(CultureInfo.CurrentCulture);
@@ -1608,7 +1608,7 @@ namespace HttpMaster.Windows
 
         private static string FormatTime(long ticks)
         {
-            return ticks <= 0 ? string.Empty : new DateTime(ticks, DateTimeKind.Utc).ToLocalTime().ToString(CultureInfo.CurrentCulture);
+            return ticks <= 0 ? string.Empty : new DateTime(ticks, DateTimeKind.Utc).ToLocalTime().ToString("g", CultureInfo.CurrentCulture);
         }
         #endregion
     }
