@@ -75,6 +75,7 @@ internal sealed class AppListView : ThemedListView
     private string _sortOrder;
     private ThemedListViewItem _selectedItem;
     private bool _enableItemReorder;
+    private bool _labelEditAfterRelease;
 
     [System.Runtime.InteropServices.DllImport("user32.dll")]
     private static extern bool GetScrollInfo(IntPtr hWnd, int nbar, ref SCROLLINFO scrollInfo);
@@ -279,8 +280,25 @@ internal sealed class AppListView : ThemedListView
         OnColumnClick(new ColumnClickEventArgs(Columns.Cast<ColumnHeader>().First(x => string.Compare(x.Tag.ToString(), sortColumnKey, StringComparison.Ordinal) == 0).Index));
     }
 
+    protected override void OnMouseDown(MouseEventArgs e)
+    {
+        // Mono begins a label edit as soon as a selected item is pressed (any button, Shift or
+        // a double-click too); an edit the owner refuses then handles the release inside the
+        // press, and Mono's list fails with a NullReferenceException. There the press runs with
+        // label editing off, and items are renamed from the menu.
+        if (LabelEdit && Environment.OSVersion.Platform != PlatformID.Win32NT)
+        {
+            LabelEdit = false;
+            _labelEditAfterRelease = true;
+        }
+
+        base.OnMouseDown(e);
+    }
+
     protected override void OnMouseUp(MouseEventArgs e)
     {
+        LabelEdit |= _labelEditAfterRelease;
+        _labelEditAfterRelease = false;
         base.OnMouseUp(e);
         SelectItem();
     }
@@ -316,8 +334,16 @@ internal sealed class AppListView : ThemedListView
     protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
     {
         // Returns false without calling base while a label is edited, so command keys are not
-        // processed during the edit.
-        return LabelInEdit == false && base.ProcessCmdKey(ref msg, keyData);
+        // processed during the edit. The shortcut keys of the list's context menu run its entries
+        // (Mono runs only those of menus on the form).
+        if (LabelInEdit)
+        {
+            return false;
+        }
+
+        var contextMenuItem = ContextMenuStrip?.Items.OfType<ToolStripMenuItem>().FirstOrDefault(x => x.Enabled && x.ShortcutKeys == keyData);
+        contextMenuItem?.PerformClick();
+        return contextMenuItem != null || base.ProcessCmdKey(ref msg, keyData);
     }
 
     public void MoveItem(MoveDirectionEnum moveDirection)
