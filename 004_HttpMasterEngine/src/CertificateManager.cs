@@ -31,9 +31,9 @@ namespace HttpMaster.Engine
                     // With an empty or whitespace password the file is loaded as a single
                     // certificate, otherwise as PKCS#12.
                     if (string.IsNullOrWhiteSpace(password))
-                        cert = X509CertificateLoader.LoadCertificateFromFile(path);
+                        cert = new X509Certificate2(path);
                     else
-                        cert = X509CertificateLoader.LoadPkcs12FromFile(path, password);
+                        cert = new X509Certificate2(path, password);
                 }
 
                 // The copy or loaded certificate is disposed once its fields are read, so the

@@ -150,8 +150,8 @@ namespace HttpMaster.Engine
                     // A certificate with a password is read as PKCS#12, otherwise as a single
                     // certificate, as the certificate manager does.
                     certificates.Add(string.IsNullOrWhiteSpace(certificate.Password)
-                        ? X509CertificateLoader.LoadCertificateFromFile(file)
-                        : X509CertificateLoader.LoadPkcs12FromFile(file, EncryptionUtils.Decrypt(certificate.Password)));
+                        ? new X509Certificate2(file)
+                        : new X509Certificate2(file, EncryptionUtils.Decrypt(certificate.Password)));
                 }
                 handler.ClientCertificateOptions = ClientCertificateOption.Manual;
                 handler.ClientCertificates.AddRange(certificates.ToArray());

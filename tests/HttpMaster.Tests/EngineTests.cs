@@ -1,5 +1,6 @@
 using System.Net;
 using System.Net.Sockets;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using HttpMaster.Data;
 using HttpMaster.Engine;
@@ -216,6 +217,44 @@ namespace HttpMaster.Tests
             {
                 silent.Stop();
             }
+        }
+
+        // A client certificate with its key in PKCS#12, password "secret" (openssl -legacy, as Mono reads it).
+        private const string ClientPfx =
+            "MIIFpQIBAzCCBW8GCSqGSIb3DQEHAaCCBWAEggVcMIIFWDCCAlcGCSqGSIb3DQEHBqCCAkgwggJEAgEAMIICPQYJKoZIhvcNAQcBMBwGCiqGSI"
+            + "b3DQEMAQMwDgQI5m38OHRAek8CAggAgIICEFIELZ614jrth5zlylz5LR47lnq1/SYe4Wyk8dk+qIK6vGEa01RB5Uz1FfBhfUri5GYwJQslWZsT"
+            + "AA/40GfnWiZsIY3hPmlAoBA3HNyExmDXw5Rb52Yg7FvEjpX3ak2kwLDKQ/cjzLEQE0GqDt0gEOyJc9cmokkE+rHRYhlOk4hUJNnBVCkw6TRKTJ"
+            + "Azl6jPUOjgsOoFI0R0n2qK0BAJfjIB/RSpBjeGhYT6oG4KxVj46RpbU+T/mDWqNJpPZ3IMeIKx0PR9G77Lux6p58qr1/bWjis4R8rtXulOFqM6"
+            + "iFZ8LGdEEgDvuy/WKTfLonGrh7sVh5Ku8WfxEOcJvdv4rNhqTT8Skszu0GyaOGOEF6uIZM8H7BctqNb4XUFZxRv5MruQTb4h7cuU0yHeQTErs9"
+            + "s0cYkjNlQp6jzwkjLUE6bwag9p7H35FXuQC/TH685cJwbTtdcp1xE5c5YvXquWuTEKB9ZqfyYlIprjuq/+oA1BP0Zau0Ml9dI84FqMAdDGbSPE"
+            + "z0yfu0QWfzP0J7xCKcmNQHf8PydiEPgUxjM2l+kpZA0vZR5tnzbLEvPKhR97zioYenAgOe1/NOX3PA5ByzOAjcOdjY7nEJBMblM72qVPbXZ8u9"
+            + "KZsaH0yB39K+Eb4Rgsr7kDciqfvgRHuoK21p3EZ5OwZdi6Q26r9yxxxhq2GG5QucA1Y0EmBofteUk6eDCCAvkGCSqGSIb3DQEHAaCCAuoEggLm"
+            + "MIIC4jCCAt4GCyqGSIb3DQEMCgECoIICpjCCAqIwHAYKKoZIhvcNAQwBAzAOBAg26OduFx8CrQICCAAEggKA8UzM2UuLxkqa5ESzqsRXXylEc9"
+            + "kvGrRPqTlgHB8fb892zlvO09k7D1yE+ziMIWpkeiyqQjIZN2UY3xQxzH87o/OfkVLpmmsRO0UP5gBhS+YFPJC1TGTZ0PAQlXhRt9NTtuld0eYd"
+            + "iQqytzu91bhh5xPZxABmzHRSfSHOUR6tOPWVFZSS3o1MH9bwCNqM9kKVc9EjpRQvQo3l3jE2kPV5h+D3PAluxPB7f9OWJT9OQSVmYwVJ/w8v3s"
+            + "evyyABWJQ0MH84YRBfuKK+H9Aslnytcc85GmomO4mmu8gxYfYg1NcbsRDeuWaCWr0PS3NZH3xs7houfeQJ84y7xu7XE1I3jEadP1+cxgCcMahN"
+            + "72BHL7FEB04sCZ2E1nHjJaqZACMHZ87A6hvAHLGi+EmVHRGbZMZ/OrRiDtZLCcm+B5Iiyjd0o0vYuT3iLt6dR3ANbHlZ/iJ+Fu800ZOMj6/yiV"
+            + "LfZ2wJdNXppOl+230eOHTYNzsoW192siomb4zYsNVHA6amHuuYfOOGiof1qhfCbne4ERp5ksuhTm21pZTGMhyR3TOOWaRTzDFI0PrMZD5m6V5r"
+            + "j0c1seYZeou6ayb8tMNIx29Td4UjQk7BNBNH9Vuwnlcl8EwdtPx/vzYedpfyTJa/I/J47XbCoMyxJniF/YIa8o3Y+s7U6AB+tg8+SuA89R5nw4"
+            + "mjiv0D+FjfSwAOzqckhS6iKMmajBR5d8qe4oC1j/YrnZj7BGCWCSSNZ6RrpqPvGnidtuoyB9D6yaBz/s6yEgrwBda6STvgCi4joxro7dPgZ3hL"
+            + "X0MrUJKhuQY8I5fscvGNj2dFo7XJ94PQZQ+feW0g8vfuAoESGUAMmyH5pzElMCMGCSqGSIb3DQEJFTEWBBR33yaxmlcRwFTwp2NPmscxg/poAD"
+            + "AtMCEwCQYFKw4DAhoFAAQUiItwd1/X0neKTDfXkKi5SeDhKRgECF7DiWeeJZkK";
+
+        [Fact]
+        public void CertificateFilesAreReadWithTheirPassword()
+        {
+            string pfx = Path.Combine(_folder, "client.pfx");
+            File.WriteAllBytes(pfx, Convert.FromBase64String(ClientPfx));
+            var manager = new CertificateManager();
+            CertificateData data = manager.GetCertificateData(pfx, "secret");
+            Assert.True(data.CertificateExists);
+            Assert.Equal("CN=test client", data.CertificateSubject);
+            Assert.False(manager.GetCertificateData(pfx, "wrong").CertificateExists);
+            // Without a password the file is read as a single certificate.
+            string cer = Path.Combine(_folder, "client.cer");
+            using (var certificate = new X509Certificate2(pfx, "secret"))
+                File.WriteAllBytes(cer, certificate.Export(X509ContentType.Cert));
+            Assert.Equal(data.CertificateThumbprint, manager.GetCertificateData(cer, string.Empty).CertificateThumbprint);
         }
     }
 }
