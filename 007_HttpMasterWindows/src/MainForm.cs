@@ -1270,7 +1270,12 @@ namespace HttpMaster.Windows
 			}
 
 			_projectItemControls.RemoveAll(x => string.Compare(x.Key, tabPage.TabId, StringComparison.OrdinalIgnoreCase) == 0);
-			RefreshActions(GlobalValues.RefreshActionsEnum.None);
+			// While a page goes, Mono still gives the selected index it had (past the last tab when the
+			// last one goes); it selects again and raises the change, which refreshes, after.
+			if (mainTabControl.SelectedIndex < mainTabControl.TabCount)
+			{
+				RefreshActions(GlobalValues.RefreshActionsEnum.None);
+			}
 		}
 
 		private void mainTabControl_SelectedIndexChanged(object sender, EventArgs e)
@@ -1292,6 +1297,9 @@ namespace HttpMaster.Windows
 			try
 			{
 				mainTabControl.BeginUpdate();
+				// The list tab is selected first, as closing all tabs does (Mono asks for the removed
+				// page's index while a selected page goes).
+				mainTabControl.SelectedTab = listTabPage;
 				foreach (var tabPage in GetRequestItemTabs().ToList())
 				{
 					var projectItem = AppData.CurrentProject?.ProjectItems.FirstOrDefault(x => string.Compare(x.Id, tabPage.ItemId, StringComparison.Ordinal) == 0);
@@ -1304,7 +1312,6 @@ namespace HttpMaster.Windows
 				}
 
 				_projectItemControls.Clear();
-				mainTabControl.SelectedTab = listTabPage;
 			}
 			finally
 			{
