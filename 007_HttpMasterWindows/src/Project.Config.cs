@@ -211,7 +211,7 @@ public partial class ProjectForm
         {
             var selectedCertificate = GetSelectedCertificate();
             certificatePathTextBox.Text = selectedCertificate.Filename;
-            certificatePasswordTextBox.Text = selectedCertificate.Password;
+            certificatePasswordTextBox.Text = string.IsNullOrEmpty(selectedCertificate.Password) ? string.Empty : EncryptionUtils.Decrypt(selectedCertificate.Password);
             AppData.LastSelectedCertificate = selectedCertificate.Id;
         }
 
