@@ -29,6 +29,11 @@ public class ThemedButton : Button
     {
         base.OnCreateControl();
 
+        // Mono draws no text line that does not fit whole inside the border, and a form scaled
+        // to its smaller font turns 23-pixel buttons into 21-pixel ones.
+        if (Environment.OSVersion.Platform != PlatformID.Win32NT && !string.IsNullOrEmpty(Text))
+            Height = Math.Max(Height, Font.Height + 9);
+
         if (!_isDefaultTheme)
         {
             // This is set once the control exists, so the flat back colour is used instead of the

@@ -89,9 +89,10 @@ public class ThemedComboBox : ComboBox
 
     #region Private Methods
     /// <summary>
-    /// This scales the system scrollbar width by DPI over 96, so at 96 DPI the ratio is 1.
+    /// This scales the system scrollbar width by DPI over 96, so at 96 DPI the ratio is 1 (the
+    /// screen's scale factor: Mono has no DeviceDpi).
     /// </summary>
-    private int GetDropdownWidth() => (int)(SystemInformation.VerticalScrollBarWidth * (DeviceDpi / 96f));
+    private int GetDropdownWidth() => (int)(SystemInformation.VerticalScrollBarWidth * AppData.ScreenScaleFactor);
     #endregion
 
     #region Private Properties
