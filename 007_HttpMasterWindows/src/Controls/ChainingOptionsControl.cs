@@ -110,7 +110,7 @@ namespace HttpMaster.Windows.Controls
             // isGlobalCheckBox
             // 
             isGlobalCheckBox.AutoSize = true;
-            isGlobalCheckBox.Location = new System.Drawing.Point(119, 52);
+            isGlobalCheckBox.Location = new System.Drawing.Point(335, 29);
             isGlobalCheckBox.Name = "isGlobalCheckBox";
             isGlobalCheckBox.TabIndex = 2;
             isGlobalCheckBox.Text = "Keep the first value for the whole execution";
@@ -125,14 +125,14 @@ namespace HttpMaster.Windows.Controls
             chainingPanel.Controls.Add(isGlobalCheckBox);
             chainingPanel.Dock = DockStyle.Bottom;
             chainingPanel.Name = "chainingPanel";
-            chainingPanel.Size = new System.Drawing.Size(585, 68);
+            chainingPanel.Size = new System.Drawing.Size(585, 50);
             chainingPanel.TabIndex = 1;
             // 
             // ChainingOptionsControl
             // 
             Controls.Add(chainingPanel);
             Name = "ChainingOptionsControl";
-            Size = new System.Drawing.Size(585, 122);
+            Size = new System.Drawing.Size(585, 104);
             chainingPanel.ResumeLayout(false);
             chainingPanel.PerformLayout();
             ResumeLayout(false);
