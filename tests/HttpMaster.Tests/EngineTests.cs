@@ -206,7 +206,7 @@ namespace HttpMaster.Tests
                 Assert.Equal(Messages.requestTimeout, timedOut.ErrorMessage);
                 Assert.Null(timedOut.StatusCode);
 
-                var refused = NewData("http://127.0.0.1:" + CommandTests.TestServer.FreePort() + "/");
+                var refused = NewData("http://127.0.0.1:" + TestServer.FreePort() + "/");
                 await new HttpManager { ExecutionData = refused }.Execute(CancellationToken.None);
                 Assert.False(string.IsNullOrEmpty(refused.ErrorMessage));
 

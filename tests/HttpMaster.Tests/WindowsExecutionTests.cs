@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Threading;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using HttpMaster.Data;
 using HttpMaster.Engine;
@@ -18,6 +15,7 @@ using HttpMaster.Windows.Controls;
 using HttpMaster.Windows.Other;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static HttpMaster.Tests.WindowsTestHelpers;
 
 namespace HttpMaster.Tests
 {
@@ -31,26 +29,20 @@ namespace HttpMaster.Tests
     {
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "hm_execution_" + Guid.NewGuid().ToString("N"));
         private readonly string _previousDataFolder = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-        private readonly Server _server = new Server();
+        private readonly TestServer _server = new TestServer();
         private readonly List<Form> _forms = new List<Form>();
 
         public WindowsExecutionTests()
         {
             Directory.CreateDirectory(_folder);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(_folder, "data"));
-            Program.PrepareApplication();
-            AppData.ApplicationSettings.ShowWelcomeForm = false;
-            AppData.ApplicationSettings.CheckUpdatesAtStartup = false;
+            PrepareApplication();
             AppData.ApplicationSettings.ExecutionFolder = Path.Combine(_folder, "work");
-            AppData.CurrentProject = null;
         }
 
         public void Dispose()
         {
-            foreach (var form in Application.OpenForms.Cast<Form>().Concat(_forms).Distinct().ToList().Where(x => !x.IsDisposed))
-            {
-                form.Dispose();
-            }
+            DisposeForms(Application.OpenForms.Cast<Form>().Concat(_forms).Distinct());
             AppData.CurrentProject = null;
             _server.Dispose();
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", _previousDataFolder);
@@ -58,86 +50,6 @@ namespace HttpMaster.Tests
         }
 
         #region helpers
-        /// <summary>
-        /// Answers every request with its path (404 for /missing, after a wait for /slow) and a
-        /// cookie, and records the requests.
-        /// </summary>
-        private sealed class Server : IDisposable
-        {
-            private readonly HttpListener _listener = new HttpListener();
-
-            public Server()
-            {
-                var tcpListener = new TcpListener(IPAddress.Loopback, 0);
-                tcpListener.Start();
-                Url = "http://127.0.0.1:" + ((IPEndPoint)tcpListener.LocalEndpoint).Port;
-                tcpListener.Stop();
-                _listener.Prefixes.Add(Url + "/");
-                _listener.Start();
-                Task.Run(Serve);
-            }
-
-            public string Url { get; }
-
-            public List<(string Path, string Test, string Cookie, string Body, DateTime Time)> Requests { get; } = new();
-
-            private async Task Serve()
-            {
-                while (_listener.IsListening)
-                {
-                    HttpListenerContext context;
-                    try
-                    {
-                        context = await _listener.GetContextAsync();
-                    }
-                    catch (Exception)
-                    {
-                        return;
-                    }
-                    var request = context.Request;
-                    var body = new StreamReader(request.InputStream).ReadToEnd();
-                    lock (Requests)
-                    {
-                        Requests.Add((request.Url.AbsolutePath, request.Headers["X-Test"], request.Headers["Cookie"], body, DateTime.Now));
-                    }
-                    _ = Task.Run(async () =>
-                    {
-                        if (request.Url.AbsolutePath == "/slow")
-                        {
-                            await Task.Delay(3000);
-                        }
-                        var response = context.Response;
-                        response.StatusCode = request.Url.AbsolutePath == "/missing" ? 404 : 200;
-                        response.ContentType = "application/json";
-                        response.AppendHeader("Set-Cookie", "session=abc123; Path=/");
-                        var bytes = Encoding.UTF8.GetBytes("{\"path\":\"" + request.Url.AbsolutePath + "\"}");
-                        try
-                        {
-                            response.OutputStream.Write(bytes, 0, bytes.Length);
-                            response.Close();
-                        }
-                        catch (Exception)
-                        {
-                            // The client gave up waiting.
-                        }
-                    });
-                }
-            }
-
-            public List<string> Paths()
-            {
-                lock (Requests)
-                {
-                    return Requests.Select(x => x.Path).ToList();
-                }
-            }
-
-            public void Dispose()
-            {
-                _listener.Close();
-            }
-        }
-
         /// <summary>
         /// A project on the listener with relative items (path, execution count), saved to a file.
         /// </summary>
@@ -167,33 +79,7 @@ namespace HttpMaster.Tests
             return file;
         }
 
-        private MainForm ShowMainForm(string projectFile)
-        {
-            var mainForm = new MainForm { StartupProjectFile = projectFile };
-            _forms.Add(mainForm);
-            mainForm.Show();
-            Application.DoEvents();
-            return mainForm;
-        }
-
-        private static object Call(object owner, string method, params object[] args)
-        {
-            return owner.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-                .First(x => x.Name == method && x.GetParameters().Length == args.Length).Invoke(owner, args);
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            for (var type = owner.GetType(); type != null; type = type.BaseType)
-            {
-                var field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (field != null)
-                {
-                    return (T)field.GetValue(owner);
-                }
-            }
-            throw new MissingFieldException(owner.GetType().Name, name);
-        }
+        private MainForm ShowMainForm(string projectFile) => WindowsTestHelpers.ShowMainForm(projectFile, _forms);
 
         private static void WaitFor(Func<bool> condition, int seconds = 30)
         {

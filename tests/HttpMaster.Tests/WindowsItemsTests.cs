@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using HttpMaster.Data;
 using HttpMaster.Engine;
@@ -12,6 +11,7 @@ using HttpMaster.Windows.Components;
 using HttpMaster.Windows.Controls;
 using HttpMaster.Windows.Other;
 using Xunit;
+using static HttpMaster.Tests.WindowsTestHelpers;
 
 namespace HttpMaster.Tests
 {
@@ -27,61 +27,26 @@ namespace HttpMaster.Tests
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "hm_items_" + Guid.NewGuid().ToString("N"));
         private readonly string _projectFile;
         private readonly List<Form> _forms = new List<Form>();
-        private static readonly List<Exception> DialogErrors = new List<Exception>();
 
         public WindowsItemsTests()
         {
             Directory.CreateDirectory(_folder);
-            Program.PrepareApplication();
-            AppData.ApplicationSettings.ShowWelcomeForm = false;
-            AppData.ApplicationSettings.CheckUpdatesAtStartup = false;
+            PrepareApplication();
             AppData.ApplicationSettings.OpenManageExecutionGroupsWindow = false;
-            AppData.CurrentProject = null;
             _projectFile = Path.Combine(_folder, "items.hmpr");
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Samples", "SampleProject.hmpr"), _projectFile);
         }
 
         public void Dispose()
         {
-            var errors = DialogErrors.ToList();
-            DialogErrors.Clear();
-            foreach (var form in _forms.Where(x => !x.IsDisposed))
-            {
-                form.Dispose();
-            }
+            var errors = DisposeForms(_forms);
             AppData.CurrentProject = null;
             Directory.Delete(_folder, true);
             Assert.Empty(errors);
         }
 
         #region helpers
-        private MainForm ShowMainForm()
-        {
-            var mainForm = new MainForm { StartupProjectFile = _projectFile };
-            _forms.Add(mainForm);
-            mainForm.Show();
-            Application.DoEvents();
-            return mainForm;
-        }
-
-        private static object Call(object owner, string method, params object[] args)
-        {
-            return owner.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-                .First(x => x.Name == method && x.GetParameters().Length == args.Length).Invoke(owner, args);
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            for (var type = owner.GetType(); type != null; type = type.BaseType)
-            {
-                var field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (field != null)
-                {
-                    return (T)field.GetValue(owner);
-                }
-            }
-            throw new MissingFieldException(owner.GetType().Name, name);
-        }
+        private MainForm ShowMainForm() => WindowsTestHelpers.ShowMainForm(_projectFile, _forms);
 
         private static void Menu(MainForm mainForm, string handler) => Call(mainForm, handler, mainForm, EventArgs.Empty);
 
@@ -97,60 +62,6 @@ namespace HttpMaster.Tests
             {
                 row.Selected = names.Contains(row.Text);
             }
-        }
-
-        /// <summary>
-        /// Runs the action on the first visible form of the type once it shows.
-        /// </summary>
-        private static void WhenShown<T>(Action<T> action) where T : Form
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                var form = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
-                if (form == null)
-                {
-                    return;
-                }
-                timer.Stop();
-                timer.Dispose();
-                try
-                {
-                    action(form);
-                }
-                catch (Exception exception)
-                {
-                    DialogErrors.Add(exception);
-                    form.Close();
-                }
-            };
-            timer.Start();
-        }
-
-        /// <summary>
-        /// Presses the button of the text on the next message box.
-        /// </summary>
-        private static void AnswerMessageBox(string buttonText, List<string> texts = null)
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.GetType().Name.Contains("MessageBox"));
-                if (box == null)
-                {
-                    return;
-                }
-                timer.Stop();
-                timer.Dispose();
-                texts?.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(box));
-                AllControls(box).OfType<Button>().First(x => x.Text.Replace("&", string.Empty) == buttonText).PerformClick();
-            };
-            timer.Start();
-        }
-
-        private static IEnumerable<Control> AllControls(Control control)
-        {
-            return control.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(AllControls(x)));
         }
 
         private Project SaveAndReadBack(MainForm mainForm)

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using HttpMaster.Data;
@@ -12,6 +11,7 @@ using HttpMaster.Windows;
 using HttpMaster.Windows.Components;
 using HttpMaster.Windows.Other;
 using Xunit;
+using static HttpMaster.Tests.WindowsTestHelpers;
 
 namespace HttpMaster.Tests
 {
@@ -25,28 +25,20 @@ namespace HttpMaster.Tests
     {
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "hm_project_" + Guid.NewGuid().ToString("N"));
         private readonly string _previousDataFolder = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-        private readonly CommandTests.TestServer _server = new CommandTests.TestServer();
+        private readonly TestServer _server = new TestServer();
         private readonly List<Form> _forms = new List<Form>();
 
         public WindowsProjectTests()
         {
             Directory.CreateDirectory(_folder);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(_folder, "data"));
-            Program.PrepareApplication();
-            AppData.ApplicationSettings.ShowWelcomeForm = false;
-            AppData.ApplicationSettings.CheckUpdatesAtStartup = false;
-            AppData.CurrentProject = null;
+            PrepareApplication();
             AppData.SelectedProjectTab = null;
         }
 
         public void Dispose()
         {
-            var errors = DialogErrors.ToList();
-            DialogErrors.Clear();
-            foreach (var form in _forms.Where(x => !x.IsDisposed))
-            {
-                form.Dispose();
-            }
+            var errors = DisposeForms(_forms);
             AppData.CurrentProject = null;
             _server.Dispose();
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", _previousDataFolder);
@@ -55,91 +47,9 @@ namespace HttpMaster.Tests
         }
 
         #region helpers
-        private MainForm ShowMainForm(string projectFile = null)
-        {
-            var mainForm = new MainForm { StartupProjectFile = projectFile };
-            _forms.Add(mainForm);
-            mainForm.Show();
-            Application.DoEvents();
-            return mainForm;
-        }
-
-        private static object Call(object owner, string method, params object[] args)
-        {
-            return owner.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-                .First(x => x.Name == method && x.GetParameters().Length == args.Length).Invoke(owner, args);
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            for (var type = owner.GetType(); type != null; type = type.BaseType)
-            {
-                var field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (field != null)
-                {
-                    return (T)field.GetValue(owner);
-                }
-            }
-            throw new MissingFieldException(owner.GetType().Name, name);
-        }
+        private MainForm ShowMainForm(string projectFile = null) => WindowsTestHelpers.ShowMainForm(projectFile, _forms);
 
         private static void Ok(Form form) => Call(form, "OkClick");
-
-        /// <summary>
-        /// Runs the action on the first visible form of the type once it shows (a modal dialog
-        /// opened by the code under test); the action usually ends the dialog.
-        /// </summary>
-        private static readonly List<Exception> DialogErrors = new List<Exception>();
-
-        private static void WhenShown<T>(Action<T> action) where T : Form
-        {
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                var form = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
-                if (form == null)
-                {
-                    return;
-                }
-                timer.Stop();
-                timer.Dispose();
-                try
-                {
-                    action(form);
-                }
-                catch (Exception exception)
-                {
-                    // The dialog is closed so the test goes on and reports the error.
-                    DialogErrors.Add(exception);
-                    form.Close();
-                }
-            };
-            timer.Start();
-        }
-
-        /// <summary>
-        /// Answers the next message box with the button of the text, and hands back its text.
-        /// </summary>
-        private static List<string> AnswerMessageBox(string buttonText)
-        {
-            var texts = new List<string>();
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.GetType().Name.Contains("MessageBox"));
-                if (box == null)
-                {
-                    return;
-                }
-                timer.Stop();
-                timer.Dispose();
-                // Mono's message box draws its text, which it keeps in a field.
-                texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(box));
-                AllControls(box).OfType<Button>().First(x => x.Text.Replace("&", string.Empty) == buttonText).PerformClick();
-            };
-            timer.Start();
-            return texts;
-        }
 
         /// <summary>
         /// Types the file name into the next file dialog and presses its button.
@@ -160,11 +70,6 @@ namespace HttpMaster.Tests
                 AllControls(dialog).OfType<Button>().First(x => x.Text == buttonText).PerformClick();
             };
             timer.Start();
-        }
-
-        private static IEnumerable<Control> AllControls(Control control)
-        {
-            return control.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(AllControls(x)));
         }
 
         /// <summary>
@@ -545,7 +450,7 @@ paths:
         public void W25_OAuthAccessDataIsObtainedFromTheTokenEndpointAndSetByHand()
         {
             var tokenEndpoint = new System.Net.HttpListener();
-            var tokenUrl = "http://127.0.0.1:" + CommandTests.TestServer.FreePort() + "/";
+            var tokenUrl = "http://127.0.0.1:" + TestServer.FreePort() + "/";
             tokenEndpoint.Prefixes.Add(tokenUrl);
             tokenEndpoint.Start();
             string tokenRequest = null, tokenAuthorization = null;

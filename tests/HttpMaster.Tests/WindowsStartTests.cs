@@ -1,32 +1,16 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using HttpMaster.Engine;
 using HttpMaster.Windows;
 using HttpMaster.Windows.Components;
 using HttpMaster.Windows.Other;
 using Xunit;
+using static HttpMaster.Tests.WindowsTestHelpers;
 
 namespace HttpMaster.Tests
 {
-    /// <summary>
-    /// The Windows program keeps its settings in the user's data folder; the tests keep theirs in a
-    /// folder of the run. It is set once, as the test assembly loads, so no test changes the
-    /// environment while another one starts a process.
-    /// </summary>
-    internal static class TestSettingsFolder
-    {
-        internal static readonly string Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "hm_tests_" + Guid.NewGuid().ToString("N"));
-
-        [System.Runtime.CompilerServices.ModuleInitializer]
-        internal static void Initialize()
-        {
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path);
-        }
-    }
-
     /// <summary>
     /// W1: the program's start as Program.Main does it (settings into AppData, the main window),
     /// with the settings in a folder of the test's own.
@@ -38,28 +22,12 @@ namespace HttpMaster.Tests
 
         public WindowsStartTests()
         {
-            Program.PrepareApplication();
-            AppData.ApplicationSettings.ShowWelcomeForm = false;
-            AppData.ApplicationSettings.CheckUpdatesAtStartup = false;
-            AppData.CurrentProject = null;
+            PrepareApplication();
         }
 
         public void Dispose()
         {
             AppData.CurrentProject = null;
-        }
-
-        private static MainForm ShowMainForm(string projectFile)
-        {
-            var mainForm = new MainForm { StartupProjectFile = projectFile };
-            mainForm.Show();
-            Application.DoEvents();
-            return mainForm;
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
 
         private static Delegate MenuClickHandler(AppToolStripMenuItem menuItem)
@@ -146,8 +114,7 @@ namespace HttpMaster.Tests
             Assert.False(editItemButton.Enabled);
 
             Field<ListView>(mainForm, "projectItemsListView").Items[0].Selected = true;
-            typeof(MainForm).GetMethod("mainContextMenu_Opening", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(mainForm, new object[] { mainForm, new System.ComponentModel.CancelEventArgs() });
+            Call(mainForm, "mainContextMenu_Opening", mainForm, new System.ComponentModel.CancelEventArgs());
 
             Assert.True(editItemMenu.Enabled);
             Assert.True(editItemButton.Enabled);
@@ -166,7 +133,7 @@ namespace HttpMaster.Tests
                 var checkBox = page.Controls[0].Controls.OfType<CheckBox>().Single(x => x.Text == "Close tab on double click");
                 checkBox.Checked = !closeOnDoubleClick;
 
-                typeof(SettingsForm).GetMethod("OkClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(settingsForm, null);
+                Call(settingsForm, "OkClick");
 
                 Assert.Equal(DialogResult.OK, settingsForm.DialogResult);
             }
@@ -178,7 +145,7 @@ namespace HttpMaster.Tests
         public void W29_OpenSampleProjectOpensTheShippedSample()
         {
             var mainForm = ShowMainForm(null);
-            typeof(MainForm).GetMethod("MenuOpenSampleProject", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(mainForm, new object[] { mainForm, EventArgs.Empty });
+            Call(mainForm, "MenuOpenSampleProject", mainForm, EventArgs.Empty);
 
             Assert.Equal(_sampleProject, AppData.CurrentProject.FileLocation);
             Assert.Equal(3, Field<ListView>(mainForm, "projectItemsListView").Items.Count);
