@@ -28,14 +28,12 @@ namespace HttpMaster.Tests
     public class WindowsExecutionTests : IDisposable
     {
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "hm_execution_" + Guid.NewGuid().ToString("N"));
-        private readonly string _previousDataFolder = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
         private readonly TestServer _server = new TestServer();
         private readonly List<Form> _forms = new List<Form>();
 
         public WindowsExecutionTests()
         {
             Directory.CreateDirectory(_folder);
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(_folder, "data"));
             PrepareApplication();
             AppData.ApplicationSettings.ExecutionFolder = Path.Combine(_folder, "work");
         }
@@ -45,7 +43,6 @@ namespace HttpMaster.Tests
             DisposeForms(Application.OpenForms.Cast<Form>().Concat(_forms).Distinct());
             AppData.CurrentProject = null;
             _server.Dispose();
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", _previousDataFolder);
             Directory.Delete(_folder, true);
         }
 

@@ -24,14 +24,12 @@ namespace HttpMaster.Tests
     public class WindowsProjectTests : IDisposable
     {
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "hm_project_" + Guid.NewGuid().ToString("N"));
-        private readonly string _previousDataFolder = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
         private readonly TestServer _server = new TestServer();
         private readonly List<Form> _forms = new List<Form>();
 
         public WindowsProjectTests()
         {
             Directory.CreateDirectory(_folder);
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(_folder, "data"));
             PrepareApplication();
             AppData.SelectedProjectTab = null;
         }
@@ -41,7 +39,6 @@ namespace HttpMaster.Tests
             var errors = DisposeForms(_forms);
             AppData.CurrentProject = null;
             _server.Dispose();
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", _previousDataFolder);
             Directory.Delete(_folder, true);
             Assert.Empty(errors);
         }
