@@ -280,6 +280,19 @@ internal sealed class AppListView : ThemedListView
         OnColumnClick(new ColumnClickEventArgs(Columns.Cast<ColumnHeader>().First(x => string.Compare(x.Tag.ToString(), sortColumnKey, StringComparison.Ordinal) == 0).Index));
     }
 
+    protected override void OnVisibleChanged(EventArgs e)
+    {
+        base.OnVisibleChanged(e);
+
+        // Mono shows no column headers on a list laid out while it was hidden (the item list
+        // refilled behind another tab); laying it out again as it shows brings them back.
+        if (Visible)
+        {
+            BeginUpdate();
+            EndUpdate();
+        }
+    }
+
     protected override void OnMouseDown(MouseEventArgs e)
     {
         // Mono begins a label edit as soon as a selected item is pressed (any button, Shift or
