@@ -17,9 +17,22 @@ internal class AppToolStripMenuItem : ToolStripMenuItem
         try
         {
             Cursor.Current = Cursors.WaitCursor;
+            var enabled = Enabled;
             // The MenuClickEvent subscribers run before the standard Click handlers.
             MenuClickEvent?.Invoke(this, e);
-            base.OnClick(e);
+
+            // Mono closes the menu and raises Click only for an enabled entry, so one that its own
+            // handler has just disabled (Close, Close All) stays enabled through its click.
+            if (enabled && !Enabled)
+            {
+                Enabled = true;
+                base.OnClick(e);
+                Enabled = false;
+            }
+            else
+            {
+                base.OnClick(e);
+            }
         }
         finally { Cursor.Current = Cursors.Default; }
     }
