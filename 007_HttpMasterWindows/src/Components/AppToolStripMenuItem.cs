@@ -17,12 +17,22 @@ internal class AppToolStripMenuItem : ToolStripMenuItem
         try
         {
             Cursor.Current = Cursors.WaitCursor;
+            // Windows closes the menu before the click; Mono closes it in base.OnClick, after the
+            // handlers (their dialogs showed over it), and only for an entry still enabled then.
+            if (!HasDropDownItems)
+            {
+                ToolStripItem topItem = this;
+                while (topItem.OwnerItem != null)
+                    topItem = topItem.OwnerItem;
+                (topItem.Owner as ToolStripDropDown ?? (topItem as ToolStripDropDownItem)?.DropDown)?.Close(ToolStripDropDownCloseReason.ItemClicked);
+            }
+
             var enabled = Enabled;
             // The MenuClickEvent subscribers run before the standard Click handlers.
             MenuClickEvent?.Invoke(this, e);
 
-            // Mono closes the menu and raises Click only for an enabled entry, so one that its own
-            // handler has just disabled (Close, Close All) stays enabled through its click.
+            // An entry that its own handler has just disabled (Close, Close All) stays enabled
+            // through its click, so Mono ends the menu too.
             if (enabled && !Enabled)
             {
                 Enabled = true;
