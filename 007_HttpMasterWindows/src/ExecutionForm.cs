@@ -696,11 +696,11 @@ namespace HttpMaster.Windows
             progressListView.MultiSelect = false;
             progressListView.Name = "progressListView";
             progressListView.View = View.Details;
-            progressListView.Columns.Add(FormStrings.nameHeader, 260);
-            progressListView.Columns.Add(FormStrings.successful, 120);
-            progressListView.Columns.Add(FormStrings.resultExecutions, 120);
-            progressListView.Columns.Add("Failed", 120);
-            progressListView.Columns.Add(FormStrings.mostRecentError, 480);
+            progressListView.Columns.Add(new AppColumnHeader { Text = FormStrings.nameHeader, Width = 260 });
+            progressListView.Columns.Add(new AppColumnHeader { Text = FormStrings.successful, Width = 120 });
+            progressListView.Columns.Add(new AppColumnHeader { Text = FormStrings.resultExecutions, Width = 120 });
+            progressListView.Columns.Add(new AppColumnHeader { Text = "Failed", Width = 120 });
+            progressListView.Columns.Add(new AppColumnHeader { Text = FormStrings.mostRecentError, Width = 480 });
             progressListView.DoubleClick += progressListView_DoubleClick;
             progressListView.SelectedIndexChanged += (_, _) => RefreshActions();
             // 

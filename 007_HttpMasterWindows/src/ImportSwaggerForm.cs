@@ -263,10 +263,10 @@ namespace HttpMaster.Windows
             itemsListView = new ThemedListView { Location = new Point(8, 258), Size = new Size(919, 230), View = View.Details, CheckBoxes = true, FullRowSelect = true, LabelEdit = true, HideSelection = false, Name = "itemsListView" };
             statusLabel = new ThemedLabel { Location = new Point(8, 494), Size = new Size(919, 40), Name = "statusLabel" };
 
-            itemsListView.Columns.Add(FormStrings.name, 280);
-            itemsListView.Columns.Add(FormStrings.method, 80);
-            itemsListView.Columns.Add(FormStrings.url, 380);
-            itemsListView.Columns.Add(FormStrings.swaggerId, 160);
+            itemsListView.Columns.Add(new AppColumnHeader { Text = FormStrings.name, Width = 280 });
+            itemsListView.Columns.Add(new AppColumnHeader { Text = FormStrings.method, Width = 80 });
+            itemsListView.Columns.Add(new AppColumnHeader { Text = FormStrings.url, Width = 380 });
+            itemsListView.Columns.Add(new AppColumnHeader { Text = FormStrings.swaggerId, Width = 160 });
 
             locationButton.Click += locationButton_Click;
             parseButton.Click += parseButton_Click;

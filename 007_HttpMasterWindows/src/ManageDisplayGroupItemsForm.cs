@@ -149,8 +149,8 @@ public class ManageDisplayGroupItemsForm : BaseModalForm
         SuspendLayout();
         okButton.Size = new Size(88, 29);
         cancelButton.Size = new Size(88, 29);
-        itemsListView.Columns.Add(FormStrings.nameHeader, 400);
-        itemsListView.Columns.Add(FormStrings.displayGroups, 300);
+        itemsListView.Columns.Add(new AppColumnHeader { Text = FormStrings.nameHeader, Width = 400 });
+        itemsListView.Columns.Add(new AppColumnHeader { Text = FormStrings.displayGroups, Width = 300 });
         itemsListView.Dock = DockStyle.Fill;
         itemsListView.FullRowSelect = true;
         itemsListView.HideSelection = false;

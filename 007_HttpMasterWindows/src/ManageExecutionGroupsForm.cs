@@ -401,9 +401,9 @@ public class ManageExecutionGroupsForm : ManageGroupsForm
         itemCountToolStripLabel.Alignment = ToolStripItemAlignment.Right;
         itemCountToolStripLabel.Name = "itemCountToolStripLabel";
         // group items: name, condition, monitored item
-        requestItemListView.Columns.Add(FormStrings.nameHeader, 220);
-        requestItemListView.Columns.Add("Condition", 220);
-        requestItemListView.Columns.Add("Monitored item", 160);
+        requestItemListView.Columns.Add(new AppColumnHeader { Text = FormStrings.nameHeader, Width = 220 });
+        requestItemListView.Columns.Add(new AppColumnHeader { Text = "Condition", Width = 220 });
+        requestItemListView.Columns.Add(new AppColumnHeader { Text = "Monitored item", Width = 160 });
         requestItemListView.Dock = DockStyle.Fill;
         requestItemListView.FullRowSelect = true;
         requestItemListView.HideSelection = false;
