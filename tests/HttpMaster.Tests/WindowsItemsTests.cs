@@ -185,6 +185,16 @@ namespace HttpMaster.Tests
             AnswerMessageBox("Yes");
             Menu(mainForm, "MenuAlignExecutionOrder");
             Assert.Equal(new[] { 1, 3, 2 }, new[] { "Get items", "Post token", "Missing page" }.Select(x => Item(x).ExecutionOrder));
+
+            // manage order dialog: the last row moved up takes the place before it
+            Select(mainForm, "Post token");
+            WhenShown<ManageExecutionOrderForm>(form =>
+            {
+                Call(form, "moveUpButton_ButtonClickEvent", form, EventArgs.Empty);
+                Call(form, "OkClick");
+            });
+            Menu(mainForm, "MenuManageExecutionOrder");
+            Assert.Equal(new[] { 1, 2, 3 }, new[] { "Get items", "Post token", "Missing page" }.Select(x => Item(x).ExecutionOrder));
         }
 
         [Fact]

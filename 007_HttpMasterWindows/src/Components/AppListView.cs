@@ -373,10 +373,10 @@ internal sealed class AppListView : ThemedListView
             switch (moveDirection)
             {
                 case MoveDirectionEnum.Up:
-                    endIndex = startIndex + 1;
+                    endIndex = startIndex - 1;
                     break;
                 case MoveDirectionEnum.Down:
-                    endIndex = startIndex - 1;
+                    endIndex = startIndex + 1;
                     break;
             }
 
