@@ -57,7 +57,14 @@ namespace HttpMaster.Windows
 
         public string Help
         {
-            set { helpLabel.Text = value; }
+            set
+            {
+                helpLabel.Text = value;
+                // The label is at least as high as its text wrapped to the widest it may be (Mono's
+                // auto-size measures one line and cut the text off).
+                helpLabel.MinimumSize = new Size(0, TextRenderer.MeasureText(value, helpLabel.Font,
+                    new Size(helpLabel.MaximumSize.Width, 0), TextFormatFlags.WordBreak).Height);
+            }
         }
 
         /// <summary>
