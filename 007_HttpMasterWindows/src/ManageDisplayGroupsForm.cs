@@ -275,7 +275,8 @@ namespace HttpMaster.Windows
         private void ManageDisplayGroupsForm_Load(object sender, EventArgs e)
         {
             // Runs after FillData. It selects and scrolls to the remembered group, then starts a
-            // label edit when rename was requested.
+            // label edit when rename was requested, after the dialog has shown and taken focus (its
+            // activation ends an edit begun before).
             if (_lastSelectedGroupItem.HasValue)
             {
                 displayGroupsControl.SelectItem(_lastSelectedGroupItem.Value);
@@ -287,7 +288,7 @@ namespace HttpMaster.Windows
 
             if (_rename)
             {
-                displayGroupsControl.EditItem();
+                Shown += (o, args) => BeginInvoke(new Action(displayGroupsControl.EditItem));
             }
         }
 
