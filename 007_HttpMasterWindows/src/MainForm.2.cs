@@ -325,7 +325,11 @@ namespace HttpMaster.Windows
                             if (actualMenu.ShortcutKeys != Keys.None && actualMenu.ShowShortcutKeys)
                             {
                                 // The tooltip text is appended to, so running this method twice
-                                // would add the shortcut twice.
+                                // would add the shortcut twice. A button with no tooltip of its own
+                                // starts from its text (Mono's ToolTipText, unlike .NET's, does not
+                                // fall back to Text, and the tooltip showed the shortcut alone).
+                                if (string.IsNullOrEmpty(mainMenu.ToolTipText))
+                                    mainMenu.ToolTipText = mainMenu.Text;
                                 mainMenu.ToolTipText += $" ({converter.ConvertToString(actualMenu.ShortcutKeys)})";
                             }
                         }
