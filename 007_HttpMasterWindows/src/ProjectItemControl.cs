@@ -56,7 +56,7 @@ namespace HttpMaster.Windows
         private AppDynamicDataHintBox urlHintBox;
         private GroupBox urlTypeGroupBox;
         private AppTabControl projectItemTabControl;
-        private TabPage generalTabPage;
+        private ThemedTabPage generalTabPage;
         private TabPage advancedTabPage;
         private GroupBox authenticationGroup;
         private CheckBox useAuthenticationCheckbox;
@@ -1575,7 +1575,7 @@ namespace HttpMaster.Windows
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ProjectItemControl));
             this.projectItemTabControl = new AppTabControl();
-            this.generalTabPage = new System.Windows.Forms.TabPage();
+            this.generalTabPage = new ThemedTabPage();
             this.requestDataGroupBox = new System.Windows.Forms.GroupBox();
             this.postPanel = new System.Windows.Forms.Panel();
             this.uploadDataControl = new UploadDataControl();

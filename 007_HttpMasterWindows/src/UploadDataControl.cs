@@ -54,6 +54,15 @@ namespace HttpMaster.Windows
             uploadAsBase64CheckBox.CheckedChanged += UploadAsBase64Handler;
 
             requestBodyTextBox.OpenItemList += OpenDynamicDataList;
+
+            // Mono gives a text box its last set height again when its handle is made (as the page
+            // shows, or takes a border), which undoes its anchoring: the body box is stretched to
+            // the bottom of the panel again then.
+            requestBodyTextBox.HandleCreated += (s, e) =>
+            {
+                if (requestBodyTextBox.Multiline)
+                    requestBodyTextBox.Height = uploadDataPanel.Height - requestBodyTextBox.Top;
+            };
         }
 
         #endregion
