@@ -591,8 +591,9 @@ namespace HttpMaster.Command
             string logFileName = string.Format(GlobalValues.CommandLineLogFile, projectName);
             string executionFolder = Path.GetDirectoryName(hmexFile);
             // The execution folder may not exist yet, because this runs before the execution file
-            // is created.
-            Directory.CreateDirectory(executionFolder);
+            // is created. A bare file name has no folder: the log goes beside it.
+            if (!string.IsNullOrEmpty(executionFolder))
+                Directory.CreateDirectory(executionFolder);
             _logWriter = new StreamWriter(Path.Combine(executionFolder, logFileName), true, Encoding.UTF8);
         }
 

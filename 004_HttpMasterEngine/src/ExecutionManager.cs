@@ -555,7 +555,7 @@ namespace HttpMaster.Engine
         {
             // Parent folders are created because ZipFile.Open in Create mode does not create them.
             var parentDirectoryName = Path.GetDirectoryName(HmexFile);
-            if (parentDirectoryName != null)
+            if (!string.IsNullOrEmpty(parentDirectoryName))
             {
                 Directory.CreateDirectory(parentDirectoryName);
             }

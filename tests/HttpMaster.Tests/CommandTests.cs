@@ -43,12 +43,13 @@ namespace HttpMaster.Tests
 
         private string Out(string name) => Path.Combine(_folder, "out", name);
 
-        private static string Run(params string[] args)
+        private string Run(params string[] args)
         {
             var start = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HttpMaster.Command.exe") + "\" " + string.Join(" ", args.Select(x => "\"" + x + "\"")))
             {
                 RedirectStandardOutput = true,
-                UseShellExecute = false
+                UseShellExecute = false,
+                WorkingDirectory = _folder
             };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             using var process = Process.Start(start);
@@ -119,9 +120,11 @@ namespace HttpMaster.Tests
         [Fact]
         public void C5_LogsTheProgressBesideTheExecutionFile()
         {
-            Run("execute:" + _project, "output:" + Out("run.hmex"), "logging:true");
+            // A bare output name: the execution file and the log go to the working folder.
+            Run("execute:" + _project, "output:run.hmex", "logging:true");
 
-            string log = File.ReadAllText(Out(string.Format(GlobalValues.CommandLineLogFile, "project")));
+            Assert.True(File.Exists(Path.Combine(_folder, "run.hmex")));
+            string log = File.ReadAllText(Path.Combine(_folder, string.Format(GlobalValues.CommandLineLogFile, "project")));
             Assert.Contains(string.Format(CommandLineStrings.executionStart, "Get items", 1), log);
             Assert.Contains(string.Format(CommandLineStrings.executionCompleted, 0, 1), log);
         }
