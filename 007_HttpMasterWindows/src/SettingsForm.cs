@@ -77,6 +77,13 @@ namespace HttpMaster.Windows
             }
 
             AppData.LastSelectedSettingGroup = groupListBox.SelectedIndex;
+            // The page left is not laid out again as its fields move to the new page (under Mono a
+            // checkbox after a label whose field had gone failed, as on the curl and proxy pages).
+            foreach (Control page in groupPanel.Controls)
+            {
+                page.SuspendLayout();
+            }
+
             groupPanel.Controls.Clear();
 
             var layout = new TableLayoutPanel { ColumnCount = 2, AutoSize = true, Dock = DockStyle.Top, Padding = new Padding(10) };

@@ -126,9 +126,14 @@ namespace HttpMaster.Tests
         public void W27_OptionsChangedInTheirPageReachTheSettings()
         {
             var closeOnDoubleClick = AppData.ApplicationSettings.CloseTabOnDoubleClick;
-            using (var settingsForm = new SettingsForm { SelectedGroup = SettingsForm.TabsGroupIndex })
+            using (var settingsForm = new SettingsForm { SelectedGroup = SettingsForm.CurlGroupIndex })
             {
                 settingsForm.FillData();
+                // Back to a page shown before (its fields leave the page shown last), then to the tabs page.
+                var groups = Field<ListBox>(settingsForm, "groupListBox");
+                groups.SelectedIndex = SettingsForm.TabsGroupIndex;
+                groups.SelectedIndex = SettingsForm.CurlGroupIndex;
+                groups.SelectedIndex = SettingsForm.TabsGroupIndex;
                 var page = Field<Control>(settingsForm, "groupPanel");
                 var checkBox = page.Controls[0].Controls.OfType<CheckBox>().Single(x => x.Text == "Close tab on double click");
                 checkBox.Checked = !closeOnDoubleClick;
