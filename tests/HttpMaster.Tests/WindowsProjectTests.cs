@@ -472,6 +472,16 @@ paths:
                 project.AuthorizationExchangeUrl = tokenUrl;
                 project.AuthorizationValidateState = true;
             }));
+            WhenShown<ProjectForm>(form =>
+            {
+                // The user's choice of how the client is sent is a change that OK keeps.
+                var method = Field<ComboBox>(Field<Control>(form, "authorizationDataControl"), "clientAuthenticationMethodComboBox");
+                method.SelectedIndex = 1;
+                Call(method, "OnSelectionChangeCommitted", EventArgs.Empty);
+                Assert.True(Field<Button>(form, "okButton").Enabled);
+                Ok(form);
+            });
+            Call(mainForm, "MenuProjectAuthentication", mainForm, EventArgs.Empty);
             WhenShown<AuthorizationCodeForm>(form =>
             {
                 var address = Field<TextBox>(form, "authorizationAddressTextBox").Text;
@@ -484,7 +494,8 @@ paths:
             tokenEndpoint.Stop();
 
             Assert.Contains("code=CODE42", tokenRequest);
-            Assert.Equal("Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes("client1:secret1")), tokenAuthorization);
+            Assert.Contains("client_id=client1&client_secret=secret1", tokenRequest);
+            Assert.Null(tokenAuthorization);
             Assert.Equal(("CODE42", "AT-1", "RT-1"), (AppData.CurrentProject.AuthorizationCode, AppData.CurrentProject.AccessToken, AppData.CurrentProject.RefreshToken));
 
             WhenShown<AuthorizationCodeSetForm>(form =>

@@ -53,6 +53,8 @@ namespace HttpMaster.Windows.Controls
             };
             clientAuthenticationMethodComboBox.ValueMember = nameof(ClientAuthenticationMethod.Id);
             clientAuthenticationMethodComboBox.DisplayMember = nameof(ClientAuthenticationMethod.Name);
+            // Mono raises no TextChanged as a drop-down list's choice changes: the user's choice is a change.
+            clientAuthenticationMethodComboBox.SelectionChangeCommitted += (_, e) => Change?.Invoke(this, e);
         }
 
         public string AuthorizationUrl
