@@ -57,18 +57,19 @@ public class CommandLineBuilder
         string outputPath = Path.Combine(OutputFolder, OutputFile);
         CreatedCommand += AddArgument("output", outputPath, true);
 
+        // Names and passwords are quoted: a user name such as "Jane Doe" is one argument.
         if (AuthenticationEnabled)
         {
-            CreatedCommand += AddArgument("username", AuthenticationUsername, false);
+            CreatedCommand += AddArgument("username", AuthenticationUsername, true);
             // With EncryptPasswords set, the password on the command line is the encrypted form,
             // and encrypted_passwords:true is added below so it can be read back.
             string? password = EncryptPasswords ? EncryptionUtils.Encrypt(AuthenticationPassword) : AuthenticationPassword;
-            CreatedCommand += AddArgument("password", password, false);
+            CreatedCommand += AddArgument("password", password, true);
 
             // Domain is optional; an empty or null domain leaves the argument out entirely.
             if (string.IsNullOrEmpty(AuthenticationDomain) == false)
             {
-                CreatedCommand += AddArgument("domain", AuthenticationDomain, false);
+                CreatedCommand += AddArgument("domain", AuthenticationDomain, true);
             }
         }
 
@@ -78,13 +79,13 @@ public class CommandLineBuilder
 
             if (ProxyAuthenticationEnabled)
             {
-                CreatedCommand += AddArgument("proxy_username", ProxyUsername, false);
+                CreatedCommand += AddArgument("proxy_username", ProxyUsername, true);
                 string? proxyPassword = EncryptPasswords ? EncryptionUtils.Encrypt(ProxyPassword) : ProxyPassword;
-                CreatedCommand += AddArgument("proxy_password", proxyPassword, false);
+                CreatedCommand += AddArgument("proxy_password", proxyPassword, true);
 
                 if (string.IsNullOrEmpty(ProxyDomain) == false)
                 {
-                    CreatedCommand += AddArgument("proxy_domain", ProxyDomain, false);
+                    CreatedCommand += AddArgument("proxy_domain", ProxyDomain, true);
                 }
             }
         }

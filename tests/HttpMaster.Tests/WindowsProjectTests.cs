@@ -542,7 +542,7 @@ paths:
                 form.okButton.PerformClick();
                 form.okButton.PerformClick();
                 Field<RadioButton>(form, "includeAuthenticationRadioButton").Checked = true;
-                Field<TextBox>(form, "authenticationUsernameTextBox").Text = "alice";
+                Field<TextBox>(form, "authenticationUsernameTextBox").Text = "alice smith";
                 Field<TextBox>(form, "authenticationPasswordTextBox").Text = "s3cret";
                 form.okButton.PerformClick();
                 form.okButton.PerformClick();
@@ -576,7 +576,7 @@ paths:
             }
             Assert.True(_server.Requests.Count == 1, command + Environment.NewLine + output);
 
-            Assert.Equal(("/items", "alice:s3cret"), (_server.Requests.Single().Path, _server.Requests.Single().Credentials));
+            Assert.Equal(("/items", "alice smith:s3cret"), (_server.Requests.Single().Path, _server.Requests.Single().Credentials));
             Assert.True(File.Exists(Path.Combine(_folder, "out dir", "Cli.hmex")));
             Assert.True(File.Exists(Path.Combine(_folder, "out dir", "result.txt")));
         }
