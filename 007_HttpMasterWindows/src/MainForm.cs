@@ -1249,6 +1249,8 @@ namespace HttpMaster.Windows
 
 			var windowMenu = new AppToolStripMenuItem { Text = tabPage.FullTabText ?? tabPage.Text, Tag = tabPage.TabId ?? string.Empty };
 			windowMenu.MenuClickEvent += WindowMenuOnClick;
+			// The entry follows the tab's name, also when the selected tab is applied under a new name.
+			tabPage.TextChanged += (_, _) => windowMenu.Text = tabPage.FullTabText ?? tabPage.Text;
 			windowMenuGroup.DropDownItems.Add(windowMenu);
 			RefreshActions(GlobalValues.RefreshActionsEnum.None);
 		}

@@ -90,6 +90,7 @@ namespace HttpMaster.Tests
             var item = Item("Status");
             Assert.Equal(new[] { item.Id }, AppData.CurrentProject.DisplayGroups.Single().RequestItems);
             Assert.Contains("Status", List(mainForm).Items.Cast<ListViewItem>().Select(x => x.Text));
+            Assert.Contains("Status", Field<ToolStripMenuItem>(mainForm, "windowMenuGroup").DropDownItems.Cast<ToolStripItem>().Select(x => x.Text));
 
             Select(mainForm, "Get items", "Post token");
             Menu(mainForm, "MenuEditItem");
