@@ -429,7 +429,7 @@ public partial class ProjectForm
         queryStringComboBox.Name = "queryStringComboBox";
         queryStringComboBox.Size = new System.Drawing.Size(536, 23);
         queryStringComboBox.TabIndex = 2;
-        queryStringComboBox.TextChanged += projectNameTextBox_TextChanged;
+        queryStringComboBox.SelectedIndexChanged += projectNameTextBox_TextChanged;
         urlListButton.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
         urlListButton.Image = (System.Drawing.Image)resources.GetObject("urlListButton.Image");
         urlListButton.Location = new System.Drawing.Point(932, 23);
@@ -445,7 +445,7 @@ public partial class ProjectForm
         urlComboBox.Name = "urlComboBox";
         urlComboBox.Size = new System.Drawing.Size(536, 23);
         urlComboBox.TabIndex = 0;
-        urlComboBox.TextChanged += projectNameTextBox_TextChanged;
+        urlComboBox.SelectedIndexChanged += projectNameTextBox_TextChanged;
         queryStringHelp.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
         queryStringHelp.HelpId = "queryString";
         queryStringHelp.Image = (System.Drawing.Image)resources.GetObject("queryStringHelp.Image");

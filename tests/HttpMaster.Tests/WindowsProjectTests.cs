@@ -219,7 +219,7 @@ namespace HttpMaster.Tests
         [Fact]
         public void W8_SplitEntryOpensItsPageAndARenamedParameterReachesTheOpenItemTab()
         {
-            var mainForm = ShowMainForm(WriteProject("Props"));
+            var mainForm = ShowMainForm(WriteProject("Props", project => project.GlobalUrlList.AddRange(new[] { project.Url, "http://localhost:1" })));
             Field<ListView>(mainForm, "projectItemsListView").Items[0].Selected = true;
             Call(mainForm, "MenuEditItem", mainForm, EventArgs.Empty);
             var itemControl = Field<List<KeyValuePair<string, ProjectItemControl>>>(mainForm, "_projectItemControls").Single().Value;
@@ -230,12 +230,16 @@ namespace HttpMaster.Tests
             WhenShown<ProjectForm>(form =>
             {
                 page = Field<TabControl>(form, "projectTabControl").SelectedIndex;
+                // Choosing another global URL is a change of the form (Mono raises no TextChanged for a drop-down list's choice).
+                Field<ComboBox>(form, "urlComboBox").SelectedItem = "http://localhost:1";
+                Assert.True(Field<Button>(form, "okButton").Enabled);
                 Call(form, "parametersControl_AfterLabelEditList", form, new LabelEditEventArgs(0, "uid"));
                 Ok(form);
             });
             Call(mainForm, "MenuProjectParameters", mainForm, EventArgs.Empty);
 
             Assert.Equal(2, page);
+            Assert.Equal("http://localhost:1", AppData.CurrentProject.Url);
             Assert.Equal("uid", AppData.CurrentProject.DynamicParameters.Single().Name);
             Assert.Contains("{uid}", urlTextBox.Text);
             Assert.True(AppData.CurrentProject.IsDirty);
