@@ -397,14 +397,15 @@ namespace HttpMaster.Global
             DynamicParameterName,
             DynamicParameters,
             Function,
-            ProjectGroup,
             RequestVariableToUse,
             ValidationChaining,
             ValidationOperator,
             ValidationParameter,
             ValidationVariable,
             ValidationVariableToSave,
-            Variable
+            Variable,
+            // The group managers name the display group so.
+            ProjectGroup = DisplayGroup
         }
 
         public enum PrettyViewEnum

@@ -221,8 +221,16 @@ namespace HttpMaster.Tests
             });
             Select(mainForm, "Get items");
             Menu(mainForm, "MenuManageDisplayGroupItems");
+            new ProjectManager { CurrentProject = AppData.CurrentProject }.AddDefaultDisplayGroup("spare", "Spare");
+            WhenShown<ManageDisplayGroupsForm>(form =>
+            {
+                Call(form, "displayGroupsControl_DeleteUnusedClick", null, EventArgs.Empty);
+                Call(form, "OkClick");
+            });
+            Call(mainForm, "ManageDisplayGroups", false);
 
             var saved = SaveAndReadBack(mainForm);
+            Assert.Equal(new[] { "Errors", "Main" }, saved.DisplayGroups.Select(x => x.Name).OrderBy(x => x));
             Assert.Equal(new[] { Item("Missing page").Id }, saved.DisplayGroups.Single(x => x.Name == "Errors").RequestItems);
             Assert.Equal(new[] { Item("Get items").Id }, saved.DisplayGroups.Single(x => x.Name == "Main").RequestItems);
             Assert.Equal(new[] { "Errors", "Main" }, List(mainForm).Groups.Cast<ListViewGroup>().Select(x => x.Header).OrderBy(x => x));
