@@ -29,7 +29,8 @@ var disabledColor = ThemeProcedures.GetDisabledColor();
 try
 {
 groupListControl.BeginUpdate();
-foreach (ThemedListViewItem item in groupListControl.Items)
+// A copy is walked: Mono's item collection moves on past a row that follows a deleted one.
+foreach (ThemedListViewItem item in groupListControl.Items.Cast<ThemedListViewItem>().ToList())
 {
 var id = item.Tag.ToString();
 var isUsing = type == GlobalValues.DynamicDataTypeEnum.ProjectGroup ? _projectManager.IsDisplayGroupInUse(id) : _projectManager.IsExecutionGroupInUse(id);

@@ -221,7 +221,9 @@ namespace HttpMaster.Tests
             });
             Select(mainForm, "Get items");
             Menu(mainForm, "MenuManageDisplayGroupItems");
-            new ProjectManager { CurrentProject = AppData.CurrentProject }.AddDefaultDisplayGroup("spare", "Spare");
+            var projectManager = new ProjectManager { CurrentProject = AppData.CurrentProject };
+            projectManager.AddDefaultDisplayGroup("spare", "Spare");
+            projectManager.AddDefaultDisplayGroup("spare2", "Spare 2");
             WhenShown<ManageDisplayGroupsForm>(form =>
             {
                 Call(form, "displayGroupsControl_DeleteUnusedClick", null, EventArgs.Empty);

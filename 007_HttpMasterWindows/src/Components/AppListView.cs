@@ -393,8 +393,9 @@ internal sealed class AppListView : ThemedListView
 
     public void RemoveItem()
     {
-        // Needs at least one selected item; SelectedItems[0] throws otherwise.
-        var currentIndex = SelectedItems[0].Index;
+        // Needs at least one selected item; SelectedItems[0] throws otherwise. The position is looked
+        // up: between BeginUpdate and EndUpdate Mono keeps an item's Index from before a removal.
+        var currentIndex = Items.IndexOf(SelectedItems[0]);
         int? newSelectedItemIndex = null;
         if (Items.Count > 1)
         {
