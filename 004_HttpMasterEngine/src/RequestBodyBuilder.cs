@@ -264,10 +264,11 @@ namespace HttpMaster.Engine
                     elementValue = PrepareElementString(elementValue, valueUrlEncode);
 
                     if (RequestBodyType == GlobalValues.RequestBodyTypeEnum.Form ||
-                        RequestBodyType == GlobalValues.RequestBodyTypeEnum.Query)
+                        RequestBodyType == GlobalValues.RequestBodyTypeEnum.Query ||
+                        RequestBodyType == GlobalValues.RequestBodyTypeEnum.FormMultiPart)
                     {
                         // The delimiter goes before every pair except the first, so "a=1", "b=2"
-                        // joined with "&" gives "a=1&b=2".
+                        // joined with "&" gives "a=1&b=2"; a multipart body has a pair a line.
                         if (!formPostIsFirstLine)
                         {
                             var delimiter = GetDelimiter();
@@ -394,6 +395,7 @@ namespace HttpMaster.Engine
                     return;
                 case GlobalValues.RequestBodyTypeEnum.Form:
                 case GlobalValues.RequestBodyTypeEnum.Query:
+                case GlobalValues.RequestBodyTypeEnum.FormMultiPart:
                     {
                         var delimiter = GetDelimiter();
                         list = ParseFormPost(delimiter);

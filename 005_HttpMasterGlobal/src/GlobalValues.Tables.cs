@@ -141,7 +141,7 @@ namespace HttpMaster.Global
         public static readonly List<RequestBodyType> RequestBodyTypes = new List<RequestBodyType>
         {
             new RequestBodyType { Id = RequestBodyTypeEnum.FormUrlEncoded, Name = FormStrings.bodyTypeKeyValuePairs, UrlEncode = true, Delimiter = BodyBuildDelimiter, DefaultContentType = "application/x-www-form-urlencoded" },
-            new RequestBodyType { Id = RequestBodyTypeEnum.FormMultiPart, Name = FormStrings.bodyTypeMultiPatFormData, UrlEncode = false, Delimiter = string.Empty, DefaultContentType = "multipart/form-data" },
+            new RequestBodyType { Id = RequestBodyTypeEnum.FormMultiPart, Name = FormStrings.bodyTypeMultiPatFormData, UrlEncode = false, Delimiter = Environment.NewLine, DefaultContentType = "multipart/form-data" },
             new RequestBodyType { Id = RequestBodyTypeEnum.Json, Name = FormStrings.bodyTypeJson, UrlEncode = false, Delimiter = string.Empty, DefaultContentType = "application/json" },
             new RequestBodyType { Id = RequestBodyTypeEnum.Xml, Name = FormStrings.bodyTypeXml, UrlEncode = false, Delimiter = string.Empty, DefaultContentType = "application/xml" }
         };

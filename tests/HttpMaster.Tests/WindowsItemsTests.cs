@@ -341,6 +341,15 @@ namespace HttpMaster.Tests
             });
             Call(Field<AppActionToolStrip>(upload, "requestBodyActionButton"), "CreateRequestBodyContextOnMenuClickEvent", null, EventArgs.Empty);
             Assert.Equal("{\"user\":\"ann\",\"note\":\"hi\"}", body.Text.Replace(" ", string.Empty).Replace("\r", string.Empty).Replace("\n", string.Empty));
+
+            body.Text = "user=ann&note=hi";
+            WhenShown<RequestBuildForm>(form =>
+            {
+                form.RequestBodyType = GlobalValues.RequestBodyTypeEnum.FormMultiPart;
+                Call(form, "OkClick");
+            });
+            Call(Field<AppActionToolStrip>(upload, "requestBodyActionButton"), "CreateRequestBodyContextOnMenuClickEvent", null, EventArgs.Empty);
+            Assert.Equal(new[] { "user=ann", "note=hi" }, body.Text.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries));
         }
         #endregion
 
