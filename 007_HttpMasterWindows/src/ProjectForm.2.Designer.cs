@@ -1087,7 +1087,7 @@ public partial class ProjectForm
         validationTypeComboBox.Name = "validationTypeComboBox";
         validationTypeComboBox.Size = new System.Drawing.Size(640, 23);
         validationTypeComboBox.TabIndex = 0;
-        validationTypeComboBox.SelectedValueChanged += validationTypeComboBox_SelectedValueChanged;
+        validationTypeComboBox.SelectionChangeCommitted += validationTypeComboBox_SelectedValueChanged;
         noDataValidationPanel.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
         noDataValidationPanel.Location = new System.Drawing.Point(9, 52);
         noDataValidationPanel.Name = "noDataValidationPanel";
@@ -1334,7 +1334,7 @@ public partial class ProjectForm
         chainingTypeComboBox.Name = "chainingTypeComboBox";
         chainingTypeComboBox.Size = new System.Drawing.Size(640, 23);
         chainingTypeComboBox.TabIndex = 0;
-        chainingTypeComboBox.SelectedValueChanged += chainingTypeComboBox_SelectedValueChanged;
+        chainingTypeComboBox.SelectionChangeCommitted += chainingTypeComboBox_SelectedValueChanged;
         chainingDataPanel.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
         chainingDataPanel.Controls.Add(chainingRegexPanel);
         chainingDataPanel.Controls.Add(chainingOptionsPanel);

@@ -1199,7 +1199,7 @@ namespace HttpMaster.Windows
 
         private void validationTypeComboBox_SelectedValueChanged(object sender, EventArgs e)
         {
-            if (!validationTypeComboBox.Focused || validationTypeComboBox.SelectedValue == null)
+            if (validationTypeComboBox.SelectedValue == null)
             {
                 return;
             }
@@ -1455,7 +1455,7 @@ namespace HttpMaster.Windows
 
         private void chainingTypeComboBox_SelectedValueChanged(object sender, EventArgs e)
         {
-            if (!chainingTypeComboBox.Focused || chainingTypeComboBox.SelectedValue == null)
+            if (chainingTypeComboBox.SelectedValue == null)
             {
                 return;
             }

@@ -219,7 +219,11 @@ namespace HttpMaster.Tests
         [Fact]
         public void W8_SplitEntryOpensItsPageAndARenamedParameterReachesTheOpenItemTab()
         {
-            var mainForm = ShowMainForm(WriteProject("Props", project => project.GlobalUrlList.AddRange(new[] { project.Url, "http://localhost:1" })));
+            var mainForm = ShowMainForm(WriteProject("Props", project =>
+            {
+                project.GlobalUrlList.AddRange(new[] { project.Url, "http://localhost:1" });
+                project.Validations.Add(new Validation { Id = "v1", Name = "check", Type = "bodycontains", TextValue = "ok" });
+            }));
             Field<ListView>(mainForm, "projectItemsListView").Items[0].Selected = true;
             Call(mainForm, "MenuEditItem", mainForm, EventArgs.Empty);
             var itemControl = Field<List<KeyValuePair<string, ProjectItemControl>>>(mainForm, "_projectItemControls").Single().Value;
@@ -234,6 +238,12 @@ namespace HttpMaster.Tests
                 Field<ComboBox>(form, "urlComboBox").SelectedItem = "http://localhost:1";
                 Assert.True(Field<Button>(form, "okButton").Enabled);
                 Call(form, "parametersControl_AfterLabelEditList", form, new LabelEditEventArgs(0, "uid"));
+                // The user's choice of a validation type is taken without the drop-down list having the focus.
+                Field<TabControl>(form, "projectTabControl").SelectedTab = Field<TabPage>(form, "validationsTabPage");
+                Call(Field<Control>(form, "validationsControl"), "SelectItem", 0);
+                var validationType = Field<ComboBox>(form, "validationTypeComboBox");
+                validationType.SelectedValue = "statuscode";
+                Call(validationType, "OnSelectionChangeCommitted", EventArgs.Empty);
                 Ok(form);
             });
             Call(mainForm, "MenuProjectParameters", mainForm, EventArgs.Empty);
@@ -242,6 +252,7 @@ namespace HttpMaster.Tests
             Assert.Equal("http://localhost:1", AppData.CurrentProject.Url);
             Assert.Equal("uid", AppData.CurrentProject.DynamicParameters.Single().Name);
             Assert.Contains("{uid}", urlTextBox.Text);
+            Assert.Equal("statuscode", AppData.CurrentProject.Validations.Single().Type);
             Assert.True(AppData.CurrentProject.IsDirty);
         }
 
