@@ -57,7 +57,7 @@ namespace HttpMaster.Windows
         private GroupBox urlTypeGroupBox;
         private AppTabControl projectItemTabControl;
         private ThemedTabPage generalTabPage;
-        private TabPage advancedTabPage;
+        private ThemedTabPage advancedTabPage;
         private GroupBox authenticationGroup;
         private CheckBox useAuthenticationCheckbox;
         private GroupBox percentEncodingGroup;
@@ -66,7 +66,7 @@ namespace HttpMaster.Windows
         private RadioButton percentEncodeNeverRadioButton;
         private GroupBox cookiesGroup;
         private CheckBox includeCookiesCheckbox;
-        private TabPage validationsTabPage;
+        private ThemedTabPage validationsTabPage;
         private RadioButton defaultValidationRadioButton;
         private RadioButton customValidationRadioButton;
         private AppHelpButton defaultValidationHelp;
@@ -82,7 +82,7 @@ namespace HttpMaster.Windows
         private DataGridViewComboBoxColumn operatorColumn;
         private DataGridViewComboBoxColumn validationColumn;
         private AppActionToolStrip urlActionButton;
-        private TabPage headersTabPage;
+        private ThemedTabPage headersTabPage;
         private Panel headersTopPanel;
         private RadioButton includeSelectedHeadersRadioButton;
         private RadioButton excludeAllHeadersRadioButton;
@@ -145,16 +145,12 @@ namespace HttpMaster.Windows
         #region constructor
 
         /// <summary>
-        /// Only the General tab stays in the tab control after the three removals below. Upload
-        /// data actions are created after IsProjectItem is set, and the action buttons are created
-        /// after their Hide flags are set, so those settings take effect.
+        /// Upload data actions are created after IsProjectItem is set, and the action buttons are
+        /// created after their Hide flags are set, so those settings take effect.
         /// </summary>
         public ProjectItemControl()
         {
             InitializeComponent();
-            projectItemTabControl.TabPages.Remove(advancedTabPage);
-            projectItemTabControl.TabPages.Remove(headersTabPage);
-            projectItemTabControl.TabPages.Remove(validationsTabPage);
 
             uploadDataControl.IsProjectItem = true;
             validationTextBox.ValidationField = true;
@@ -1596,7 +1592,7 @@ namespace HttpMaster.Windows
             this.nameGroupBox = new System.Windows.Forms.GroupBox();
             this.itemNameTextBox = new System.Windows.Forms.TextBox();
             this.label3 = new System.Windows.Forms.Label();
-            this.headersTabPage = new System.Windows.Forms.TabPage();
+            this.headersTabPage = new ThemedTabPage();
             this.headersRightPanel = new System.Windows.Forms.Panel();
             this.headersCheckedListBox = new System.Windows.Forms.CheckedListBox();
             this.headersLeftPanel = new System.Windows.Forms.Panel();
@@ -1611,7 +1607,7 @@ namespace HttpMaster.Windows
             this.includeSelectedHeadersRadioButton = new System.Windows.Forms.RadioButton();
             this.excludeAllHeadersRadioButton = new System.Windows.Forms.RadioButton();
             this.includeAllHeadersRadioButton = new System.Windows.Forms.RadioButton();
-            this.validationsTabPage = new System.Windows.Forms.TabPage();
+            this.validationsTabPage = new ThemedTabPage();
             this.validationsRightPanel = new System.Windows.Forms.Panel();
             this.validationExpressionViewPanel = new System.Windows.Forms.Panel();
             this.label7 = new System.Windows.Forms.Label();
@@ -1638,7 +1634,7 @@ namespace HttpMaster.Windows
             this.defaultValidationHelp = new AppHelpButton();
             this.customValidationRadioButton = new System.Windows.Forms.RadioButton();
             this.defaultValidationRadioButton = new System.Windows.Forms.RadioButton();
-            this.advancedTabPage = new System.Windows.Forms.TabPage();
+            this.advancedTabPage = new ThemedTabPage();
             this.cookiesGroup = new System.Windows.Forms.GroupBox();
             this.cookiesBottomPanel = new System.Windows.Forms.Panel();
             this.cookiesTextBox = new System.Windows.Forms.TextBox();

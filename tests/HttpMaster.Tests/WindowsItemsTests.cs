@@ -84,10 +84,19 @@ namespace HttpMaster.Tests
             var control = Field<List<KeyValuePair<string, ProjectItemControl>>>(mainForm, "_projectItemControls").Single().Value;
             Field<TextBox>(control, "itemNameTextBox").Text = "Status";
             Field<TextBox>(control, "itemUrlTextBox").Text = "status";
+            // The validation and advanced pages are pages of the item's tab control.
+            var validationsPage = Field<TabPage>(control, "validationsTabPage");
+            Field<AppTabControl>(control, "projectItemTabControl").SelectedTab = validationsPage;
+            Assert.Same(validationsPage, Field<AppTabControl>(control, "projectItemTabControl").SelectedTab);
+            Field<RadioButton>(control, "customValidationRadioButton").Checked = true;
+            Field<TextBox>(control, "validationTextBox").Text = "{status_ok}";
+            Field<CheckBox>(control, "includeWithCommandLine").Checked = false;
             control.IsDirty = true;
             Menu(mainForm, "MenuApplyItem");
 
             var item = Item("Status");
+            Assert.Equal(AppData.CurrentProject.Validations.Single(x => x.Name == "status_ok").Id, item.ValidationRule);
+            Assert.False(item.IncludeWithCommandLine);
             Assert.Equal(new[] { item.Id }, AppData.CurrentProject.DisplayGroups.Single().RequestItems);
             Assert.Contains("Status", List(mainForm).Items.Cast<ListViewItem>().Select(x => x.Text));
             Assert.Contains("Status", Field<ToolStripMenuItem>(mainForm, "windowMenuGroup").DropDownItems.Cast<ToolStripItem>().Select(x => x.Text));
