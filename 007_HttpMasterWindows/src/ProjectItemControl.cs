@@ -162,6 +162,7 @@ namespace HttpMaster.Windows
             headersTextBox.OpenItemList += OpenItemListHandler;
             validationTextBox.OpenItemList += OpenItemListHandler;
             uploadDataControl.OpenItemList += OpenItemListHandler;
+            validationGrid.CellFormatting += validationGrid_CellFormatting;
 
             uploadDataControl.UploadDataChanged += UploadDataChangedHandler;
 
@@ -1297,8 +1298,39 @@ namespace HttpMaster.Windows
         /// </summary>
         private void validationGrid_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
+            // Mono's combo cell takes the chosen entry's shown name as its value: its id is put back.
+            var id = (e.RowIndex < 0) ? null : GridCellText(e.ColumnIndex, validationGrid[e.ColumnIndex, e.RowIndex].Value as string, false);
+            if (id != null) validationGrid[e.ColumnIndex, e.RowIndex].Value = id;
+
             // validations are not trigger anyway by the grid - manually call IsDirty to enable of the Save toolbar button
             if (ActiveControl is DataGridViewComboBoxEditingControl) itemNameTextBox_TextChanged(ActiveControl, e);
+        }
+
+        /// <summary>
+        /// Mono shows a combo cell's value as it is, and formats it so for the expression view:
+        /// an operator or validation id is shown by its name.
+        /// </summary>
+        private void validationGrid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            var name = GridCellText(e.ColumnIndex, e.Value as string, true);
+            if (name == null) return;
+            e.Value = name;
+            e.FormattingApplied = true;
+        }
+
+        /// <summary>
+        /// The name of the operator (column 0) or validation with the given id, or the id of the
+        /// one with the given name; null when none has it or it is the same text.
+        /// </summary>
+        private string GridCellText(int column, string text, bool nameOfId)
+        {
+            if (text == null) return null;
+            var pairs = (column == 0)
+                ? GlobalValues.ValidationOperators.Select(x => new { x.Id, x.Name })
+                : _project.Validations.Select(x => new { x.Id, x.Name });
+            var found = pairs.FirstOrDefault(x => string.Equals(nameOfId ? x.Id : x.Name, text, StringComparison.OrdinalIgnoreCase));
+            var result = (found == null) ? null : (nameOfId ? found.Name : found.Id);
+            return (result == text) ? null : result;
         }
 
         /// <summary>

@@ -89,13 +89,22 @@ namespace HttpMaster.Tests
             Field<AppTabControl>(control, "projectItemTabControl").SelectedTab = validationsPage;
             Assert.Same(validationsPage, Field<AppTabControl>(control, "projectItemTabControl").SelectedTab);
             Field<RadioButton>(control, "customValidationRadioButton").Checked = true;
-            Field<TextBox>(control, "validationTextBox").Text = "{status_ok}";
+            Field<TextBox>(control, "validationTextBox").Text = "{status_ok} OR {token_echoed}";
+            // In the designer the rows show the validations by name, and an operator chosen there
+            // comes as its shown name (as Mono's combo cell gives it).
+            Call(control, "switchValidationViewButton_ButtonClickEvent", null, EventArgs.Empty);
+            var grid = Field<DataGridView>(control, "validationGrid");
+            Assert.Equal("token_echoed", grid[1, 1].FormattedValue);
+            grid[0, 1].Value = "AND";
             Field<CheckBox>(control, "includeWithCommandLine").Checked = false;
             control.IsDirty = true;
             Menu(mainForm, "MenuApplyItem");
+            Call(control, "switchValidationViewButton_ButtonClickEvent", null, EventArgs.Empty);
+            Assert.Equal("{status_ok} AND {token_echoed}", Field<TextBox>(control, "validationTextBox").Text);
 
             var item = Item("Status");
-            Assert.Equal(AppData.CurrentProject.Validations.Single(x => x.Name == "status_ok").Id, item.ValidationRule);
+            string Id(string name) => AppData.CurrentProject.Validations.Single(x => x.Name == name).Id;
+            Assert.Equal(Id("status_ok") + "&" + Id("token_echoed"), item.ValidationRule);
             Assert.False(item.IncludeWithCommandLine);
             Assert.Equal(new[] { item.Id }, AppData.CurrentProject.DisplayGroups.Single().RequestItems);
             Assert.Contains("Status", List(mainForm).Items.Cast<ListViewItem>().Select(x => x.Text));
