@@ -106,6 +106,10 @@ namespace HttpMaster.Windows
                     if (form.ProjectManager.ValidationsChanged)
                     {
                         projectItemPair.Value.CreateDynamicDataList(GlobalValues.DynamicDataTypeEnum.Validations);
+                        // The designer grid's list and rows follow them too (a validation defined
+                        // from the item's Validation page was missing from its list).
+                        projectItemPair.Value.FillValidationsComboBox();
+                        projectItemPair.Value.RefreshValidationsGrid();
                         if (renamedValidations is not null && renamedValidations.Any())
                             projectItemPair.Value.RenameUsedValidations(renamedValidations);
                     }

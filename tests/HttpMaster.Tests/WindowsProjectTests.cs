@@ -244,6 +244,7 @@ namespace HttpMaster.Tests
                 var validationType = Field<ComboBox>(form, "validationTypeComboBox");
                 validationType.SelectedValue = "statuscode";
                 Call(validationType, "OnSelectionChangeCommitted", EventArgs.Empty);
+                Call(form, "validationsControl_AddClick", form, EventArgs.Empty);
                 Ok(form);
             });
             Call(mainForm, "MenuProjectParameters", mainForm, EventArgs.Empty);
@@ -252,7 +253,9 @@ namespace HttpMaster.Tests
             Assert.Equal("http://localhost:1", AppData.CurrentProject.Url);
             Assert.Equal("uid", AppData.CurrentProject.DynamicParameters.Single().Name);
             Assert.Contains("{uid}", urlTextBox.Text);
-            Assert.Equal("statuscode", AppData.CurrentProject.Validations.Single().Type);
+            Assert.Equal("statuscode", AppData.CurrentProject.Validations.Single(x => x.Name == "check").Type);
+            // A validation added there is in the open item's validation designer list.
+            Assert.Equal(2, ((System.Collections.IList)Field<DataGridViewComboBoxColumn>(itemControl, "validationColumn").DataSource).Count);
             Assert.True(AppData.CurrentProject.IsDirty);
         }
 
