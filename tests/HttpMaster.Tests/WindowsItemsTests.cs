@@ -89,6 +89,12 @@ namespace HttpMaster.Tests
             Field<AppTabControl>(control, "projectItemTabControl").SelectedTab = validationsPage;
             Assert.Same(validationsPage, Field<AppTabControl>(control, "projectItemTabControl").SelectedTab);
             Field<RadioButton>(control, "customValidationRadioButton").Checked = true;
+            // The page's insert buttons open the operator and validation lists.
+            var opened = new List<GlobalValues.DynamicDataTypeEnum>();
+            Field<AppDynamicTextBox>(control, "validationTextBox").OpenItemList += (s, e) => opened.Add(e.DynamicDataType);
+            Call(control, "openOperatorListButton_ButtonClickEvent", null, EventArgs.Empty);
+            Call(control, "openValidationListButton_ButtonClickEvent", null, EventArgs.Empty);
+            Assert.Equal(new[] { GlobalValues.DynamicDataTypeEnum.ValidationOperator, GlobalValues.DynamicDataTypeEnum.Validation }, opened.ToArray());
             Field<TextBox>(control, "validationTextBox").Text = "{status_ok} OR {token_echoed}";
             // In the designer the rows show the validations by name, and an operator chosen there
             // comes as its shown name (as Mono's combo cell gives it).

@@ -38,7 +38,7 @@ namespace HttpMaster.Windows.Components
 		public void ShowItemsList(GlobalValues.DynamicDataTypeEnum dynamicDataType)
 		{
 			KeyEventArgs keyEventArgs;
-			if (dynamicDataType == GlobalValues.DynamicDataTypeEnum.RequestVariableToUse || dynamicDataType == GlobalValues.DynamicDataTypeEnum.ValidationVariableToSave)
+			if (dynamicDataType == GlobalValues.DynamicDataTypeEnum.Chaining || dynamicDataType == GlobalValues.DynamicDataTypeEnum.ValidationOperator)
 				keyEventArgs = new KeyEventArgs(Keys.Control | Keys.Shift | Keys.Space);
 			else
 				keyEventArgs = new KeyEventArgs(Keys.Control | Keys.Space);
@@ -57,18 +57,16 @@ namespace HttpMaster.Windows.Components
 			if ((!e.Control || !e.Shift || e.KeyCode != Keys.Space) && (!e.Control || e.KeyCode != Keys.Space))
 				return;
 
+			// The lists are named as the item editor's handler shows them (under other names the
+			// validation, operator and chaining lists never opened).
 			var dynamicDataType = ValidationField ?
-				GlobalValues.DynamicDataTypeEnum.ValidationVariable :
+				GlobalValues.DynamicDataTypeEnum.Validation :
 				GlobalValues.DynamicDataTypeEnum.Parameter;
 
 			if (e.Control && e.Shift && e.KeyCode == Keys.Space)
 				dynamicDataType = ValidationField ?
-					GlobalValues.DynamicDataTypeEnum.ValidationVariableToSave :
-					GlobalValues.DynamicDataTypeEnum.RequestVariableToUse;
-
-			// Only the parameter case goes on to raise OpenItemList.
-			if (dynamicDataType != GlobalValues.DynamicDataTypeEnum.Parameter)
-				return;
+					GlobalValues.DynamicDataTypeEnum.ValidationOperator :
+					GlobalValues.DynamicDataTypeEnum.Chaining;
 
 			if (OpenItemList != null)
 			{
