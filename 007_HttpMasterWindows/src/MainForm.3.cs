@@ -324,7 +324,11 @@ namespace HttpMaster.Windows
             if (select)
             {
                 requestItemListViewItem.Selected = true;
-                requestItemListViewItem.Focused = true;
+                // Only the first selected row takes the focus: while the list is rebuilt, Mono looks the
+                // focused row up through the group order of the rows before, which can point past the rows
+                // added so far.
+                if (projectItemsListView.SelectedIndices.Count == 1)
+                    requestItemListViewItem.Focused = true;
             }
 
             return requestItemListViewItem;

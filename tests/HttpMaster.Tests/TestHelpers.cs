@@ -147,6 +147,8 @@ namespace HttpMaster.Tests
         /// </summary>
         internal static void PrepareApplication()
         {
+            // As the program starts: without visual styles Mono's lists do not lay out their groups.
+            Application.EnableVisualStyles();
             Program.PrepareApplication();
             AppData.ApplicationSettings.ShowWelcomeForm = false;
             AppData.ApplicationSettings.CheckUpdatesAtStartup = false;

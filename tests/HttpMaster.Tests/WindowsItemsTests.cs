@@ -142,9 +142,20 @@ namespace HttpMaster.Tests
             Call(mainForm, "projectItemsListView_AfterLabelEdit", list, new LabelEditEventArgs(row.Index, "Copied items"));
             Assert.Equal("Copied items", copy.Name);
 
-            Select(mainForm, "Missing page");
+            // With display groups shown, toggling two items of the default group keeps every row and
+            // the selection.
+            var projectManager = new ProjectManager { CurrentProject = AppData.CurrentProject };
+            projectManager.AddDefaultDisplayGroup("a", "Group A");
+            projectManager.AddItemsToDisplayGroup("a", new List<string> { Item("Get items").Id, copy.Id });
+            Call(mainForm, "RefreshItemList", false, false);
+            Application.DoEvents();
+            Select(mainForm, "Post token", "Missing page");
             Menu(mainForm, "MenuToggleActiveStatus");
-            Assert.True(Item("Missing page").IgnoreExecution);
+            Assert.True(Item("Missing page").IgnoreExecution && Item("Post token").IgnoreExecution);
+            Assert.Equal(4, list.Items.Count);
+            Assert.Equal(2, list.SelectedItems.Count);
+            Select(mainForm, "Post token");
+            Menu(mainForm, "MenuToggleActiveStatus");
 
             Application.DoEvents();
             Select(mainForm, "Copied items");
