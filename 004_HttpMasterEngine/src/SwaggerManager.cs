@@ -622,7 +622,7 @@ namespace HttpMaster.Engine
                     = CurrentProject.ProjectItems.Select(x => new Tuple<string, string>(x.Name, x.OperationId))
                                     .ToList();
                 var existingItemName
-                    = includedProjectItems.Select(x => new Tuple<string, string>(x.Name, x.OperationId))
+                    = includedProjectItems.Select(x => new Tuple<string, string, string>(x.Name, x.OperationId, x.SwaggerName))
                                           .ToList()
                                           .FirstOrDefault(
                                               s => existingProjectItems.Any(
@@ -631,7 +631,7 @@ namespace HttpMaster.Engine
                                                            StringComparison.CurrentCultureIgnoreCase) &&
                                                        GetCorrespondingProjectItemFromOpenProject(
                                                            s.Item2,
-                                                           s.Item1) == null));
+                                                           s.Item3) == null));
                 if (existingItemName != null)
                 {
                     return new ErrorData(
@@ -745,7 +745,7 @@ namespace HttpMaster.Engine
                 var correspondingProjectItem = isProjectUpdate
                                                    ? GetCorrespondingProjectItemFromOpenProject(
                                                        currentItem.OperationId,
-                                                       currentItem.Name)
+                                                       currentItem.SwaggerName)
                                                    : null;
                 if (correspondingProjectItem == null)
                 {
@@ -1364,7 +1364,8 @@ namespace HttpMaster.Engine
                 return correspondingProjectItem;
             }
             return CurrentProject.ProjectItems.FirstOrDefault(
-                x => x.Name.Equals(
+                x => string.IsNullOrWhiteSpace(x.OperationId) &&
+                     x.Name.Equals(
                     parsedSummary,
                     StringComparison.CurrentCulture));
         }

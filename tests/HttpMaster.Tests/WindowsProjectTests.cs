@@ -363,8 +363,9 @@ namespace HttpMaster.Tests
     ""/pets"": { ""get"": { ""operationId"": ""listPets"", ""summary"": ""List pets"" },
                 ""post"": { ""operationId"": ""addPet"", ""summary"": ""Add pet"",
                   ""requestBody"": { ""content"": { ""application/json"": { ""schema"": { ""type"": ""object"", ""properties"": { ""name"": { ""type"": ""string"", ""default"": ""rex"" } } } } } } } },
-    ""/pets/{id}"": { ""get"": { ""operationId"": ""getPet"", ""summary"": ""Get pet"",
-                ""parameters"": [ { ""name"": ""id"", ""in"": ""path"", ""required"": true, ""schema"": { ""type"": ""integer"" } } ] } } } }";
+    ""/pets/{id}"": { ""get"": { ""operationId"": ""getPet"",
+                ""parameters"": [ { ""name"": ""id"", ""in"": ""path"", ""required"": true, ""schema"": { ""type"": ""integer"" } } ] } },
+    ""/stores"": { ""get"": { ""operationId"": ""listStores"" } } } }";
 
         private const string OpenApiYaml = @"openapi: 3.0.1
 info:
@@ -379,9 +380,11 @@ paths:
     get:
       operationId: listOwners
       summary: List owners
+    delete:
+      operationId: deleteOwners
 ";
 
-        private void Import(MainForm mainForm, GlobalValues.SwaggerProjectActionEnum action, string source)
+        private void Import(MainForm mainForm, GlobalValues.SwaggerProjectActionEnum action, string source, string renamedOperationId = null)
         {
             WhenShown<ImportSwaggerForm>(form =>
             {
@@ -390,6 +393,16 @@ paths:
                 // Operations the project has already are chosen too, so they are updated.
                 Field<CheckBox>(form, "selectExistingCheckBox").Checked = true;
                 Call(form, "parseButton_Click", form, EventArgs.Empty);
+                if (renamedOperationId != null)
+                {
+                    // A new item named as an item it does not update is refused until it is renamed.
+                    var messages = AnswerMessageBox("OK");
+                    Ok(form);
+                    Assert.Single(messages);
+                    var row = Field<ListView>(form, "itemsListView").Items.Cast<ListViewItem>().Single(x => x.SubItems[3].Text == renamedOperationId);
+                    Assert.True(row.Checked);
+                    Call(form, "itemsListView_AfterLabelEdit", null, new LabelEditEventArgs(row.Index, "Renamed"));
+                }
                 Ok(form);
             });
             Call(mainForm, action == GlobalValues.SwaggerProjectActionEnum.Create ? "MenuNewProjectSwagger" : "MenuUpdateProjectSwagger", mainForm, EventArgs.Empty);
@@ -408,22 +421,24 @@ paths:
 
             var project = AppData.CurrentProject;
             Assert.Equal(("Pets", "http://127.0.0.1:9/api", json), (project.Name, project.Url, project.SwaggerSource));
-            Assert.Equal(new[] { "List pets|GET|/pets|listPets", "Add pet|POST|/pets|addPet", "Get pet|GET|/pets/{id}|getPet" },
+            Assert.Equal(new[] { "List pets|GET|/pets|listPets", "Add pet|POST|/pets|addPet", "item|GET|/pets/{id}|getPet", "item_1|GET|/stores|listStores" },
                 project.ProjectItems.Select(x => string.Join("|", x.Name, x.Method, x.Url, x.OperationId)));
             var post = project.ProjectItems.Single(x => x.OperationId == "addPet");
             Assert.Equal("application/json", post.ContentType);
             Assert.Contains("rex", post.RequestBody);
-            Assert.Equal(new[] { 1, 2, 3 }, project.ProjectItems.Select(x => x.ExecutionOrder));
-            Assert.Equal(3, Field<ListView>(mainForm, "projectItemsListView").Items.Count);
+            Assert.Equal(new[] { 1, 2, 3, 4 }, project.ProjectItems.Select(x => x.ExecutionOrder));
+            Assert.Equal(4, Field<ListView>(mainForm, "projectItemsListView").Items.Count);
 
-            Import(mainForm, GlobalValues.SwaggerProjectActionEnum.Update, yaml);
+            Import(mainForm, GlobalValues.SwaggerProjectActionEnum.Update, yaml, "deleteOwners");
 
-            // listPets is the same operation and is updated in place; listOwners is added after the
-            // existing items.
+            // listPets is the same operation and is updated in place; listOwners and deleteOwners
+            // are added after the existing items, though deleteOwners has the default name of an
+            // item with another operation id.
             Assert.Same(project, AppData.CurrentProject);
-            Assert.Equal(4, project.ProjectItems.Count);
+            Assert.Equal(6, project.ProjectItems.Count);
             Assert.Equal("List all pets", project.ProjectItems.Single(x => x.OperationId == "listPets").Name);
-            Assert.True(project.ProjectItems.Single(x => x.OperationId == "listOwners").ExecutionOrder > 3);
+            Assert.True(project.ProjectItems.Single(x => x.OperationId == "listOwners").ExecutionOrder > 4);
+            Assert.Equal(new[] { "GET|/pets/{id}", "GET|/stores", "DELETE|/owners" }, new[] { "getPet", "listStores", "deleteOwners" }.Select(id => project.ProjectItems.Single(x => x.OperationId == id)).Select(x => x.Method + "|" + x.Url));
             Assert.Equal(yaml, project.SwaggerSource);
             Assert.True(project.IsDirty);
             Assert.Equal(yaml, AppData.ApplicationSettings.SwaggerLocation.First());
