@@ -615,9 +615,9 @@ namespace HttpMaster.Engine
             // Verify the new item names of all included items do not exist in the project already
             if (CurrentProject?.ProjectItems != null)
             {
-                // A name clash with the open project is only an error when the item does not
-                // correspond to an existing project item. A corresponding item is updated in
-                // place, so its name may match.
+                // A name clash with the open project is only an error when the item of that name
+                // is not the one the item corresponds to. A corresponding item is updated in
+                // place, so its own name may match.
                 var existingProjectItems
                     = CurrentProject.ProjectItems.Select(x => new Tuple<string, string>(x.Name, x.OperationId))
                                     .ToList();
@@ -631,7 +631,9 @@ namespace HttpMaster.Engine
                                                            StringComparison.CurrentCultureIgnoreCase) &&
                                                        GetCorrespondingProjectItemFromOpenProject(
                                                            s.Item2,
-                                                           s.Item3) == null));
+                                                           s.Item3)?.Name.Equals(
+                                                           p.Item1,
+                                                           StringComparison.CurrentCultureIgnoreCase) != true));
                 if (existingItemName != null)
                 {
                     return new ErrorData(

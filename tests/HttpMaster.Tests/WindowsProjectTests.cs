@@ -440,6 +440,11 @@ paths:
             Assert.True(project.ProjectItems.Single(x => x.OperationId == "listOwners").ExecutionOrder > 4);
             Assert.Equal(new[] { "GET|/pets/{id}", "GET|/stores", "DELETE|/owners" }, new[] { "getPet", "listStores", "deleteOwners" }.Select(id => project.ProjectItems.Single(x => x.OperationId == id)).Select(x => x.Method + "|" + x.Url));
             Assert.Equal(yaml, project.SwaggerSource);
+
+            // Updated again, deleteOwners updates its item in place, and its name from the
+            // document, taken by another item, is refused again.
+            Import(mainForm, GlobalValues.SwaggerProjectActionEnum.Update, yaml, "deleteOwners");
+            Assert.Equal(6, project.ProjectItems.Select(x => x.Name).Distinct().Count());
             Assert.True(project.IsDirty);
             Assert.Equal(yaml, AppData.ApplicationSettings.SwaggerLocation.First());
         }
