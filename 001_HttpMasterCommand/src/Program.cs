@@ -509,6 +509,11 @@ namespace HttpMaster.Command
                 }
                 if (_createReportFile)
                 {
+                    // The report's folder is made as the result writer makes its own; a bare name
+                    // has no folder.
+                    string reportFolder = Path.GetDirectoryName(reportFile);
+                    if (!string.IsNullOrEmpty(reportFolder))
+                        Directory.CreateDirectory(reportFolder);
                     _exportManager.SaveReport(reportFile); // write report data
                 }
             }

@@ -102,9 +102,11 @@ namespace HttpMaster.Tests
         [Fact]
         public void C4_WritesAReadablePdfReport()
         {
-            Run("execute:" + _project, "output:" + Out("run.hmex"), "report_file:" + Out("report.pdf"), "report_title:Nightly run", "report_form:complete");
+            // The report goes to a folder of its own that does not exist yet.
+            string report = Path.Combine(_folder, "reports", "report.pdf");
+            Run("execute:" + _project, "output:" + Out("run.hmex"), "report_file:" + report, "report_title:Nightly run", "report_form:complete");
 
-            string text = Run2("pdftotext", Out("report.pdf"), "-");
+            string text = Run2("pdftotext", report, "-");
             Assert.Contains("Nightly run", text);
             Assert.Contains("Post token", text);
             Assert.Contains("{\"token\": \"abc123\"}", text);
