@@ -606,7 +606,7 @@ public partial class ProjectForm
         parameterGenerateTypeComboBox.Name = "parameterGenerateTypeComboBox";
         parameterGenerateTypeComboBox.Size = new System.Drawing.Size(582, 23);
         parameterGenerateTypeComboBox.TabIndex = 0;
-        parameterGenerateTypeComboBox.SelectedValueChanged += parameterGenerateTypeComboBox_SelectedValueChanged;
+        parameterGenerateTypeComboBox.SelectionChangeCommitted += parameterGenerateTypeComboBox_SelectedValueChanged;
         parameterDataPanel.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
         parameterDataPanel.Controls.Add(parameterOptionsPanel);
         parameterDataPanel.Controls.Add(parameterManuaPanel);

@@ -753,7 +753,7 @@ namespace HttpMaster.Windows
         /// </summary>
         private void parameterGenerateTypeComboBox_SelectedValueChanged(object sender, EventArgs e)
         {
-            if (!parameterGenerateTypeComboBox.Focused || parameterGenerateTypeComboBox.SelectedValue == null)
+            if (parameterGenerateTypeComboBox.SelectedValue == null)
             {
                 return;
             }

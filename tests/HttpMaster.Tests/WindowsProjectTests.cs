@@ -238,6 +238,11 @@ namespace HttpMaster.Tests
                 Field<ComboBox>(form, "urlComboBox").SelectedItem = "http://localhost:1";
                 Assert.True(Field<Button>(form, "okButton").Enabled);
                 Call(form, "parametersControl_AfterLabelEditList", form, new LabelEditEventArgs(0, "uid"));
+                // The user's choice of a parameter's data source is taken without the drop-down list having the focus.
+                var generateType = Field<ComboBox>(form, "parameterGenerateTypeComboBox");
+                generateType.SelectedValue = "list";
+                Call(generateType, "OnSelectionChangeCommitted", EventArgs.Empty);
+                ((DynamicParameter)Call(form, "GetSelectedParameter")).ListValues.Add("7");
                 // The user's choice of a validation type is taken without the drop-down list having the focus.
                 Field<TabControl>(form, "projectTabControl").SelectedTab = Field<TabPage>(form, "validationsTabPage");
                 Call(Field<Control>(form, "validationsControl"), "SelectItem", 0);
@@ -252,6 +257,7 @@ namespace HttpMaster.Tests
             Assert.Equal(2, page);
             Assert.Equal("http://localhost:1", AppData.CurrentProject.Url);
             Assert.Equal("uid", AppData.CurrentProject.DynamicParameters.Single().Name);
+            Assert.Equal("list", AppData.CurrentProject.DynamicParameters.Single().GenerationType);
             Assert.Contains("{uid}", urlTextBox.Text);
             Assert.Equal("statuscode", AppData.CurrentProject.Validations.Single(x => x.Name == "check").Type);
             // A validation added there is in the open item's validation designer list.
