@@ -490,6 +490,10 @@ namespace HttpMaster.Windows
                 var lockedItemsFound = false;
                 var itemsDeleted = false;
                 var projectManager = new ProjectManager { CurrentProject = AppData.CurrentProject };
+                // The focus is dropped first: inside BeginUpdate Mono looks the focused row up through
+                // the group order of the rows before a removal, which can point past the rows left.
+                if (projectItemsListView.FocusedItem != null)
+                    projectItemsListView.FocusedItem.Focused = false;
                 try
                 {
                     projectItemsListView.BeginUpdate();

@@ -158,10 +158,13 @@ namespace HttpMaster.Tests
             Menu(mainForm, "MenuToggleActiveStatus");
 
             Application.DoEvents();
-            Select(mainForm, "Copied items");
+            // Both rows of Group A go, the focus on the second as after a click.
+            Select(mainForm, "Copied items", "Get items");
+            list.SelectedItems[1].Focused = true;
             AnswerMessageBox("Yes");
             Menu(mainForm, "MenuDeleteItem");
-            Assert.DoesNotContain(AppData.CurrentProject.ProjectItems, x => x.Id == copy.Id);
+            Assert.DoesNotContain(AppData.CurrentProject.ProjectItems, x => x.Id == copy.Id || x.Name == "Get items");
+            Assert.Equal(2, list.Items.Count);
             Assert.True(SaveAndReadBack(mainForm).ProjectItems.Single(x => x.Name == "Missing page").IgnoreExecution);
         }
 
