@@ -71,7 +71,7 @@ namespace HttpMaster.Windows
         private AppRichTextBox cookiesRichTextBox;
         private AppRichTextBox responseBodyRichTextBox;
         private AppRichTextBox requestBodyRichTextBox;
-        private TabPage browserViewTabPage;
+        private ThemedTabPage browserViewTabPage;
         private AppWebBrowser browserViewBrowser;
         private AppRichTextBox browserViewRichTextBox;
         private Panel browserViewProgressPanel;
@@ -1251,7 +1251,7 @@ namespace HttpMaster.Windows
             this.requestBodyRichTextBox = new AppRichTextBox();
             this.responseBodyTabPage = new System.Windows.Forms.TabPage();
             this.responseBodyRichTextBox = new AppRichTextBox();
-            this.browserViewTabPage = new System.Windows.Forms.TabPage();
+            this.browserViewTabPage = new ThemedTabPage();
             this.browserViewImagePanel = new System.Windows.Forms.Panel();
             this.browserViewPictureBox = new System.Windows.Forms.PictureBox();
             this.browserViewNotAvailablePanel = new System.Windows.Forms.Panel();

@@ -240,6 +240,9 @@ namespace HttpMaster.Tests
         [Fact]
         public void W20_OpenExecutionFileShowsTheSavedRunsAndTheirResponses()
         {
+            // In the dark theme (the next test's start sets the theme of the settings again).
+            AppData.SelectedTheme = ThemeProcedures.DarkTheme;
+            ThemeProcedures.PrepareThemeData();
             var mainForm = ShowMainForm(CreateProjectFile(("First", "/first", 2)));
             var hmexFile = Path.Combine(_folder, "saved.hmex");
             var runForm = Execute(mainForm, "MenuExecuteAll");
@@ -256,6 +259,12 @@ namespace HttpMaster.Tests
             Assert.Equal(2, Field<ListView>(executionList, "executionListView").Items.Count);
             Assert.Equal(_server.Url + "/first", executionList.ExecutionData.RequestData.Url);
             Assert.Contains("/first", Encoding.UTF8.GetString(executionList.ExecutionData.ResponseData.Body));
+            // The response viewer's page takes the theme, so its note that no view is available
+            // is not drawn light on the light page.
+            var viewerPage = Field<TabPage>(Field<ExecutionDataControl>(executionList, "executionDataControl"), "browserViewTabPage");
+            ((TabControl)viewerPage.Parent).SelectedTab = viewerPage;
+            Application.DoEvents();
+            Assert.False(viewerPage.UseVisualStyleBackColor);
         }
 
         [Fact]
