@@ -305,6 +305,7 @@ namespace HttpMaster.Windows
             this.parametersGrid.Size = new System.Drawing.Size(1011, 392);
             this.parametersGrid.TabIndex = 8;
             this.parametersGrid.CurrentCellDirtyStateChanged += new System.EventHandler(this.parametersGrid_CurrentCellDirtyStateChanged);
+            this.parametersGrid.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.parametersGrid_CellValueChanged);
             this.parametersGrid.RowEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.parametersGrid_RowEnter);
             this.parametersGrid.RowLeave += new System.Windows.Forms.DataGridViewCellEventHandler(this.parametersGrid_RowLeave);
             this.parametersGrid.Resize += new System.EventHandler(this.parametersGrid_Resize);

@@ -313,6 +313,16 @@ namespace HttpMaster.Windows
             TriggerDataChange();
         }
 
+        private void parametersGrid_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            // Mono raises no CurrentCellDirtyStateChanged, so an edit is reported when the user
+            // commits it (Enter or leaving the cell); values that FillData sets are not edits.
+            if (parametersGrid.IsCurrentCellInEditMode)
+            {
+                TriggerDataChange();
+            }
+        }
+
         private void ManageParametersForm_Load(object sender, EventArgs e)
         {
             parametersGrid.Focus();

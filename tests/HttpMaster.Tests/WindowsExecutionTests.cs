@@ -340,6 +340,16 @@ namespace HttpMaster.Tests
             Assert.Contains(executionData.ResponseData.DisplayCookies, x => x.Name == "session" && x.Value == "abc123");
             Assert.Equal("{\"path\":\"/basic\"}", Encoding.UTF8.GetString(executionData.ResponseData.Body));
             Assert.StartsWith("200 OK", tab.ExecutionDataControl.ExecutionInfo);
+
+            // A query parameter value typed into the URL builder reaches the tab's URL once committed.
+            tab.Url = _server.Url + "/basic?q=1";
+            Call(basicRequestForm, "openUrlBuilderButton_ButtonClickEvent", basicRequestForm, EventArgs.Empty);
+            var grid = Field<DataGridView>(Field<UrlBuildForm>(basicRequestForm, "_urlBuildForm"), "parametersGrid");
+            grid.CurrentCell = grid[2, 0];
+            grid.BeginEdit(false);
+            grid.EditingControl.Text = "2";
+            grid.EndEdit();
+            Assert.Equal(_server.Url + "/basic?q=2", tab.Url);
         }
 
         [Fact]
