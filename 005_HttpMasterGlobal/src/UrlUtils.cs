@@ -87,7 +87,9 @@ namespace HttpMaster.Global
         {
             string existingQueryString = String.Empty;
 
-            if (Uri.TryCreate(url, UriKind.Absolute, out Uri theUri))
+            // Only a URL of a listed scheme is read as absolute: Mono reads a path such as
+            // "/pets?a=1" as a file URI with no query, so a second "?" was added.
+            if (Uri.TryCreate(url, UriKind.Absolute, out Uri theUri) && GlobalValues.ValidUrlSchemes.Contains(theUri.Scheme))
             {
                 existingQueryString = theUri.Query;
             }

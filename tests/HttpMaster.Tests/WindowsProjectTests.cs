@@ -371,7 +371,8 @@ namespace HttpMaster.Tests
                   ""requestBody"": { ""content"": { ""application/json"": { ""schema"": { ""type"": ""object"", ""properties"": { ""name"": { ""type"": ""string"", ""default"": ""rex"" } } } } } } } },
     ""/pets/{id}"": { ""get"": { ""operationId"": ""getPet"",
                 ""parameters"": [ { ""name"": ""id"", ""in"": ""path"", ""required"": true, ""schema"": { ""type"": ""integer"" } } ] } },
-    ""/stores"": { ""get"": { ""operationId"": ""listStores"" } } } }";
+    ""/stores"": { ""get"": { ""operationId"": ""listStores"",
+                ""parameters"": [ { ""name"": ""city"", ""in"": ""query"", ""schema"": { ""type"": ""string"" } }, { ""name"": ""open"", ""in"": ""query"", ""schema"": { ""type"": ""boolean"" } } ] } } } }";
 
         private const string OpenApiYaml = @"openapi: 3.0.1
 info:
@@ -427,7 +428,7 @@ paths:
 
             var project = AppData.CurrentProject;
             Assert.Equal(("Pets", "http://127.0.0.1:9/api", json), (project.Name, project.Url, project.SwaggerSource));
-            Assert.Equal(new[] { "List pets|GET|/pets|listPets", "Add pet|POST|/pets|addPet", "item|GET|/pets/{id}|getPet", "item_1|GET|/stores|listStores" },
+            Assert.Equal(new[] { "List pets|GET|/pets|listPets", "Add pet|POST|/pets|addPet", "item|GET|/pets/{id}|getPet", "item_1|GET|/stores?city={city}&open={open}|listStores" },
                 project.ProjectItems.Select(x => string.Join("|", x.Name, x.Method, x.Url, x.OperationId)));
             var post = project.ProjectItems.Single(x => x.OperationId == "addPet");
             Assert.Equal("application/json", post.ContentType);
@@ -444,7 +445,7 @@ paths:
             Assert.Equal(6, project.ProjectItems.Count);
             Assert.Equal("List all pets", project.ProjectItems.Single(x => x.OperationId == "listPets").Name);
             Assert.True(project.ProjectItems.Single(x => x.OperationId == "listOwners").ExecutionOrder > 4);
-            Assert.Equal(new[] { "GET|/pets/{id}", "GET|/stores", "DELETE|/owners" }, new[] { "getPet", "listStores", "deleteOwners" }.Select(id => project.ProjectItems.Single(x => x.OperationId == id)).Select(x => x.Method + "|" + x.Url));
+            Assert.Equal(new[] { "GET|/pets/{id}", "GET|/stores?city={city}&open={open}", "DELETE|/owners" }, new[] { "getPet", "listStores", "deleteOwners" }.Select(id => project.ProjectItems.Single(x => x.OperationId == id)).Select(x => x.Method + "|" + x.Url));
             Assert.Equal(yaml, project.SwaggerSource);
 
             // Updated again, deleteOwners updates its item in place, and its name from the
