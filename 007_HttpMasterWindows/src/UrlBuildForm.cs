@@ -369,6 +369,9 @@ namespace HttpMaster.Windows
             if (rowToClone == null)
             {
                 newRowIndex = parametersGrid.Rows.Add();
+                // Under Mono the first row's include box is edited at once (EditOnEnter), and
+                // leaving it would write its unchecked edit value over the value set here.
+                parametersGrid.EndEdit();
                 parametersGrid[IncludeColumnIndex, newRowIndex].Value = true;
             }
             else

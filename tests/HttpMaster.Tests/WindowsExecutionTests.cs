@@ -344,12 +344,19 @@ namespace HttpMaster.Tests
             // A query parameter value typed into the URL builder reaches the tab's URL once committed.
             tab.Url = _server.Url + "/basic?q=1";
             Call(basicRequestForm, "openUrlBuilderButton_ButtonClickEvent", basicRequestForm, EventArgs.Empty);
-            var grid = Field<DataGridView>(Field<UrlBuildForm>(basicRequestForm, "_urlBuildForm"), "parametersGrid");
+            var urlBuildForm = Field<UrlBuildForm>(basicRequestForm, "_urlBuildForm");
+            var grid = Field<DataGridView>(urlBuildForm, "parametersGrid");
             grid.CurrentCell = grid[2, 0];
             grid.BeginEdit(false);
             grid.EditingControl.Text = "2";
             grid.EndEdit();
             Assert.Equal(_server.Url + "/basic?q=2", tab.Url);
+            // A parameter added to an emptied list is included.
+            Call(urlBuildForm, "removeAllButton_ButtonClickEvent", urlBuildForm, EventArgs.Empty);
+            Call(urlBuildForm, "addButton_ButtonClickEvent", urlBuildForm, EventArgs.Empty);
+            grid.EditingControl.Text = "n";
+            grid.EndEdit();
+            Assert.StartsWith(_server.Url + "/basic?n", tab.Url);
         }
 
         [Fact]
