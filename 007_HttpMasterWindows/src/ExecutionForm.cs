@@ -265,7 +265,9 @@ namespace HttpMaster.Windows
             row.SubItems[1].Text = statusText;
             row.SubItems[2].Text = string.Format(CultureInfo.CurrentCulture, "{0:N0} / {1:N0}", executingItem.CurrentExecutionCount, executingItem.ExecutionCount);
             row.SubItems[3].Text = executingItem.FailedCount.ToString("N0", CultureInfo.CurrentCulture);
-            row.SubItems[4].Text = executingItem.MostRecentError ?? string.Empty;
+            // An error and its causes come one a line; Mono draws each line of a row's text over
+            // the rows around it, so they are shown on one line.
+            row.SubItems[4].Text = (executingItem.MostRecentError ?? string.Empty).Replace(Environment.NewLine, " ");
             if (executingItem.ExecutionStatus == GlobalValues.ExecutionStatusEnum.Executing && Other.AppData.ApplicationSettings.EnsureExecutingItemVisible)
             {
                 row.EnsureVisible();

@@ -183,6 +183,13 @@ namespace HttpMaster.Tests
             Assert.Equal(GlobalValues.ExecutionStatusEnum.SuccessfullyPassed, executionForm.ExecutingItems[0].ExecutionStatus);
             Assert.Null(executionForm.OpenItemTab(executionForm.ExecutingItems[0]));
             Assert.False(Field<ToolStripItem>(executionForm, "saveButton").Enabled);
+
+            // Again with the server gone: the error and its cause stand on one line of the row.
+            executionForm.Close();
+            AppData.CurrentProject.Url = "http://127.0.0.1:1";
+            var error = Field<ListView>(Execute(mainForm, "MenuExecuteAllWithout"), "progressListView").Items[0].SubItems[4].Text;
+            Assert.Contains("refused", error);
+            Assert.DoesNotContain("\n", error);
         }
 
         [Fact]
