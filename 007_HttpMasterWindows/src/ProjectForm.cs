@@ -311,6 +311,12 @@ namespace HttpMaster.Windows
         private void projectTabControl_SelectedIndexChanged(object sender, EventArgs e)
         {
             SelectedProjectTab = projectTabControl.SelectedIndex;
+            // Under Mono a list has no selected items before its page is first shown, so the
+            // definitions of the selected entries are shown when a page is, not only at Load.
+            parametersControl_SelectedIndexChangedList(parametersControl, EventArgs.Empty);
+            validationsControl_SelectedIndexChangedList(validationsControl, EventArgs.Empty);
+            chainingsControl_SelectedIndexChangedList(chainingsControl, EventArgs.Empty);
+            certificatesControl_SelectedIndexChangedList(certificatesControl, EventArgs.Empty);
         }
 
         private void requestEncodingComboBox_SelectedIndexChanged(object sender, EventArgs e)

@@ -245,6 +245,8 @@ namespace HttpMaster.Tests
                 ((DynamicParameter)Call(form, "GetSelectedParameter")).ListValues.Add("7");
                 // The user's choice of a validation type is taken without the drop-down list having the focus.
                 Field<TabControl>(form, "projectTabControl").SelectedTab = Field<TabPage>(form, "validationsTabPage");
+                // The page shows the definition of its selected validation as it opens.
+                Assert.True(Field<Control>(form, "validationDefinitionGroupBox").Visible);
                 Call(Field<Control>(form, "validationsControl"), "SelectItem", 0);
                 var validationType = Field<ComboBox>(form, "validationTypeComboBox");
                 validationType.SelectedValue = "statuscode";
