@@ -177,7 +177,6 @@ namespace HttpMaster.Windows
                     {
                         var (column, sortOrder) = new SettingsManager().GetSortData(Other.AppData.ApplicationSettings, Other.AppData.CurrentProject?.Id);
                         projectItemsListView.SortManual(column, sortOrder);
-                        projectItemsListView.Focus();
                     }
                 }
             }
@@ -187,6 +186,11 @@ namespace HttpMaster.Windows
                 // throws. This keeps the control from being left frozen.
                 projectItemsListView.EndUpdate();
             }
+
+            // The list takes the focus after EndUpdate: Mono looks the focused row up through the
+            // layout, which inside BeginUpdate is still that of the rows before.
+            if (projectItemsListView.Items.Count > 0)
+                projectItemsListView.Focus();
 
             if (retainScroll)
             {

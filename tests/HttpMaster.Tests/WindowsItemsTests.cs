@@ -194,6 +194,20 @@ namespace HttpMaster.Tests
             var urlColumn = List(mainForm).Columns.Cast<AppColumnHeader>().Single(x => (string)x.Tag == "url");
             Call(mainForm, "ColumnVisibilityChanged", new AppToolStripMenuItem { Tag = "url" }, EventArgs.Empty);
             Assert.Equal(0, urlColumn.Width);
+
+            // Opened again at a start, the remembered selection of the eighteenth row comes back.
+            var projectManager = new ProjectManager { CurrentProject = AppData.CurrentProject };
+            var itemManager = new ProjectItemManager { CurrentProject = AppData.CurrentProject };
+            for (var i = 0; i < 15; i++)
+            {
+                itemManager.Clone(Item("Get items"), AppData.CurrentProject.ProjectItems.Select(x => x.Name).ToList());
+                projectManager.AddRequestItemToProject(itemManager.ProjectItem);
+            }
+            AppData.ApplicationSettings.SelectLastRequestItem = true;
+            new SettingsManager().SetSelectedItems(AppData.ApplicationSettings, AppData.CurrentProject.Id, new List<string> { itemManager.ProjectItem.Id });
+            Menu(mainForm, "MenuSaveProject");
+            var startedAgain = ShowMainForm();
+            Assert.Equal(itemManager.ProjectItem.Id, List(startedAgain).SelectedItems.Cast<ListViewItem>().Single().Tag);
         }
 
         [Fact]
