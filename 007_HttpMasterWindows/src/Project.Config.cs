@@ -69,10 +69,9 @@ public partial class ProjectForm
     #region Parameter list behavior
     private void parameterListBehaviorComboBox_SelectedValueChanged(object sender, EventArgs e)
     {
-        // The focus check keeps programmatic selection changes, such as showing another parameter,
-        // from writing back into the selected parameter or marking the project as changed.
-        if (!parameterListBehaviorComboBox.Focused)
-            return;
+        // Taken on the user's choice only (SelectionChangeCommitted), so programmatic selection
+        // changes, such as showing another parameter, do not write back into the selected
+        // parameter; under Mono the list has no focus after a name was refused by a message box.
 
         GetSelectedParameter().ListBehavior = (int)parameterListBehaviorComboBox.SelectedValue;
         projectNameTextBox_TextChanged(sender, e);

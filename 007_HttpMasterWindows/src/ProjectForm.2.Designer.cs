@@ -1001,7 +1001,7 @@ public partial class ProjectForm
         parameterListBehaviorComboBox.Name = "parameterListBehaviorComboBox";
         parameterListBehaviorComboBox.Size = new System.Drawing.Size(582, 23);
         parameterListBehaviorComboBox.TabIndex = 2;
-        parameterListBehaviorComboBox.SelectedValueChanged += parameterListBehaviorComboBox_SelectedValueChanged;
+        parameterListBehaviorComboBox.SelectionChangeCommitted += parameterListBehaviorComboBox_SelectedValueChanged;
         label22.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left);
         label22.AutoSize = true;
         label22.Location = new System.Drawing.Point(0, 326);

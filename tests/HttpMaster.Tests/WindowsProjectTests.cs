@@ -243,6 +243,9 @@ namespace HttpMaster.Tests
                 generateType.SelectedValue = "list";
                 Call(generateType, "OnSelectionChangeCommitted", EventArgs.Empty);
                 ((DynamicParameter)Call(form, "GetSelectedParameter")).ListValues.Add("7");
+                var behavior = Field<ComboBox>(form, "parameterListBehaviorComboBox");
+                behavior.SelectedValue = (int)GlobalValues.ParameterListBehavior.Random;
+                Call(behavior, "OnSelectionChangeCommitted", EventArgs.Empty);
                 // The user's choice of a validation type is taken without the drop-down list having the focus.
                 Field<TabControl>(form, "projectTabControl").SelectedTab = Field<TabPage>(form, "validationsTabPage");
                 // The page shows the definition of its selected validation as it opens.
@@ -259,7 +262,7 @@ namespace HttpMaster.Tests
             Assert.Equal(2, page);
             Assert.Equal("http://localhost:1", AppData.CurrentProject.Url);
             Assert.Equal("uid", AppData.CurrentProject.DynamicParameters.Single().Name);
-            Assert.Equal("list", AppData.CurrentProject.DynamicParameters.Single().GenerationType);
+            Assert.Equal(("list", 1), (AppData.CurrentProject.DynamicParameters.Single().GenerationType, AppData.CurrentProject.DynamicParameters.Single().ListBehavior));
             Assert.Contains("{uid}", urlTextBox.Text);
             Assert.Equal("statuscode", AppData.CurrentProject.Validations.Single(x => x.Name == "check").Type);
             // A validation added there is in the open item's validation designer list.
