@@ -357,6 +357,15 @@ namespace HttpMaster.Tests
             // userId is in the item's URL, so it is not deleted.
             Field<TabControl>(form, "projectTabControl").SelectedIndex = 2;
             Application.DoEvents();
+            // After the refused names, the user's choices of data source and data type are taken.
+            Field<HttpMaster.Windows.Controls.ListValuesControl>(form, "parametersControl").SelectItem(1);
+            var source = Field<ComboBox>(form, "parameterGenerateTypeComboBox");
+            source.SelectedValue = "increment";
+            Call(source, "OnSelectionChangeCommitted", EventArgs.Empty);
+            var dataType = Field<ComboBox>(Field<Control>(form, "parameterIncreasingValuesDataTypeControl"), "dynamicParameterDataTypeComboBox");
+            dataType.SelectedValue = "date";
+            Call(dataType, "OnSelectionChangeCommitted", EventArgs.Empty);
+            Assert.Equal("date", project.DynamicParameters.Last().DataType);
             Field<HttpMaster.Windows.Controls.ListValuesControl>(form, "parametersControl").SelectItem(0);
             messages = AnswerMessageBox("OK");
             Call(form, "DeleteDynamicData", GlobalValues.DynamicDataTypeEnum.Parameter);

@@ -66,7 +66,7 @@ namespace HttpMaster.Windows.Controls
             dynamicParameterFormatComboBox.Name = "dynamicParameterFormatComboBox";
             dynamicParameterFormatComboBox.Size = new System.Drawing.Size(466, 21);
             dynamicParameterFormatComboBox.TabIndex = 1;
-            dynamicParameterFormatComboBox.SelectedValueChanged += dynamicParameterFormatComboBox_SelectedValueChanged;
+            dynamicParameterFormatComboBox.SelectionChangeCommitted += dynamicParameterFormatComboBox_SelectedValueChanged;
             // 
             // dynamicParameterDataTypeComboBox
             // 

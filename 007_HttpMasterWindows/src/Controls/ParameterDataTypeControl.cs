@@ -28,7 +28,7 @@ namespace HttpMaster.Windows.Controls
 				dynamicParameterDataTypeComboBox.SelectedIndex = -1;
 				// The handler is attached after the selection is cleared so that filling raises no
 				// change. Each call adds it again, so filling twice raises the events twice.
-				dynamicParameterDataTypeComboBox.SelectedValueChanged += dynamicParameterDataTypeComboBox_SelectedValueChanged;
+				dynamicParameterDataTypeComboBox.SelectionChangeCommitted += dynamicParameterDataTypeComboBox_SelectedValueChanged;
 			}
 			finally
 			{
@@ -95,13 +95,9 @@ namespace HttpMaster.Windows.Controls
 
 		private void dynamicParameterDataTypeComboBox_SelectedValueChanged(object sender, EventArgs e)
 		{
-			// Selections set in code, while the combo box has no focus, are not passed to the
-			// host.
-			if (!dynamicParameterDataTypeComboBox.Focused)
-			{
-				return;
-			}
-
+			// Only the user's choice (SelectionChangeCommitted) is passed to the host, not
+			// selections set in code; under Mono the combo box has no focus after a name was
+			// refused by a message box.
 			// DataTypeChanging is always raised for a focused pick. DataTypeChanged is raised only
 			// when the value differs from SelectedParameter, which must not be null here.
 			DataTypeChanging?.Invoke(this, e);
@@ -113,11 +109,6 @@ namespace HttpMaster.Windows.Controls
 
 		private void dynamicParameterFormatComboBox_SelectedValueChanged(object sender, EventArgs e)
 		{
-			if (!dynamicParameterFormatComboBox.Focused)
-			{
-				return;
-			}
-
 			DataFormatChanging?.Invoke(this, e);
 			string currentDataFormat = null;
 			// Number, date and guid are compared ignoring case. For any other data type the
