@@ -191,8 +191,11 @@ namespace HttpMaster.Windows
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             // Escape goes through cancelButton, so it runs the same handlers as a click, which
-            // includes closing the form.
-            if (keyData == Keys.Escape)
+            // includes closing the form. An Escape sent to a toolbar is left to it: under Mono a
+            // toolbar whose drop-down was closed with Escape keeps the keyboard, and closing the
+            // form then left Mono's keyboard capture on the disposed toolbar, so the next click in
+            // another window closed the program.
+            if (keyData == Keys.Escape && !(FromHandle(msg.HWnd) is ToolStrip))
             {
                 cancelButton.PerformClick();
                 return true;

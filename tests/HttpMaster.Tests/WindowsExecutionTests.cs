@@ -364,6 +364,12 @@ namespace HttpMaster.Tests
             grid.EditingControl.Text = "n";
             grid.EndEdit();
             Assert.StartsWith(_server.Url + "/basic?n", tab.Url);
+
+            // Escape on the toolbar (where Mono leaves the keyboard after Escape closes one of its
+            // drop-downs) keeps the window, whose closing left Mono's keyboard capture on it.
+            var toolbarEscape = Message.Create(Field<ToolStrip>(basicRequestForm, "executeToolStrip").Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero);
+            Call(basicRequestForm, "ProcessCmdKey", toolbarEscape, Keys.Escape);
+            Assert.False(basicRequestForm.IsDisposed);
         }
 
         [Fact]
