@@ -202,7 +202,10 @@ namespace HttpMaster.Windows
 
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            if (keyData == Keys.Escape)
+            // An Escape sent to a toolbar is left to it: under Mono a toolbar whose drop-down was
+            // closed with Escape keeps the keyboard, and closing the form then left Mono's
+            // keyboard capture on the disposed toolbar, which closed the program.
+            if (keyData == Keys.Escape && !(FromHandle(msg.HWnd) is ToolStrip))
             {
                 Close();
                 return true;

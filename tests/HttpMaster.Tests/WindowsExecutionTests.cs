@@ -370,6 +370,10 @@ namespace HttpMaster.Tests
             var toolbarEscape = Message.Create(Field<ToolStrip>(basicRequestForm, "executeToolStrip").Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero);
             Call(basicRequestForm, "ProcessCmdKey", toolbarEscape, Keys.Escape);
             Assert.False(basicRequestForm.IsDisposed);
+            // So does the URL builder on its parameter toolbar.
+            var parametersEscape = Message.Create(Field<ToolStrip>(urlBuildForm, "parametersToolStrip").Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero);
+            Call(urlBuildForm, "ProcessCmdKey", parametersEscape, Keys.Escape);
+            Assert.False(urlBuildForm.IsDisposed);
         }
 
         [Fact]
