@@ -97,12 +97,9 @@ public partial class ProjectForm
         var actionButton = isXml ? xmlSchemaValidationActionButton : jsonSchemaValidationActionButton;
         var formatButton = isXml ? formatXmlSchemaButton : formatJsonSchemaButton;
 
-        // Changes made by code (loading a parameter, switching items) also raise this event. Only
-        // a change the user makes while the combo box has focus is written back to the validation,
-        // so a refresh never overwrites stored data.
-        if (!formComboBox.Focused)
-            return;
-
+        // Only the user's choice (SelectionChangeCommitted) is written back to the validation, so
+        // a refresh by code never overwrites stored data; under Mono the combo box has no focus
+        // after a name was refused by a message box.
         var controllerValue = (int)formComboBox.SelectedValue;
         // A form value of 3 selects schema validation. Any other value hides the schema editor and
         // buttons and clears the schema text, both in the UI and in the stored validation, so no

@@ -1300,7 +1300,7 @@ public partial class ProjectForm
         jsonValidationFormComboBox.Name = "jsonValidationFormComboBox";
         jsonValidationFormComboBox.Size = new System.Drawing.Size(640, 23);
         jsonValidationFormComboBox.TabIndex = 0;
-        jsonValidationFormComboBox.SelectedValueChanged += jsonValidationFormComboBox_SelectedValueChanged;
+        jsonValidationFormComboBox.SelectionChangeCommitted += jsonValidationFormComboBox_SelectedValueChanged;
         chainingsTabPage.Controls.Add(chainingDefinitionGroupBox);
         chainingsTabPage.Controls.Add(chainingsControl);
         chainingsTabPage.Location = new System.Drawing.Point(4, 29);
@@ -1848,7 +1848,7 @@ public partial class ProjectForm
         xmlValidationFormComboBox.Name = "xmlValidationFormComboBox";
         xmlValidationFormComboBox.Size = new System.Drawing.Size(640, 23);
         xmlValidationFormComboBox.TabIndex = 0;
-        xmlValidationFormComboBox.SelectedValueChanged += xmlValidationFormComboBox_SelectedValueChanged;
+        xmlValidationFormComboBox.SelectionChangeCommitted += xmlValidationFormComboBox_SelectedValueChanged;
         xmlSchemaValidationActionButton.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
         xmlSchemaValidationActionButton.Location = new System.Drawing.Point(695, 29);
         xmlSchemaValidationActionButton.Name = "xmlSchemaValidationActionButton";

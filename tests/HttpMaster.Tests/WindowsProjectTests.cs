@@ -255,6 +255,13 @@ namespace HttpMaster.Tests
                 validationType.SelectedValue = "statuscode";
                 Call(validationType, "OnSelectionChangeCommitted", EventArgs.Empty);
                 Call(form, "validationsControl_AddClick", form, EventArgs.Empty);
+                // So is the condition of a JSON validation.
+                Call(Field<Control>(form, "validationsControl"), "SelectItem", 1);
+                validationType.SelectedValue = "bodyisvalidjson";
+                Call(validationType, "OnSelectionChangeCommitted", EventArgs.Empty);
+                var jsonForm = Field<ComboBox>(form, "jsonValidationFormComboBox");
+                jsonForm.SelectedValue = 1;
+                Call(jsonForm, "OnSelectionChangeCommitted", EventArgs.Empty);
                 Ok(form);
             });
             Call(mainForm, "MenuProjectParameters", mainForm, EventArgs.Empty);
@@ -265,6 +272,7 @@ namespace HttpMaster.Tests
             Assert.Equal(("list", 1), (AppData.CurrentProject.DynamicParameters.Single().GenerationType, AppData.CurrentProject.DynamicParameters.Single().ListBehavior));
             Assert.Contains("{uid}", urlTextBox.Text);
             Assert.Equal("statuscode", AppData.CurrentProject.Validations.Single(x => x.Name == "check").Type);
+            Assert.Equal(("bodyisvalidjson", 1), (AppData.CurrentProject.Validations.Last().Type, AppData.CurrentProject.Validations.Last().Form));
             // A validation added there is in the open item's validation designer list.
             Assert.Equal(2, ((System.Collections.IList)Field<DataGridViewComboBoxColumn>(itemControl, "validationColumn").DataSource).Count);
             Assert.True(AppData.CurrentProject.IsDirty);
