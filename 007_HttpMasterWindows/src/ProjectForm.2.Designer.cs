@@ -753,7 +753,7 @@ public partial class ProjectForm
         parameterFileEncodingComboBox.Size = new System.Drawing.Size(582, 23);
         parameterFileEncodingComboBox.TabIndex = 2;
         parameterFileEncodingComboBox.ValueMember = "Name";
-        parameterFileEncodingComboBox.SelectedValueChanged += parameterFileEncodingComboBox_SelectedValueChanged;
+        parameterFileEncodingComboBox.SelectionChangeCommitted += parameterFileEncodingComboBox_SelectedValueChanged;
         browseParameterFileButton.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
         browseParameterFileButton.Image = (System.Drawing.Image)resources.GetObject("browseParameterFileButton.Image");
         browseParameterFileButton.Location = new System.Drawing.Point(695, 0);
@@ -806,7 +806,7 @@ public partial class ProjectForm
         parameterExtractFileOptionsCombobBox.Name = "parameterExtractFileOptionsCombobBox";
         parameterExtractFileOptionsCombobBox.Size = new System.Drawing.Size(582, 23);
         parameterExtractFileOptionsCombobBox.TabIndex = 3;
-        parameterExtractFileOptionsCombobBox.SelectedValueChanged += parameterExtractFileOptionsCombobBox_SelectedValueChanged;
+        parameterExtractFileOptionsCombobBox.SelectionChangeCommitted += parameterExtractFileOptionsCombobBox_SelectedValueChanged;
         parameterIncreasingValuesPanel.Controls.Add(parameterIncreasingSymbolsPanel);
         parameterIncreasingValuesPanel.Controls.Add(parameterIncreasingDataPanel);
         parameterIncreasingValuesPanel.Controls.Add(parameterIncreasingValuesDataTypeControl);

@@ -1110,7 +1110,7 @@ namespace HttpMaster.Windows
 
         private void parameterFileEncodingComboBox_SelectedValueChanged(object sender, EventArgs e)
         {
-            if (!parameterFileEncodingComboBox.Focused || parameterFileEncodingComboBox.SelectedValue == null)
+            if (parameterFileEncodingComboBox.SelectedValue == null)
             {
                 return;
             }
@@ -1120,7 +1120,7 @@ namespace HttpMaster.Windows
 
         private void parameterExtractFileOptionsCombobBox_SelectedValueChanged(object sender, EventArgs e)
         {
-            if (!parameterExtractFileOptionsCombobBox.Focused || parameterExtractFileOptionsCombobBox.SelectedValue == null)
+            if (parameterExtractFileOptionsCombobBox.SelectedValue == null)
             {
                 return;
             }

@@ -374,6 +374,16 @@ namespace HttpMaster.Tests
             dataType.SelectedValue = "date";
             Call(dataType, "OnSelectionChangeCommitted", EventArgs.Empty);
             Assert.Equal("date", project.DynamicParameters.Last().DataType);
+            source.SelectedValue = "file";
+            Call(source, "OnSelectionChangeCommitted", EventArgs.Empty);
+            var encoding = Field<ComboBox>(form, "parameterFileEncodingComboBox");
+            encoding.SelectedValue = "utf-16";
+            Call(encoding, "OnSelectionChangeCommitted", EventArgs.Empty);
+            var obtain = Field<ComboBox>(form, "parameterExtractFileOptionsCombobBox");
+            obtain.SelectedValue = 3;
+            Call(obtain, "OnSelectionChangeCommitted", EventArgs.Empty);
+            Assert.Equal("utf-16", project.DynamicParameters.Last().FileEncoding);
+            Assert.True(Field<Control>(form, "parameterExpressionFileTextBox").Visible);
             Field<HttpMaster.Windows.Controls.ListValuesControl>(form, "parametersControl").SelectItem(0);
             messages = AnswerMessageBox("OK");
             Call(form, "DeleteDynamicData", GlobalValues.DynamicDataTypeEnum.Parameter);
