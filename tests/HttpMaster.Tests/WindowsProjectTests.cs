@@ -262,6 +262,17 @@ namespace HttpMaster.Tests
                 var jsonForm = Field<ComboBox>(form, "jsonValidationFormComboBox");
                 jsonForm.SelectedValue = 1;
                 Call(jsonForm, "OnSelectionChangeCommitted", EventArgs.Empty);
+                // So are a chaining's choices of what to do when it is empty and of URL encoding.
+                Field<TabControl>(form, "projectTabControl").SelectedTab = Field<TabPage>(form, "chainingsTabPage");
+                Call(form, "chainingsControl_AddClick", form, EventArgs.Empty);
+                Call(Field<Control>(form, "chainingsControl"), "SelectItem", 0);
+                var options = Field<Control>(form, "chainingOptionsControl");
+                var whenEmpty = Field<ComboBox>(options, "executionBehaviorComboBox");
+                whenEmpty.SelectedIndex = 1;
+                Call(whenEmpty, "OnSelectionChangeCommitted", EventArgs.Empty);
+                var urlEncode = Field<ComboBox>(Field<Control>(options, "urlEncodeControl"), "urlEncodeComboBox");
+                urlEncode.SelectedIndex = GlobalValues.UrlEncodeOptions.FindIndex(x => x == false);
+                Call(urlEncode, "OnSelectionChangeCommitted", EventArgs.Empty);
                 Ok(form);
             });
             Call(mainForm, "MenuProjectParameters", mainForm, EventArgs.Empty);
@@ -272,6 +283,7 @@ namespace HttpMaster.Tests
             Assert.Equal(("list", 1), (AppData.CurrentProject.DynamicParameters.Single().GenerationType, AppData.CurrentProject.DynamicParameters.Single().ListBehavior));
             Assert.Contains("{uid}", urlTextBox.Text);
             Assert.Equal("statuscode", AppData.CurrentProject.Validations.Single(x => x.Name == "check").Type);
+            Assert.Equal((1, (bool?)false), (AppData.CurrentProject.Chainings.Single().ExecutionBehavior, AppData.CurrentProject.Chainings.Single().PercentEncode));
             Assert.Equal(("bodyisvalidjson", 1), (AppData.CurrentProject.Validations.Last().Type, AppData.CurrentProject.Validations.Last().Form));
             // A validation added there is in the open item's validation designer list.
             Assert.Equal(2, ((System.Collections.IList)Field<DataGridViewComboBoxColumn>(itemControl, "validationColumn").DataSource).Count);

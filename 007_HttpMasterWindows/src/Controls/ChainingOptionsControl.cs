@@ -105,7 +105,9 @@ namespace HttpMaster.Windows.Controls
             executionBehaviorComboBox.Name = "executionBehaviorComboBox";
             executionBehaviorComboBox.Size = new System.Drawing.Size(200, 21);
             executionBehaviorComboBox.TabIndex = 1;
-            executionBehaviorComboBox.SelectedIndexChanged += chainingOption_Changed;
+            // The user's choice is taken without the focus, which Mono does not give the combo box
+            // after a name was refused by a message box.
+            executionBehaviorComboBox.SelectionChangeCommitted += functionControl_OnChange;
             // 
             // isGlobalCheckBox
             // 

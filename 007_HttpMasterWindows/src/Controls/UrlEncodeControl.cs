@@ -21,10 +21,10 @@ namespace HttpMaster.Windows.Controls
 
         private void urlEncodeComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Only user-driven changes raise OnChange; programmatic selection (e.g. setting
-            // UrlEncode) happens while the combo is unfocused and stays silent.
-            if (((Control)sender).Focused)
-                OnChange?.Invoke(sender, new EventArgs());
+            // Only the user's choice (SelectionChangeCommitted) raises OnChange; programmatic
+            // selection (e.g. setting UrlEncode) stays silent. Under Mono the combo has no focus
+            // after a name was refused by a message box.
+            OnChange?.Invoke(sender, new EventArgs());
         }
 
         public bool? UrlEncode
@@ -67,7 +67,7 @@ namespace HttpMaster.Windows.Controls
             this.urlEncodeComboBox.Name = "urlEncodeComboBox";
             this.urlEncodeComboBox.Size = new System.Drawing.Size(580, 21);
             this.urlEncodeComboBox.TabIndex = 0;
-            this.urlEncodeComboBox.SelectedIndexChanged += new System.EventHandler(this.urlEncodeComboBox_SelectedIndexChanged);
+            this.urlEncodeComboBox.SelectionChangeCommitted += new System.EventHandler(this.urlEncodeComboBox_SelectedIndexChanged);
             // 
             // UrlEncodeControl
             // 
