@@ -65,7 +65,10 @@ namespace HttpMaster.Windows
                 groupListBox.Items.Add(group.Item1);
             }
 
-            groupListBox.SelectedIndex = SelectedGroup >= 0 && SelectedGroup < Groups.Count ? SelectedGroup : 0;
+            // Chosen once the form is laid out: under Mono a list box still at its first small
+            // height scrolls a lower page into view for good, and the first pages can no longer
+            // be reached with the mouse.
+            Shown += (_, _) => groupListBox.SelectedIndex = SelectedGroup >= 0 && SelectedGroup < Groups.Count ? SelectedGroup : 0;
             okButton.Enabled = true;
         }
 

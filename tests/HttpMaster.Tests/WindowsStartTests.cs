@@ -144,6 +144,16 @@ namespace HttpMaster.Tests
             }
 
             Assert.Equal(!closeOnDoubleClick, AppData.ApplicationSettings.CloseTabOnDoubleClick);
+
+            // Opened again on its last page, the form keeps its first pages in view.
+            using (var settingsForm = new SettingsForm { SelectedGroup = SettingsForm.OpenApiGroupIndex })
+            {
+                settingsForm.FillData();
+                settingsForm.Show();
+                Application.DoEvents();
+                var groups = Field<ListBox>(settingsForm, "groupListBox");
+                Assert.Equal((SettingsForm.OpenApiGroupIndex, 0), (groups.SelectedIndex, groups.TopIndex));
+            }
         }
 
         [Fact]
