@@ -149,9 +149,10 @@ public class ManageExecutionGroupsForm : ManageGroupsForm
         finally
         {
             requestItemListView.EndUpdate();
+            // Also after the return for no group (a click beside the groups), so the item buttons,
+            // count and condition no longer act on the group shown before.
+            RefreshActions();
         }
-
-        RefreshActions();
     }
 
     private ExecutionGroupItem GetSelectedGroupItem()

@@ -305,6 +305,7 @@ namespace HttpMaster.Tests
             Assert.Equal(2, flowItems.Count);
 
             var messages = new List<string>();
+            var addEnabledWithoutGroup = true;
             WhenShown<ManageExecutionGroupsForm>(form =>
             {
                 var groups = Field<ListValuesControl>(form, "executionGroupsControl");
@@ -314,9 +315,15 @@ namespace HttpMaster.Tests
                 AnswerMessageBox("OK", messages);
                 Call(form, "OkClick");
                 Field<ComboBox>(form, "monitoredItemComboBox").SelectedIndex = 0;
+                // A click beside the groups leaves none selected: Add items must not act on the
+                // group shown before (it failed with NullReferenceException).
+                groups.SelectedItem.Selected = false;
+                Call(form, "executionGroupsControl_SelectedIndexChangedList", groups, EventArgs.Empty);
+                addEnabledWithoutGroup = Field<ToolStrip>(form, "itemsToolStrip").Enabled;
                 Call(form, "OkClick");
             });
             Assert.True((bool)Call(mainForm, "MenuManageExecutionGroups"));
+            Assert.False(addEnabledWithoutGroup);
 
             Assert.Single(messages);
             var saved = SaveAndReadBack(mainForm).ExecutionGroups.Single(x => x.Name == "Flow").ExecutionItems;
