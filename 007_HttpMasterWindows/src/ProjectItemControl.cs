@@ -1190,6 +1190,9 @@ namespace HttpMaster.Windows
         {
             if (!(e.Control is DataGridViewComboBoxEditingControl)) return;
             if (validationGrid[validationGrid.CurrentCell.ColumnIndex, validationGrid.CurrentCell.RowIndex].Value == null) ((DataGridViewComboBoxEditingControl)e.Control).SelectedIndex = -1;
+            // Mono raises no CurrentCellDirtyStateChanged, so the choice is committed when the user makes it.
+            ((ComboBox)e.Control).SelectionChangeCommitted -= validationGrid_CurrentCellDirtyStateChanged;
+            ((ComboBox)e.Control).SelectionChangeCommitted += validationGrid_CurrentCellDirtyStateChanged;
         }
 
         /// <summary>

@@ -101,7 +101,12 @@ namespace HttpMaster.Tests
             Call(control, "switchValidationViewButton_ButtonClickEvent", null, EventArgs.Empty);
             var grid = Field<DataGridView>(control, "validationGrid");
             Assert.Equal("token_echoed", grid[1, 1].FormattedValue);
-            grid[0, 1].Value = "AND";
+            // The operator is chosen in the cell's list and taken at once (Apply follows with no cell left).
+            grid.CurrentCell = grid[0, 1];
+            grid.BeginEdit(false);
+            var operatorList = (ComboBox)grid.EditingControl;
+            operatorList.SelectedIndex = operatorList.FindStringExact("AND");
+            Call(operatorList, "OnSelectionChangeCommitted", EventArgs.Empty);
             Field<CheckBox>(control, "includeWithCommandLine").Checked = false;
             control.IsDirty = true;
             Menu(mainForm, "MenuApplyItem");
