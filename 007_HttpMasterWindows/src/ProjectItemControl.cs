@@ -791,10 +791,13 @@ namespace HttpMaster.Windows
             //
             // Validations
             //
+            // The run describes the rule by ValidationType (the default, or the custom expression),
+            // so it follows the choice; an inverted type, which has no choice here, is kept.
             if (defaultValidationRadioButton.Checked)
             {
                 _projectItemManager.ProjectItem.ValidationRule = string.Empty;
                 _projectItemManager.ProjectItem.ValidationRuleArray = null;
+                if (_projectItemManager.ProjectItem.ValidationType == (byte)GlobalValues.ItemValidationType.Single) _projectItemManager.ProjectItem.ValidationType = (byte)GlobalValues.ItemValidationType.None;
             }
 
             // In grid view the rows are stored directly. An empty operator cell is saved as "x"
@@ -802,6 +805,7 @@ namespace HttpMaster.Windows
             // the last block in the method.
             if (customValidationRadioButton.Checked)
             {
+                _projectItemManager.ProjectItem.ValidationType = (byte)GlobalValues.ItemValidationType.Single;
                 if (_validationDesignerVisible)
                 {
                     var validationArray = new string[validationGrid.Rows.Count, 2];

@@ -116,6 +116,8 @@ namespace HttpMaster.Tests
             var item = Item("Status");
             string Id(string name) => AppData.CurrentProject.Validations.Single(x => x.Name == name).Id;
             Assert.Equal(Id("status_ok") + "&" + Id("token_echoed"), item.ValidationRule);
+            // The run describes the rule as the custom expression, not as the default.
+            Assert.Equal((byte)GlobalValues.ItemValidationType.Single, item.ValidationType);
             Assert.False(item.IncludeWithCommandLine);
             Assert.Equal(new[] { item.Id }, AppData.CurrentProject.DisplayGroups.Single().RequestItems);
             Assert.Contains("Status", List(mainForm).Items.Cast<ListViewItem>().Select(x => x.Text));
