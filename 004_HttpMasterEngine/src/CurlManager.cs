@@ -14,6 +14,8 @@ public class CurlManager : BaseExecutionManager
     private ExecutionData _executionData;
     private readonly ChainingData _emptyChainingData = new();
     public Proxy? Proxy { private get; set; }
+    // As in HttpManager: the request window leaves out headers and multipart rows commented with "//".
+    public bool HandleComments { get; set; }
     public bool ConnectionHeader { get; set; }
     public bool AlwaysIncludeMethod { get; set; }
     public bool Timeout { get; set; }
@@ -171,6 +173,11 @@ public class CurlManager : BaseExecutionManager
 
         foreach (var header in _executionData.RequestData.ItemHeaders)
         {
+            if (HandleComments && OtherUtils.IsRowCommented(header.Name))
+            {
+                continue;
+            }
+
             var val = EscapeData(header.Value);
             _curlCommandBuilder.Append($"-H {EncloseCharacter}{header.Name}: {val}{EncloseCharacter} ");
         }
@@ -391,6 +398,11 @@ public class CurlManager : BaseExecutionManager
                 {
                     foreach (var item in _executionData.RequestData.BodyMultiPart)
                     {
+                        if (HandleComments && OtherUtils.IsRowCommented(item.Name))
+                        {
+                            continue;
+                        }
+
                         string name = item.Name;
                         string val = item.Value;
                         string type = string.Empty;

@@ -11,6 +11,7 @@ using HttpMaster.Data;
 using HttpMaster.Engine;
 using HttpMaster.Global;
 using HttpMaster.Windows;
+using HttpMaster.Windows.Components;
 using HttpMaster.Windows.Controls;
 using HttpMaster.Windows.Other;
 using Newtonsoft.Json.Linq;
@@ -327,7 +328,7 @@ namespace HttpMaster.Tests
             var mainForm = ShowMainForm(null);
             AppData.ApplicationSettings.BasicRequestUrl = _server.Url + "/basic";
             AppData.ApplicationSettings.BasicRequestMethod = "POST";
-            AppData.ApplicationSettings.BasicRequestHeaders = "X-Test: hello" + Environment.NewLine + "Cookie: sent=1";
+            AppData.ApplicationSettings.BasicRequestHeaders = "X-Test: hello" + Environment.NewLine + "Cookie: sent=1" + Environment.NewLine + "//X-Skip: no";
             AppData.ApplicationSettings.BasicRequestBodySource = (byte)GlobalValues.RequestBodySource.Text;
             AppData.ApplicationSettings.BasicRequestContentType = "application/json";
             AppData.ApplicationSettings.BasicRequestBody = "{\"a\":1}";
@@ -347,6 +348,12 @@ namespace HttpMaster.Tests
             Assert.Contains(executionData.ResponseData.DisplayCookies, x => x.Name == "session" && x.Value == "abc123");
             Assert.Equal("{\"path\":\"/basic\"}", Encoding.UTF8.GetString(executionData.ResponseData.Body));
             Assert.StartsWith("200 OK", tab.ExecutionDataControl.ExecutionInfo);
+            // The curl command leaves out the commented header, as the request did.
+            string curlCommand = null;
+            WhenShown<TextDataForm>(form => { curlCommand = Field<TextBox>(form, "textDataTextBox").Text; form.Close(); });
+            Field<AppToolStripMenuItem>(Field<CurlButton>(basicRequestForm, "curlButton"), "viewCommandSplitMenu").PerformClick();
+            Assert.Contains("-H \"X-Test: hello\"", curlCommand);
+            Assert.DoesNotContain("X-Skip", curlCommand);
 
             // A query parameter value typed into the URL builder reaches the tab's URL once committed.
             tab.Url = _server.Url + "/basic?q=1";

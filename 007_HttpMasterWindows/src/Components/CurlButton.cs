@@ -64,7 +64,8 @@ internal class CurlButton : AppToolStripSplitButton
     /// </summary>
     private string PrepareCurlCommand()
     {
-        var manager = new CurlManager();
+        // The button is the request window's, whose requests leave out commented rows.
+        var manager = new CurlManager { HandleComments = true };
 
         AppProcedures.PrepareCurlOptions(manager);
 
