@@ -2010,6 +2010,13 @@ public class ProjectManager: BaseManager
         {
             if (toRelative)
             {
+                // An absolute URL that begins with a parameter or chaining name (it gets no scheme)
+                // has no address to take off, so the item stays absolute.
+                if (!item.DisplayUrl.DoesStringStartWith(projectUrl) && !Uri.TryCreate(item.DisplayUrl, UriKind.Absolute, out _))
+                {
+                    continue;
+                }
+
                 var stringToReplace = UrlUtils.GetAuthorityFromUrl(item.DisplayUrl);
 
                 if (item.DisplayUrl.DoesStringStartWith(projectUrl))

@@ -348,10 +348,15 @@ namespace HttpMaster.Tests
             Call(mainForm, "ConvertUrl", false);
             Assert.Equal("http://127.0.0.1:5000/items", Item("Get items").DisplayUrl);
 
+            // An absolute URL that begins with a chaining name is left as it is.
+            Item("Missing page").DisplayUrl = Item("Missing page").Url = "{token}/missing";
+            Item("Missing page").UrlOption = "absolute";
+            Select(mainForm, "Get items", "Missing page");
             WhenShown<UrlForm>(form => Call(form, "OkClick"));
             Call(mainForm, "ConvertUrl", true);
             Assert.Equal("relative", Item("Get items").UrlOption);
             Assert.Equal("items", Item("Get items").DisplayUrl);
+            Assert.Equal(new[] { "absolute", "{token}/missing" }, new[] { Item("Missing page").UrlOption, Item("Missing page").DisplayUrl });
 
             WhenShown<ManageListForm>(form =>
             {
