@@ -1988,7 +1988,8 @@ public class ProjectManager: BaseManager
             return CurrentProject.Url;
         }
 
-        var firstAbsoluteRequestItem = CurrentProject.ProjectItems.FirstOrDefault(x => selectedListItemIds.Contains(x.Id, StringComparer.OrdinalIgnoreCase) && string.Compare("absolute", x.UrlOption, StringComparison.OrdinalIgnoreCase) == 0)?.Url;
+        // An absolute URL that begins with a parameter or chaining name has no address to offer.
+        var firstAbsoluteRequestItem = CurrentProject.ProjectItems.FirstOrDefault(x => selectedListItemIds.Contains(x.Id, StringComparer.OrdinalIgnoreCase) && string.Compare("absolute", x.UrlOption, StringComparison.OrdinalIgnoreCase) == 0 && Uri.TryCreate(x.Url, UriKind.Absolute, out _))?.Url;
 
         if (string.IsNullOrWhiteSpace(firstAbsoluteRequestItem))
         {

@@ -352,6 +352,9 @@ namespace HttpMaster.Tests
             Item("Missing page").DisplayUrl = Item("Missing page").Url = "{token}/missing";
             Item("Missing page").UrlOption = "absolute";
             Select(mainForm, "Get items", "Missing page");
+            AppData.CurrentProject.Url = string.Empty;
+            Assert.Null(new ProjectManager { CurrentProject = AppData.CurrentProject }.GetRecommendedGlobalUrl(new[] { Item("Missing page").Id }));
+            AppData.CurrentProject.Url = "http://127.0.0.1:5000";
             WhenShown<UrlForm>(form => Call(form, "OkClick"));
             Call(mainForm, "ConvertUrl", true);
             Assert.Equal("relative", Item("Get items").UrlOption);
