@@ -161,8 +161,6 @@ namespace HttpMaster.Tests
             Assert.True(Item("Missing page").IgnoreExecution && Item("Post token").IgnoreExecution);
             Assert.Equal(4, list.Items.Count);
             Assert.Equal(2, list.SelectedItems.Count);
-            Select(mainForm, "Post token");
-            Menu(mainForm, "MenuToggleActiveStatus");
 
             Application.DoEvents();
             // Both rows of Group A go, the focus on the second as after a click.
