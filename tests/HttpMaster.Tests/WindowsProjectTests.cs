@@ -174,7 +174,21 @@ namespace HttpMaster.Tests
         [Fact]
         public void W6_SaveAndSaveAsAdvancedWriteTheFileInTheChosenEncoding()
         {
-            var file = WriteProject("Saved");
+            var file = WriteProject("Saved", project =>
+            {
+                // Group Main runs "Missing" when "Get user" failed.
+                var itemManager = new ProjectItemManager { CurrentProject = project };
+                itemManager.CreateNewProjectItem();
+                itemManager.ProjectItem.Name = "Missing";
+                itemManager.ProjectItem.Url = itemManager.ProjectItem.DisplayUrl = "/missing";
+                itemManager.SetCommonProperties(DateTime.UtcNow.Ticks, 2, true);
+                project.ProjectItems.Add(itemManager.ProjectItem);
+                var groups = new ProjectManager { CurrentProject = project };
+                groups.AddDefaultExecutionGroup("g", "Main");
+                groups.AddItemsToExecutionGroup("g", project.ProjectItems.Select(x => x.Id).ToList());
+                groups.SetExecutionGroupItemCondition("g", itemManager.ProjectItem.Id, 3);
+                groups.SetExecutionGroupItemMonitoredItem("g", itemManager.ProjectItem.Id, project.ProjectItems[0].Id);
+            });
             var mainForm = ShowMainForm(file);
             AppData.CurrentProject.Description = "kept";
 
@@ -196,6 +210,21 @@ namespace HttpMaster.Tests
             Assert.Contains("encoding=\"utf-16\"", Encoding.Unicode.GetString(bytes));
             Assert.Equal(("Copy", "kept"), (ReadProject(copy).Name, ReadProject(copy).Description));
             Assert.Equal("Saved", AppData.CurrentProject.Name);
+
+            // A copy of "Missing" alone runs it with the default condition, not monitoring an item it left out.
+            var list = Field<ListView>(mainForm, "projectItemsListView");
+            list.Items.Cast<ListViewItem>().ToList().ForEach(x => x.Selected = x.Text == "Missing");
+            var sub = Path.Combine(_folder, "sub.hmpr");
+            WhenShown<SaveProjectAsForm>(form =>
+            {
+                Field<CheckBox>(form, "saveSelectedItemsOnlyCheckBox").Checked = true;
+                AnswerFileDialog(sub, "Save");
+                Ok(form);
+            });
+            Call(mainForm, "MenuSaveProjectAsAdvanced", mainForm, EventArgs.Empty);
+            var groupItem = ReadProject(sub).ExecutionGroups.Single().ExecutionItems.Single();
+            Assert.Equal((0, null), (groupItem.Condition, groupItem.MonitoredItem));
+            Assert.Equal(3, AppData.CurrentProject.ExecutionGroups.Single().ExecutionItems[1].Condition);
         }
 
         [Fact]
