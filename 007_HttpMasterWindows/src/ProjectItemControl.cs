@@ -1178,22 +1178,27 @@ namespace HttpMaster.Windows
 
         /// <summary>
         /// The edit is committed at once, so that a combo box choice raises CellValueChanged right
-        /// away and not only when the cell is left.
+        /// away and not only when the cell is left. The choice marks the item changed.
         /// </summary>
         private void validationGrid_CurrentCellDirtyStateChanged(object sender, EventArgs e)
         {
             // commit changes
             validationGrid.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            // Under Mono the grid, not the cell's list, has the focus when the choice is made.
+            itemNameTextBox_TextChanged(ActiveControl, e);
         }
 
         /// <summary>
         /// For an empty cell the combo box shows no selection, so the first list entry is not shown
-        /// as if it had been chosen.
+        /// as if it had been chosen. Otherwise it shows the cell's own value: Mono binds every
+        /// cell's list to one shared position, the last choice made in any row.
         /// </summary>
         private void validationGrid_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
             if (!(e.Control is DataGridViewComboBoxEditingControl)) return;
-            if (validationGrid[validationGrid.CurrentCell.ColumnIndex, validationGrid.CurrentCell.RowIndex].Value == null) ((DataGridViewComboBoxEditingControl)e.Control).SelectedIndex = -1;
+            var cellValue = validationGrid[validationGrid.CurrentCell.ColumnIndex, validationGrid.CurrentCell.RowIndex].Value;
+            if (cellValue == null) ((DataGridViewComboBoxEditingControl)e.Control).SelectedIndex = -1;
+            else ((DataGridViewComboBoxEditingControl)e.Control).SelectedValue = cellValue;
             // Mono raises no CurrentCellDirtyStateChanged, so the choice is committed when the user makes it.
             ((ComboBox)e.Control).SelectionChangeCommitted -= validationGrid_CurrentCellDirtyStateChanged;
             ((ComboBox)e.Control).SelectionChangeCommitted += validationGrid_CurrentCellDirtyStateChanged;

@@ -101,14 +101,22 @@ namespace HttpMaster.Tests
             Call(control, "switchValidationViewButton_ButtonClickEvent", null, EventArgs.Empty);
             var grid = Field<DataGridView>(control, "validationGrid");
             Assert.Equal("token_echoed", grid[1, 1].FormattedValue);
-            // The operator is chosen in the cell's list and taken at once (Apply follows with no cell left).
+            Field<CheckBox>(control, "includeWithCommandLine").Checked = false;
+            Menu(mainForm, "MenuApplyItem");
+            // The operator is chosen in the applied item's row list, taken at once and marks the item
+            // changed (Apply follows with no cell left); the first row's cell, entered and left, keeps its own.
+            Assert.False(control.IsDirty);
+            grid.Focus();
             grid.CurrentCell = grid[0, 1];
             grid.BeginEdit(false);
             var operatorList = (ComboBox)grid.EditingControl;
             operatorList.SelectedIndex = operatorList.FindStringExact("AND");
             Call(operatorList, "OnSelectionChangeCommitted", EventArgs.Empty);
-            Field<CheckBox>(control, "includeWithCommandLine").Checked = false;
-            control.IsDirty = true;
+            Assert.True(control.IsDirty);
+            grid.CurrentCell = grid[0, 0];
+            grid.BeginEdit(false);
+            grid.CurrentCell = grid[0, 1];
+            Assert.Equal(string.Empty, grid[0, 0].Value);
             Menu(mainForm, "MenuApplyItem");
             Call(control, "switchValidationViewButton_ButtonClickEvent", null, EventArgs.Empty);
             Assert.Equal("{status_ok} AND {token_echoed}", Field<TextBox>(control, "validationTextBox").Text);
