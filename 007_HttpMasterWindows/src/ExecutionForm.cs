@@ -265,7 +265,7 @@ namespace HttpMaster.Windows
             row.SubItems[1].Text = statusText;
             row.SubItems[2].Text = string.Format(CultureInfo.CurrentCulture, "{0:N0} / {1:N0}", executingItem.CurrentExecutionCount, executingItem.ExecutionCount);
             row.SubItems[3].Text = executingItem.FailedCount.ToString("N0", CultureInfo.CurrentCulture);
-            // An error and its causes come one a line; Mono draws each line of a row's text over
+            // An error and its causes come one to a line; Mono draws each line of a row's text over
             // the rows around it, so they are shown on one line.
             row.SubItems[4].Text = (executingItem.MostRecentError ?? string.Empty).Replace(Environment.NewLine, " ");
             if (executingItem.ExecutionStatus == GlobalValues.ExecutionStatusEnum.Executing && Other.AppData.ApplicationSettings.EnsureExecutingItemVisible)

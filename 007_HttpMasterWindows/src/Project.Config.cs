@@ -72,7 +72,6 @@ public partial class ProjectForm
         // Taken on the user's choice only (SelectionChangeCommitted), so programmatic selection
         // changes, such as showing another parameter, do not write back into the selected
         // parameter; under Mono the list has no focus after a name was refused by a message box.
-
         GetSelectedParameter().ListBehavior = (int)parameterListBehaviorComboBox.SelectedValue;
         projectNameTextBox_TextChanged(sender, e);
     }

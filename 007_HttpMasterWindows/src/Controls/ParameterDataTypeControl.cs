@@ -98,7 +98,7 @@ namespace HttpMaster.Windows.Controls
 			// Only the user's choice (SelectionChangeCommitted) is passed to the host, not
 			// selections set in code; under Mono the combo box has no focus after a name was
 			// refused by a message box.
-			// DataTypeChanging is always raised for a focused pick. DataTypeChanged is raised only
+			// DataTypeChanging is always raised for the user's pick. DataTypeChanged is raised only
 			// when the value differs from SelectedParameter, which must not be null here.
 			DataTypeChanging?.Invoke(this, e);
 			if (dynamicParameterDataTypeComboBox.SelectedValue.ToString() != SelectedParameter.DataType)
