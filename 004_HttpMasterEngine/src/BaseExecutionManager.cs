@@ -39,9 +39,9 @@ namespace HttpMaster.Engine
                     {
                         // The parameter Id is used as a regex pattern, matched without regard to
                         // case.
-                        if (System.Text.RegularExpressions.Regex.IsMatch(item.Url, manualDynamicParameter.Id, System.Text.RegularExpressions.RegexOptions.IgnoreCase) ||
-                            System.Text.RegularExpressions.Regex.IsMatch(item.RequestBody, manualDynamicParameter.Id, System.Text.RegularExpressions.RegexOptions.IgnoreCase) ||
-                            System.Text.RegularExpressions.Regex.IsMatch(item.AdditionalHeaders, manualDynamicParameter.Id, System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+                        if (System.Text.RegularExpressions.Regex.IsMatch(item.Url ?? string.Empty, manualDynamicParameter.Id, System.Text.RegularExpressions.RegexOptions.IgnoreCase) ||
+                            System.Text.RegularExpressions.Regex.IsMatch(item.RequestBody ?? string.Empty, manualDynamicParameter.Id, System.Text.RegularExpressions.RegexOptions.IgnoreCase) ||
+                            System.Text.RegularExpressions.Regex.IsMatch(item.AdditionalHeaders ?? string.Empty, manualDynamicParameter.Id, System.Text.RegularExpressions.RegexOptions.IgnoreCase))
                         {
                             parameterIsUsed = true;
                             // One match is enough to mark the parameter as used, so the other
