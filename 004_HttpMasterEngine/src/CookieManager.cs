@@ -41,11 +41,11 @@ internal class CookieManager
             return;
         }
 
-        // With no name filter, every received cookie is sent; this replaces CookiesToSend with the
-        // received list itself, dropping anything added before.
+        // With no name filter, every received cookie is sent; this replaces CookiesToSend with a
+        // copy of the received list, dropping anything added before.
         if (string.IsNullOrEmpty(IncludedCookies))
         {
-            CookiesToSend = ReceivedCookies;
+            CookiesToSend = ReceivedCookies.ToList();
             return;
         }
 
@@ -232,7 +232,7 @@ internal class CookieManager
             }
             else
             {
-                existing.Value = cookieValue;
+                CookiesToSend[CookiesToSend.IndexOf(existing)] = new Cookie { Name = existing.Name, Value = cookieValue };
             }
         }
     }
