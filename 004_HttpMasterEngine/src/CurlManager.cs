@@ -433,8 +433,8 @@ public class CurlManager : BaseExecutionManager
 
     private bool IsHeaderAlreadyIncluded(string headerName)
     {
-        // Assumes ItemHeaders is not null.
-        return _executionData.RequestData.ItemHeaders.Select(x => x.Name).Contains(headerName, StringComparer.CurrentCultureIgnoreCase);
+        // A null ItemHeaders list counts as having no headers.
+        return _executionData.RequestData.ItemHeaders?.Select(x => x.Name).Contains(headerName, StringComparer.CurrentCultureIgnoreCase) == true;
     }
 
     private string? CreateLogin(string scheme, string username, string password, bool isPasswordEncryped, string? domain)
