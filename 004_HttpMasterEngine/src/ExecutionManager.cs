@@ -322,9 +322,9 @@ namespace HttpMaster.Engine
                         // and exceptions.
                         _executionDataManager.CloseWriter();
                     }
-                    // Only an item that ran to the end is still Executing; cancelled items keep
-                    // Cancelled and the start index is kept for resume.
-                    if (currentExecutingItem.ExecutionStatus == ExecutionStatusEnum.Executing)
+                    // Only an item that ran to the end gets here; it is Executing, or still
+                    // Cancelled when resumed after all its executions had already run.
+                    if (currentExecutingItem.ExecutionStatus == ExecutionStatusEnum.Executing || currentExecutingItem.ExecutionStatus == ExecutionStatusEnum.Cancelled)
                     {
                         executionStartIndex = 0;
                         // Any failed validation makes the item FailedToPass even when later
