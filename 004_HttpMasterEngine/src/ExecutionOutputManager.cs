@@ -49,7 +49,13 @@ namespace HttpMaster.Engine
         /// </summary>
         private void DeleteExecutionFolders()
         {
-            foreach (var executionFolder in _executionFolders)
+            string[] folders;
+            lock (_executionFolders)
+            {
+                folders = _executionFolders.ToArray();
+            }
+
+            foreach (var executionFolder in folders)
             {
                 try
                 {
@@ -80,7 +86,10 @@ namespace HttpMaster.Engine
             try
             {
                 Directory.CreateDirectory(_executionFolder);
-                _executionFolders.Add(_executionFolder);
+                lock (_executionFolders)
+                {
+                    _executionFolders.Add(_executionFolder);
+                }
                 return true;
             }
             catch
