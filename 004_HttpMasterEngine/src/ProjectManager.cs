@@ -2057,8 +2057,8 @@ public class ProjectManager: BaseManager
     }
 
     /// <summary>
-    /// Execution group cleanup also resets conditions that monitored the deleted item. If there are
-    /// no execution groups, the method returns before display groups are cleaned.
+    /// Execution group cleanup also resets conditions that monitored the deleted item. Display
+    /// groups are cleaned whether or not there are execution groups.
     /// </summary>
     public void DeleteRequestItem(string itemId)
     {
@@ -2072,14 +2072,12 @@ public class ProjectManager: BaseManager
         CurrentProject.ProjectItems.Remove(requestItem);
         CurrentProject.DeletedItemsCount += 1;
 
-        if (CurrentProject.ExecutionGroups == null || !CurrentProject.ExecutionGroups.Any())
+        if (CurrentProject.ExecutionGroups != null && CurrentProject.ExecutionGroups.Any())
         {
-            return;
-        }
-
-        foreach (var executionGroup in CurrentProject.ExecutionGroups)
-        {
-            RemoveItemFromExecutionGroup(executionGroup.Id, itemId, true);
+            foreach (var executionGroup in CurrentProject.ExecutionGroups)
+            {
+                RemoveItemFromExecutionGroup(executionGroup.Id, itemId, true);
+            }
         }
 
         if (CurrentProject.DisplayGroups == null || !CurrentProject.DisplayGroups.Any())
