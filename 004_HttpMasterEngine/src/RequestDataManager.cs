@@ -230,7 +230,9 @@ namespace HttpMaster.Engine
 
             // remove project headers that were overridden
             projectHeaders.RemoveAll(ph => _headersToInclude.Select(ih => ih.Name).Contains(ph.Name, StringComparer.OrdinalIgnoreCase));
-            _headersToInclude.AddRange(projectHeaders);
+            // Copies, so the parameter values written into the headers of one execution do not replace
+            // the project's placeholders for the next.
+            _headersToInclude.AddRange(projectHeaders.Select(x => new Header { Id = x.Id, Name = x.Name, Value = x.Value }));
 
             // add authentication
             ExecutionData.RequestData.UseAuthentication = CurrentProjectItem.IncludeProjectAuthentication;
