@@ -351,7 +351,7 @@ namespace HttpMaster.Engine
                                 var itemsAdded = false;
                                 if (isArray && schema.Items != null)
                                 {
-                                    itemsAdded = schema.Items.Type == JsonSchemaType.Object;
+                                    itemsAdded = schema.Items.Type == JsonSchemaType.Object && schema.Items.Xml != null;
                                     if (itemsAdded)
                                     {
                                         bodyWriter.WriteObjectStart(schema.Items.Xml.Name);
@@ -1167,14 +1167,20 @@ namespace HttpMaster.Engine
                 if (isArray)
                 {
                     bodyWriter.WriteArrayStart(schemaProperty.Key);
+                    var arrayItemStarted = false;
                     if (schema.Items?.Type == JsonSchemaType.Object)
                     {
                         // Object within array uses the name in the Xml node to guarantee uniqueness
-                        bodyWriter.WriteObjectStart(schema.Items.Xml.Name);
+                        if (schema.Items.Xml != null)
+                        {
+                            bodyWriter.WriteObjectStart(schema.Items.Xml.Name);
+                            arrayItemStarted = true;
+                        }
                     }
                     else if (schema.Xml != null)
                     {
                         bodyWriter.WriteObjectStart(schema.Xml.Name);
+                        arrayItemStarted = true;
                     }
                     if (schema.Items?.Type == JsonSchemaType.Object)
                     {
@@ -1182,9 +1188,12 @@ namespace HttpMaster.Engine
                             schema.Items,
                             bodyWriter);
                     }
-                    // This end element is written even when neither start element above was
+                    // This end element is written only when a start element above was
                     // written.
-                    bodyWriter.WriteObjectEnd();
+                    if (arrayItemStarted)
+                    {
+                        bodyWriter.WriteObjectEnd();
+                    }
                     bodyWriter.WriteArrayEnd();
                 }
                 else if (schema.Properties != null)
