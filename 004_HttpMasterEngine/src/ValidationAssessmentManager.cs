@@ -283,9 +283,12 @@ namespace HttpMaster.Engine
         /// </summary>
         private bool ValidateAll(string validationRule, IEnumerable<ValidationResult> validationResults)
         {
-            validationRule = validationResults.Aggregate(validationRule,
+            validationRule = validationResults.OrderByDescending(x => x.Id.Length).Aggregate(validationRule,
                                                      (current, validationResult) =>
-                                                     current.Replace(validationResult.Id, validationResult.Successful ? "1" : "0"));
+                                                     Regex.Replace(current, Regex.Escape(validationResult.Id), validationResult.Successful ? "1" : "0", RegexOptions.IgnoreCase));
+
+            // Any text left that is not a result or an operator cannot be reduced, so the rule fails.
+            if (validationRule.Trim().Any(c => "01!$#&|".IndexOf(c) < 0)) return false;
 
             // Negation must be resolved before the binary operators, so that "!" never reaches the
             // "&" or "|" passes.
