@@ -334,49 +334,64 @@ public class ValidationEvaluator
     private bool ValidateAll(string validationRule, IEnumerable<ValidationResult> validationResults)
     {
         // Replace the variables with their evaluated values
-        validationRule = validationResults.Aggregate(validationRule, (current, validationResult) => current.Replace(validationResult.Id, validationResult.Successful ? "1" : "0"));
+        validationRule = validationResults.OrderByDescending(x => x.Id.Length).Aggregate(validationRule, (current, validationResult) => Regex.Replace(current, Regex.Escape(validationResult.Id), validationResult.Successful ? "1" : "0", RegexOptions.IgnoreCase));
 
         // Evaluate all NOTs
         while (validationRule.IndexOf("!", StringComparison.OrdinalIgnoreCase) > -1)
         {
-            // Leaves no parentheses handling; each loop assumes every operator is followed by a
-            // digit, otherwise it never terminates.
+            // Leaves no parentheses handling; each loop stops once a pass changes nothing, such as
+            // when an operator is not followed by a digit.
+            var previousRule = validationRule;
             validationRule = validationRule.Replace("!0", "1");
             validationRule = validationRule.Replace("!1", "0");
+            if (validationRule == previousRule)
+                break;
         }
 
         // Evaluate all (AND NOT)s
         while (validationRule.IndexOf("$", StringComparison.OrdinalIgnoreCase) > -1)
         {
             // "$" is AND NOT, rewritten as AND of the negated operand: "1$0" becomes "1&1".
+            var previousRule = validationRule;
             validationRule = validationRule.Replace("$0", "&1");
             validationRule = validationRule.Replace("$1", "&0");
+            if (validationRule == previousRule)
+                break;
         }
 
         // Evaluate all (OR NOT)s
         while (validationRule.IndexOf("#", StringComparison.OrdinalIgnoreCase) > -1)
         {
+            var previousRule = validationRule;
             validationRule = validationRule.Replace("#0", "|1");
             validationRule = validationRule.Replace("#1", "|0");
+            if (validationRule == previousRule)
+                break;
         }
 
         // Evaluate all ANDs
         while (validationRule.IndexOf("&", StringComparison.OrdinalIgnoreCase) > -1)
         {
             // AND binds tighter than OR: "1|0&0" reduces to "1|0" and then to "1".
+            var previousRule = validationRule;
             validationRule = validationRule.Replace("0&0", "0");
             validationRule = validationRule.Replace("0&1", "0");
             validationRule = validationRule.Replace("1&0", "0");
             validationRule = validationRule.Replace("1&1", "1");
+            if (validationRule == previousRule)
+                break;
         }
 
         // Evaluate all ORs
         while (validationRule.IndexOf("|", StringComparison.OrdinalIgnoreCase) > -1)
         {
+            var previousRule = validationRule;
             validationRule = validationRule.Replace("0|0", "0");
             validationRule = validationRule.Replace("0|1", "1");
             validationRule = validationRule.Replace("1|0", "1");
             validationRule = validationRule.Replace("1|1", "1");
+            if (validationRule == previousRule)
+                break;
         }
 
         // Anything other than a lone 1, including leftover Ids, counts as failure.
