@@ -88,8 +88,8 @@ public class ValidationRuleManager
         for (var i = 0; i < validationList.Count; i++)
         {
             var validationOperator = GlobalValues.ValidationOperators.FirstOrDefault(x => string.Compare(x.Name, validationList[i].Key, StringComparison.OrdinalIgnoreCase) == 0);
-            // Operator text not found in the list leaves an empty Id.
-            ValidationArray[i, 0] = validationOperator is not null ? validationOperator.Id : "";
+            // Operator text not found in the list is marked as invalid.
+            ValidationArray[i, 0] = validationOperator is not null ? validationOperator.Id : "x";
 
             var validation = ProjectValidations.FirstOrDefault(x => string.Compare(x.Name, validationList[i].Value, StringComparison.CurrentCultureIgnoreCase) == 0);
             ValidationArray[i, 1] = validation?.Id;
