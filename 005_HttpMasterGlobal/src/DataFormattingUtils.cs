@@ -201,6 +201,10 @@ namespace HttpMaster.Global
             {
                 return false;
             }
+            catch (XmlSchemaException)
+            {
+                return false;
+            }
         }
 
         private static bool IsJsonValidAgainstSchema(string responseBody, string schema)
