@@ -62,39 +62,12 @@ namespace HttpMaster.Global
 
         public static int MinuteDifference(DateTime startValue, DateTime endValue)
         {
-            var result = 0;
-
-            if (startValue.Hour == endValue.Hour)
-            {
-                result = endValue.Minute - startValue.Minute;
-            }
-            else
-            {
-                result = endValue.Minute - startValue.Minute + 60 * (endValue.Hour - startValue.Hour);
-            }
-
-            if (endValue.Second < startValue.Second)
-            {
-                result--;
-            }
-            
-            return result;
+            return (int)endValue.Subtract(startValue).TotalMinutes;
         }
 
         public static int HourDifference(DateTime startValue, DateTime endValue)
         {
-            var result = (endValue.Hour - startValue.Hour);
-
-            if (result > 0)
-            {
-                if ((endValue.Minute == startValue.Minute && endValue.Second < startValue.Second) 
-                || (endValue.Minute < startValue.Minute))
-                {
-                    result--;
-                }
-            }
-            
-            return result;
+            return (int)endValue.Subtract(startValue).TotalHours;
         }
 
         public static string MilliSecondsToSeconds(int milliseconds)
