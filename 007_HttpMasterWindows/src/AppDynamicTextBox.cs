@@ -65,13 +65,6 @@ namespace HttpMaster.Windows
         dynamicDataType = ValidationField ? GlobalValues.DynamicDataTypeEnum.DynamicDataValidation : GlobalValues.DynamicDataTypeEnum.DynamicData;
       }
 
-      // Only the plain parameter list opens here; the other types return before the keypress is
-      // suppressed.
-      if (dynamicDataType != GlobalValues.DynamicDataTypeEnum.DynamicParameters)
-      {
-        return;
-      }
-
       if (OpenItemList != null)
       {
         var cursorPosition = GetPositionFromCharIndex(SelectionStart);
