@@ -144,6 +144,13 @@ namespace HttpMaster.Windows
 
             Point clientPoint = PointToClient(new Point(drgevent.X, drgevent.Y));
 
+            if (TopItem == null)
+            {
+                drgevent.Effect = DragDropEffects.None;
+                _verticalScrollTimer.Enabled = false;
+                return;
+            }
+
             // Dropping above the first visible item is refused.
             if (clientPoint.Y < TopItem.Bounds.Top)
             {
