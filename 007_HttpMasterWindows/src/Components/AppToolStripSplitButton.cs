@@ -16,9 +16,9 @@ internal class AppToolStripSplitButton : ToolStripSplitButton
         {
             Cursor.Current = Cursors.WaitCursor;
             ButtonClickEvent?.Invoke(this, e);
-            // This forwards to OnClick, not OnButtonClick, so calling it does not run this
+            // This raises the standard ButtonClick event; calling the base does not run this
             // override again.
-            base.OnClick(e);
+            base.OnButtonClick(e);
         }
         finally { Cursor.Current = Cursors.Default; }
     }
