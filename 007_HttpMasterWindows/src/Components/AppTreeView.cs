@@ -84,7 +84,7 @@ internal sealed class AppTreeView : ThemedTreeView
         drgevent.Effect = isBelowTopNode ? DragDropEffects.Move : DragDropEffects.None;
 
         // fire timer while the cursor is near the top or bottom edge
-        if (cursorLocation.Y <= (Bounds.Y - Font.Height / 2))
+        if (cursorLocation.Y <= (ClientRectangle.Top + Font.Height / 2))
         {
             // Each timer tick sends one line-scroll message for as long as the cursor stays near
             // the edge.
