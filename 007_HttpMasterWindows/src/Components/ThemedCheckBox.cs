@@ -56,7 +56,7 @@ public class ThemedCheckBox : CheckBox
     #endregion
 
     #region Private Properties
-    private bool _isProcessing, _enabled;
+    private bool _isProcessing, _enabled = true;
     private readonly Color _foreColor, _disabledColor;
     #endregion
 }
