@@ -238,7 +238,7 @@ public partial class ListValuesControl : ThemedUserControl {
       addButton_ButtonClickEvent(sender, new EventArgs());
     }
 
-    if (e.Control && e.KeyCode == Keys.D) {
+    if (e.Control && e.KeyCode == Keys.D && cloneButton.Enabled && cloneButton.Visible) {
       cloneButton_ButtonClickEvent(sender, new EventArgs());
     }
 
@@ -251,8 +251,8 @@ public partial class ListValuesControl : ThemedUserControl {
     }
 
     if (e.KeyCode == Keys.Delete && valuesListView.SelectedItems.Count != 0) {
-      // The delete and execute paths are only entered with a selection. Ctrl+D and Ctrl+R rely on
-      // their own handlers or on EditItem to cope with an empty selection.
+      // The delete and execute paths are only entered with a selection, and Ctrl+D only while its
+      // button is enabled and shown. Ctrl+R relies on EditItem to cope with an empty selection.
       deleteButton_ButtonClickEvent(sender, e);
     }
 
