@@ -319,7 +319,7 @@ namespace HttpMaster.Windows
                 addButton_ButtonClickEvent(sender, new EventArgs());
             }
 
-            if (e.Control && e.KeyCode == Keys.D)
+            if (e.Control && e.KeyCode == Keys.D && valuesListView.SelectedItems.Count != 0)
             {
                 cloneButton_ButtonClickEvent(sender, new EventArgs());
             }
