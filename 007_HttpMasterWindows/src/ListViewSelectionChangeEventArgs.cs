@@ -3,10 +3,10 @@ using System;
 namespace HttpMaster.Windows
 {
   /// <summary>
-  /// The count is write-only, so handlers here cannot read it back.
+  /// Carries the number of selected items to handlers of the selection change.
   /// </summary>
   class ListViewSelectionChangeEventArgs : EventArgs
   {
-    public int SelectedItemsCount { private get; set; }
+    public int SelectedItemsCount { get; set; }
   }
 }
