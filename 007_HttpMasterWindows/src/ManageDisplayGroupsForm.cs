@@ -337,7 +337,7 @@ namespace HttpMaster.Windows
 
         private void requestItemListView_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.Control && e.KeyCode == Keys.N)
+            if (e.Control && e.KeyCode == Keys.N && displayGroupsControl.SelectedItem != null)
                 addRequestItemButton_ButtonClickEvent(sender, new EventArgs());
 
             // Delete acts only when a row is selected, because the handler reads SelectedItems[0].
