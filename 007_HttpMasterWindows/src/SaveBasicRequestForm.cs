@@ -53,6 +53,7 @@ public partial class SaveBasicRequestForm : BaseModalForm
     public void FillData()
     {
         projectNameTextBox.Text = ProjectName;
+        projectDescriptionTextBox.Text = ProjectDescription;
 
         foreach ((string, string) item in BasicRequestItems)
         {
