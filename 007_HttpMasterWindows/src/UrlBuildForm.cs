@@ -119,11 +119,15 @@ namespace HttpMaster.Windows
                 schemeComboBox.Text = "http";
             }
 
-            // A port of zero or less leaves the port box as it was, so PrepareDataForUrl later
+            // A port of zero or less empties the port box, so PrepareDataForUrl later
             // picks the scheme default.
             if (Port > 0)
             {
                 portTextBox.Text = Port.ToString(CultureInfo.InvariantCulture);
+            }
+            else
+            {
+                portTextBox.Text = string.Empty;
             }
 
             hostTextBox.Text = Host;
