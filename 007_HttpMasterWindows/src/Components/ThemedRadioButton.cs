@@ -51,7 +51,7 @@ public class ThemedRadioButton : RadioButton
     #endregion
 
     #region Private Properties
-    private bool _isProcessing, _enabled;
+    private bool _isProcessing, _enabled = true;
     private readonly Color _foreColor, _disabledColor;
     #endregion
 }
