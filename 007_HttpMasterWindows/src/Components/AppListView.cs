@@ -134,6 +134,15 @@ internal sealed class AppListView : ThemedListView
         var clientMousePoint = new Point(drgevent.X, drgevent.Y);
 
         var clientPoint = PointToClient(clientMousePoint);
+
+        // An empty list has no top item, and nothing can be dropped on it.
+        if (TopItem == null)
+        {
+            drgevent.Effect = DragDropEffects.None;
+            _verticalScrollTimer.Enabled = false;
+            return;
+        }
+
         var valid = clientPoint.Y >= TopItem.Bounds.Top;
 
         drgevent.Effect = valid ? DragDropEffects.Move : DragDropEffects.None;
