@@ -6,8 +6,8 @@ namespace HttpMaster.Windows.Other
     internal class ListViewSelectionChangeEventArgs : EventArgs
     {
         /// <summary>
-        /// Only this class can read the count back.
+        /// Carries the number of selected items to handlers of the selection change.
         /// </summary>
-        public int SelectedItemsCount { private get; set; }
+        public int SelectedItemsCount { get; set; }
     }
 }
