@@ -53,6 +53,15 @@ namespace HttpMaster.Tests
             Assert.True(Validate(missing.Id + "|" + token.Id));
             Assert.True(Validate(status.Id + "$" + missing.Id));
             Assert.False(Validate("!" + status.Id));
+            // An Id in another letter case is the same validation, and one that no validation has
+            // fails the rule (both left text that the operators never reduced, and Validate hung).
+            bool? ValidateInTime(string rule)
+            {
+                var run = Task.Run(() => Validate(rule));
+                return run.Wait(5000) ? run.Result : null;
+            }
+            Assert.True(ValidateInTime(status.Id.ToUpperInvariant() + "&" + token.Id));
+            Assert.False(ValidateInTime(status.Id + "&" + Guid.NewGuid()));
             // Without a rule the status code decides, and type 1 inverts it.
             data.StatusCode = 404;
             Assert.False(Validate(string.Empty, 0));
@@ -121,6 +130,17 @@ namespace HttpMaster.Tests
             manager.AddItemData(false);
             manager.GetNextRequestData(4);
             Assert.Equal("http://host/c/x", manager.ExecutionData.RequestData.Url);
+
+            // A project header's parameter takes each execution's value, as a run prepares them.
+            project.Headers.Add(new Header { Id = "h1", Name = "X-Sign", Value = "{p2}" });
+            items.ProjectItem.IncludeProjectHeaders = true;
+            for (var index = 0; index < 2; index++)
+            {
+                manager.AddProjectData();
+                manager.AddItemData(false);
+                manager.GetNextRequestData(index);
+            }
+            Assert.Equal("y", manager.ExecutionData.RequestData.ItemHeaders.Single().Value);
         }
 
         [Fact]
