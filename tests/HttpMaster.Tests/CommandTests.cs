@@ -59,7 +59,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void C1_RunsEveryItemChainsAndWritesTheExecutionFile()
+        public void RunsEveryItemChainsAndWritesTheExecutionFile()
         {
             string output = Run("execute:" + _project, "output:" + Out("run.hmex"));
 
@@ -74,7 +74,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void C2_RunsOnlyTheGroupAndRejectsAnUnknownGroup()
+        public void RunsOnlyTheGroupAndRejectsAnUnknownGroup()
         {
             Run("execute:" + _project, "output:" + Out("run.hmex"), "group:main");
             Assert.Equal(new[] { "/items", "/echo" }, _server.Requests.Select(x => x.Path));
@@ -85,7 +85,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void C3_WritesTheResultFileAsJsonOrXml()
+        public void WritesTheResultFileAsJsonOrXml()
         {
             Run("execute:" + _project, "output:" + Out("run.hmex"), "result_file:" + Out("result.json"));
             var json = JObject.Parse(File.ReadAllText(Out("result.json")));
@@ -100,7 +100,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void C4_WritesAReadablePdfReport()
+        public void WritesAReadablePdfReport()
         {
             // The report goes to a folder of its own that does not exist yet.
             string report = Path.Combine(_folder, "reports", "report.pdf");
@@ -120,7 +120,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void C5_LogsTheProgressBesideTheExecutionFile()
+        public void LogsTheProgressBesideTheExecutionFile()
         {
             // A bare output name: the execution file and the log go to the working folder.
             Run("execute:" + _project, "output:run.hmex", "logging:true");
@@ -132,7 +132,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void C6_SendsCredentialsAndUsesTheProxy()
+        public void SendsCredentialsAndUsesTheProxy()
         {
             _server.RequireAuthentication = true;
             Run("execute:" + _project, "output:" + Out("run.hmex"), "username:alice", "password:" + EncryptionUtils.Encrypt("s3cret"), "encrypted_passwords:true");
@@ -145,7 +145,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void C7_KeepsOrOverwritesExistingFiles()
+        public void KeepsOrOverwritesExistingFiles()
         {
             Run("execute:" + _project, "output:" + Out("run.hmex"));
             Run("execute:" + _project, "output:" + Out("run.hmex"));
@@ -157,7 +157,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void C8_PrintsHelpAndStopsOnParameterErrors()
+        public void PrintsHelpAndStopsOnParameterErrors()
         {
             Assert.Contains(CommandLineStrings.help, Run("help"));
             Assert.Contains(CommandLineStrings.noParametersError, Run());

@@ -21,7 +21,7 @@ using static HttpMaster.Tests.WindowsTestHelpers;
 namespace HttpMaster.Tests
 {
     /// <summary>
-    /// W18-W23: the execution window (runs, Lite runs, options, execution files, reports, results,
+    /// The execution window (runs, Lite runs, options, execution files, reports, results,
     /// comparison) and the request window, entered through the main window's handlers against a
     /// listener on 127.0.0.1. Dialogs are answered from a timer.
     /// </summary>
@@ -144,7 +144,7 @@ namespace HttpMaster.Tests
         #endregion
 
         [Fact]
-        public void W18_ExecuteAllRunsTheItemsShowsTheirProgressAndSavesTheRun()
+        public void ExecuteAllRunsTheItemsShowsTheirProgressAndSavesTheRun()
         {
             var mainForm = ShowMainForm(CreateProjectFile(("First", "/first", 2), ("Second", "/second", 1)));
 
@@ -162,7 +162,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void W18_ExecutingWithNoItemsSelectedSaysSoAndOpensNoWindow()
+        public void ExecutingWithNoItemsSelectedSaysSoAndOpensNoWindow()
         {
             var mainForm = ShowMainForm(CreateProjectFile(("First", "/first", 1)));
 
@@ -174,7 +174,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void W18_LiteRunSendsTheRequestsButStoresNothing()
+        public void LiteRunSendsTheRequestsButStoresNothing()
         {
             var mainForm = ShowMainForm(CreateProjectFile(("First", "/first", 1)));
 
@@ -194,7 +194,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void W18_GroupConditionsRunOrSkipItemsByTheMonitoredItem()
+        public void GroupConditionsRunOrSkipItemsByTheMonitoredItem()
         {
             ShowMainForm(CreateProjectFile(("Missing", "/missing", 1), ("OnFailure", "/onfailure", 1), ("OnSuccess", "/onsuccess", 1)));
             var ids = AppData.CurrentProject.ProjectItems.Select(x => x.Id).ToList();
@@ -220,7 +220,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void W19_ExecutionOptionsSetTheTimeoutAndDelaysThatRunsUse()
+        public void ExecutionOptionsSetTheTimeoutAndDelaysThatRunsUse()
         {
             var mainForm = ShowMainForm(CreateProjectFile(("Twice", "/twice", 2), ("Slow", "/slow", 1)));
 
@@ -246,7 +246,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void W20_OpenExecutionFileShowsTheSavedRunsAndTheirResponses()
+        public void OpenExecutionFileShowsTheSavedRunsAndTheirResponses()
         {
             // In the dark theme (the next test's start sets the theme of the settings again).
             AppData.SelectedTheme = ThemeProcedures.DarkTheme;
@@ -276,7 +276,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void W20_FileNotAnExecutionFileIsRefused()
+        public void FileNotAnExecutionFileIsRefused()
         {
             var notHmex = Path.Combine(_folder, "project.hmex");
             File.WriteAllText(notHmex, "not a zip");
@@ -288,7 +288,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void W21_ReportResultsAndComparisonOfARun()
+        public void ReportResultsAndComparisonOfARun()
         {
             var mainForm = ShowMainForm(CreateProjectFile(("First", "/first", 1), ("Missing", "/missing", 1)));
             var executionForm = Execute(mainForm, "MenuExecuteAll");
@@ -323,7 +323,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void W22_RequestWindowSendsTheRequestAndShowsStatusHeadersCookiesAndBody()
+        public void RequestWindowSendsTheRequestAndShowsStatusHeadersCookiesAndBody()
         {
             var mainForm = ShowMainForm(null);
             AppData.ApplicationSettings.BasicRequestUrl = _server.Url + "/basic";
@@ -384,7 +384,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void W22_SingleListItemExecutesInTheRequestWindowOnTheChosenGlobalUrl()
+        public void SingleListItemExecutesInTheRequestWindowOnTheChosenGlobalUrl()
         {
             var projectFile = CreateProjectFile(("Item", "/item", 1));
             var mainForm = ShowMainForm(projectFile);
@@ -405,7 +405,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void W22_EmptyUrlCannotBeExecuted()
+        public void EmptyUrlCannotBeExecuted()
         {
             var basicRequestManager = new BasicRequestManager { DefaultEncoding = "utf-8", DefaultTimeout = 30 };
             basicRequestManager.CreateNewDefaultProject();
@@ -417,7 +417,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void W23_RequestWindowSavesItsResultsAsHmexAndItsTabsAsAProject()
+        public void RequestWindowSavesItsResultsAsHmexAndItsTabsAsAProject()
         {
             var mainForm = ShowMainForm(null);
             AppData.ApplicationSettings.BasicRequestUrl = _server.Url + "/tab";

@@ -16,7 +16,7 @@ using static HttpMaster.Tests.WindowsTestHelpers;
 namespace HttpMaster.Tests
 {
     /// <summary>
-    /// W10-W17, W24, W28: request items, the item list, display and execution groups, curl
+    /// Request items, the item list, display and execution groups, curl
     /// commands and the item editors' tools, through the main window's handlers on a copy of the
     /// sample project (Get items, Post token, Missing page; execution group Main). Dialogs are
     /// answered from a timer.
@@ -75,7 +75,7 @@ namespace HttpMaster.Tests
 
         #region jobs
         [Fact]
-        public void W10_NewItemInADisplayGroupIsAppliedFromItsTabAndClosingAllTabsKeepsTheList()
+        public void NewItemInADisplayGroupIsAppliedFromItsTabAndClosingAllTabsKeepsTheList()
         {
             var mainForm = ShowMainForm();
             new ProjectManager { CurrentProject = AppData.CurrentProject }.AddDefaultDisplayGroup("api", "Api");
@@ -141,7 +141,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void W11_DuplicateRenameToggleAndDeleteChangeTheItemsAndAnEmptyNameIsRefused()
+        public void DuplicateRenameToggleAndDeleteChangeTheItemsAndAnEmptyNameIsRefused()
         {
             var mainForm = ShowMainForm();
             Select(mainForm, "Get items");
@@ -182,7 +182,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void W12_FindSelectsTheItemsWhoseNameOrUrlHoldsTheText()
+        public void FindSelectsTheItemsWhoseNameOrUrlHoldsTheText()
         {
             var mainForm = ShowMainForm();
             WhenShown<FindRequestItemsForm>(form =>
@@ -198,7 +198,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void W13_SelectByMethodAndAHiddenColumn()
+        public void SelectByMethodAndAHiddenColumn()
         {
             var mainForm = ShowMainForm();
             Call(mainForm, "SelectAllRequestItems", "GET");
@@ -224,7 +224,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void W14_CountOrderCompactAndAlign()
+        public void CountOrderCompactAndAlign()
         {
             var mainForm = ShowMainForm();
             Item("Get items").ExecutionOrder = 5;
@@ -264,7 +264,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void W15_ItemsMoveBetweenDisplayGroupsAndTheGroupIsKept()
+        public void ItemsMoveBetweenDisplayGroupsAndTheGroupIsKept()
         {
             var mainForm = ShowMainForm();
             WhenShown<CreateGroupForm>(form =>
@@ -304,7 +304,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void W16_ExecutionGroupWithAConditionNeedsItsMonitoredItem()
+        public void ExecutionGroupWithAConditionNeedsItsMonitoredItem()
         {
             var mainForm = ShowMainForm();
             WhenShown<CreateGroupForm>(form =>
@@ -347,7 +347,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void W17_UrlsTurnAbsoluteAndRelativeAndTheGlobalUrlListIsKept()
+        public void UrlsTurnAbsoluteAndRelativeAndTheGlobalUrlListIsKept()
         {
             var mainForm = ShowMainForm();
             Select(mainForm, "Get items");
@@ -377,7 +377,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void W24_CurlFormListsTheSelectedItemsAndPreparesTheirCommands()
+        public void CurlFormListsTheSelectedItemsAndPreparesTheirCommands()
         {
             var mainForm = ShowMainForm();
             var names = new List<string>();
@@ -398,7 +398,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void W28_ItemEditorEncodesItsUrlAndBuildsABodyFromKeyValueRows()
+        public void ItemEditorEncodesItsUrlAndBuildsABodyFromKeyValueRows()
         {
             var mainForm = ShowMainForm();
             Select(mainForm, "Post token");

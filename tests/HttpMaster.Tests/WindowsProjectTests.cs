@@ -16,7 +16,7 @@ using static HttpMaster.Tests.WindowsTestHelpers;
 namespace HttpMaster.Tests
 {
     /// <summary>
-    /// W2-W9, W25, W26: the project files and properties, the OpenAPI import, the authentication,
+    /// The project files and properties, the OpenAPI import, the authentication,
     /// OAuth and proxy data and the command line wizard, through the main window's handlers and
     /// the forms they open. Dialogs are answered from a timer, as a user would answer them.
     /// </summary>
@@ -103,9 +103,9 @@ namespace HttpMaster.Tests
         }
         #endregion
 
-        #region project files (W2-W7)
+        #region project files
         [Fact]
-        public void W2_NewProjectIsMadeInTheProjectForm()
+        public void NewProjectIsMadeInTheProjectForm()
         {
             var mainForm = ShowMainForm();
             WhenShown<ProjectForm>(form =>
@@ -123,7 +123,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void W3_WizardMakesTheProjectWithItsItemAndOpensTheItem()
+        public void WizardMakesTheProjectWithItsItemAndOpensTheItem()
         {
             var mainForm = ShowMainForm();
             WhenShown<ProjectWizardForm>(form =>
@@ -144,7 +144,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void W4_OpenAndRecentAndW5_ReloadReadTheFile()
+        public void OpenAndRecentAndReloadReadTheFile()
         {
             var first = WriteProject("First");
             var second = WriteProject("Second");
@@ -172,7 +172,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void W6_SaveAndSaveAsAdvancedWriteTheFileInTheChosenEncoding()
+        public void SaveAndSaveAsAdvancedWriteTheFileInTheChosenEncoding()
         {
             var file = WriteProject("Saved", project =>
             {
@@ -228,7 +228,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void W7_ExitAsksForTheUnsavedChangesAndCloseProjectEndsIt()
+        public void ExitAsksForTheUnsavedChangesAndCloseProjectEndsIt()
         {
             var mainForm = ShowMainForm(WriteProject("Dirty"));
             AppData.CurrentProject.IsDirty = true;
@@ -244,9 +244,9 @@ namespace HttpMaster.Tests
         }
         #endregion
 
-        #region project properties (W8)
+        #region project properties
         [Fact]
-        public void W8_SplitEntryOpensItsPageAndARenamedParameterReachesTheOpenItemTab()
+        public void SplitEntryOpensItsPageAndARenamedParameterReachesTheOpenItemTab()
         {
             var mainForm = ShowMainForm(WriteProject("Props", project =>
             {
@@ -435,7 +435,7 @@ namespace HttpMaster.Tests
         }
         #endregion
 
-        #region OpenAPI import (W9)
+        #region OpenAPI import
         private const string OpenApiJson = @"{ ""openapi"": ""3.0.1"", ""info"": { ""title"": ""Pets"", ""version"": ""1"" },
   ""servers"": [ { ""url"": ""http://127.0.0.1:9/api"" } ],
   ""paths"": {
@@ -489,7 +489,7 @@ paths:
         }
 
         [Fact]
-        public void W9_ImportMakesAProjectFromJsonAndUpdatesItFromYaml()
+        public void ImportMakesAProjectFromJsonAndUpdatesItFromYaml()
         {
             var json = Path.Combine(_folder, "pets.json");
             File.WriteAllText(json, OpenApiJson);
@@ -530,9 +530,9 @@ paths:
         }
         #endregion
 
-        #region authentication, OAuth, proxy (W25)
+        #region authentication, OAuth, proxy
         [Fact]
-        public void W25_AuthenticationDataIsSentToTheServer()
+        public void AuthenticationDataIsSentToTheServer()
         {
             var mainForm = ShowMainForm(WriteProject("Secured"));
             WhenShown<AuthenticationForm>(form =>
@@ -562,7 +562,7 @@ paths:
         }
 
         [Fact]
-        public void W25_OAuthAccessDataIsObtainedFromTheTokenEndpointAndSetByHand()
+        public void OAuthAccessDataIsObtainedFromTheTokenEndpointAndSetByHand()
         {
             var tokenEndpoint = new System.Net.HttpListener();
             var tokenUrl = "http://127.0.0.1:" + TestServer.FreePort() + "/";
@@ -626,7 +626,7 @@ paths:
         }
 
         [Fact]
-        public void W25_UseProxyTogglesTheProxyThatTheRequestsGet()
+        public void UseProxyTogglesTheProxyThatTheRequestsGet()
         {
             var mainForm = ShowMainForm(WriteProject("Proxy"));
             AppData.ApplicationSettings.ProxyAddress = _server.Url;
@@ -643,9 +643,9 @@ paths:
         }
         #endregion
 
-        #region command line wizard (W26)
+        #region command line wizard
         [Fact]
-        public void W26_WizardBuildsACommandThatTheRunnerRuns()
+        public void WizardBuildsACommandThatTheRunnerRuns()
         {
             var project = WriteProject("Cli");
             var mainForm = ShowMainForm(project);

@@ -12,7 +12,7 @@ using static HttpMaster.Tests.WindowsTestHelpers;
 namespace HttpMaster.Tests
 {
     /// <summary>
-    /// W1: the program's start as Program.Main does it (settings into AppData, the main window),
+    /// The program's start as Program.Main does it (settings into AppData, the main window),
     /// with the settings in a folder of the test's own.
     /// </summary>
     [Collection("Windows")]
@@ -36,7 +36,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void W1_StartShowsTheJoinedMenusAndTheListAndSavesTheSettingsAtExit()
+        public void StartShowsTheJoinedMenusAndTheListAndSavesTheSettingsAtExit()
         {
             var mainForm = ShowMainForm(null);
 
@@ -61,7 +61,7 @@ namespace HttpMaster.Tests
         private static string GlobalValuesName() => HttpMaster.Global.GlobalValues.applicationName;
 
         [Fact]
-        public void W1_ProjectFileArgumentOpensTheProjectIntoTheList()
+        public void ProjectFileArgumentOpensTheProjectIntoTheList()
         {
             var mainForm = ShowMainForm(_sampleProject);
 
@@ -74,7 +74,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void W1_MissingProjectFileShowsItsErrorAndOpensNothing()
+        public void MissingProjectFileShowsItsErrorAndOpensNothing()
         {
             var messageTitles = new System.Collections.Generic.List<string>();
             var closer = new System.Windows.Forms.Timer { Interval = 200 };
@@ -123,7 +123,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void W27_OptionsChangedInTheirPageReachTheSettings()
+        public void OptionsChangedInTheirPageReachTheSettings()
         {
             var closeOnDoubleClick = AppData.ApplicationSettings.CloseTabOnDoubleClick;
             using (var settingsForm = new SettingsForm { SelectedGroup = SettingsForm.CurlGroupIndex })
@@ -157,7 +157,7 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
-        public void W29_OpenSampleProjectOpensTheShippedSample()
+        public void OpenSampleProjectOpensTheShippedSample()
         {
             var mainForm = ShowMainForm(null);
             Call(mainForm, "MenuOpenSampleProject", mainForm, EventArgs.Empty);
@@ -175,7 +175,7 @@ namespace HttpMaster.Tests
         [InlineData("1.2.0", true)]
         [InlineData("1.0.0", false)]
         [InlineData("", null)]
-        public void W29_CheckForUpdatesComparesTheServersVersionThroughTheProxy(string availableVersion, bool? updateAvailable)
+        public void CheckForUpdatesComparesTheServersVersionThroughTheProxy(string availableVersion, bool? updateAvailable)
         {
             var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
             listener.Start();
