@@ -56,12 +56,12 @@ public partial class ChangeExecutionTimeOptionsForm : BaseModalForm
 
 	protected override void OkClick()
 	{
-		bool succeeded = int.TryParse(executionTimeoutTextBox.Text, out int num);
-		bool flag = double.TryParse(executionDelayTextBox.Text, out double num2);
-		bool flag2 = double.TryParse(firstDelayTextBox.Text, out double num3);
+		bool timeoutParsed = int.TryParse(executionTimeoutTextBox.Text, out int timeout);
+		bool delayParsed = double.TryParse(executionDelayTextBox.Text, out double executionDelay);
+		bool firstDelayParsed = double.TryParse(firstDelayTextBox.Text, out double firstDelay);
 		// Timeout must be a whole number from 1 to 1000000, and both delays from 0 to 1000000. The
 		// delay is checked even when its box is disabled.
-		if (!succeeded || num < 1 || num > 1000000 || !flag || num2 < 0.0 || num2 > 1000000.0 || !flag2 || num3 < 0.0 || num3 > 1000000.0)
+		if (!timeoutParsed || timeout < 1 || timeout > 1000000 || !delayParsed || executionDelay < 0.0 || executionDelay > 1000000.0 || !firstDelayParsed || firstDelay < 0.0 || firstDelay > 1000000.0)
 		{
 			MessageBox.Show(Messages.invalidSpecifiedValue, "HttpMaster", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			return;
@@ -69,9 +69,9 @@ public partial class ChangeExecutionTimeOptionsForm : BaseModalForm
 
 		// The fields are set only after all three values pass, so a rejected entry keeps the
 		// previous values. Assigning the fields leaves the text boxes as typed.
-		_currentExecutionTimeout = num;
-		_currentExecutionDelay = num2;
-		_currentFirstDelay = num3;
+		_currentExecutionTimeout = timeout;
+		_currentExecutionDelay = executionDelay;
+		_currentFirstDelay = firstDelay;
 		DialogResult = DialogResult.OK;
 	}
 
