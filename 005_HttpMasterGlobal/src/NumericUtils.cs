@@ -16,12 +16,12 @@ namespace HttpMaster.Global
             string decimalSymbol,
             string digitGroupingSeparator)
         {
-            bool decimalDataType = String.Compare(numberType, "0", StringComparison.OrdinalIgnoreCase) == 0;
+            bool integerDataType = String.Compare(numberType, "0", StringComparison.OrdinalIgnoreCase) == 0;
 
             return new NumberFormatInfo
             {
                 NumberDecimalSeparator =
-                    decimalDataType
+                    integerDataType
                         ? CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator
                         : decimalSymbol,
                 NumberGroupSeparator = digitGroupingSeparator ?? String.Empty
