@@ -144,6 +144,30 @@ namespace HttpMaster.Tests
         }
 
         [Fact]
+        public async Task RunPausedInAPostActionGoesOnWithTheNextItem()
+        {
+            using var server = new TestServer();
+            var (project, items) = NewProject();
+            var first = NewItem(items, server.Url + "/first");
+            first.PostActions.Add(new PrePostAction { ActionPath = "/bin/sleep", ActionArguments = "5", ActionWorkingDirectory = _folder, ActionCondition = 1 });
+            project.ProjectItems.Add(first);
+            project.ProjectItems.Add(NewItem(items, server.Url + "/second"));
+            var manager = new ExecutionManager { ExecutingProject = project, ExecutingItems = project.ProjectItems.Select(x => new ExecutingItem { Id = x.Id, Name = x.Name, ExecutionCount = 1 }).ToList() };
+            var resumeAt = (Item: 0, Execution: 0);
+            manager.OnExecutionManualAbort += (_, e) => resumeAt = (e.ItemIndex, e.ExecutionIndex);
+
+            // Paused while the first item's post-action runs, the run resumes after its executions.
+            var run = manager.StartExecution(false, 0, 0);
+            for (var wait = 0; wait < 100 && server.Requests.Count == 0; wait++)
+                await Task.Delay(100);
+            await Task.Delay(1000);
+            manager.CancelExecution();
+            await run;
+            await manager.StartExecution(true, resumeAt.Item, resumeAt.Execution);
+            Assert.Equal(new[] { "/first", "/second" }, server.Paths());
+        }
+
+        [Fact]
         public void ProjectFileKeepsIdsAndShowsNames()
         {
             var serializer = new ProjectSerializer();
