@@ -1170,9 +1170,16 @@ namespace HttpMaster.Windows
 					var selectedIds = GetSelectedItemIds();
 					project.ProjectItems = project.ProjectItems.Where(x => selectedIds.Contains(x.Id)).ToList();
 					project.DisplayGroups.ForEach(x => x.RequestItems = x.RequestItems.Where(selectedIds.Contains).ToList());
-					// An item left out is removed from its groups as the engine removes it, so conditions that monitored it are reset.
+					// An item left out is removed from its groups as the engine removes it, so conditions
+					// that monitored it are reset.
 					var projectManager = new ProjectManager { CurrentProject = project };
-					project.ExecutionGroups.Where(x => x.ExecutionItems != null).ToList().ForEach(x => x.ExecutionItems.Where(i => !selectedIds.Contains(i.Id)).ToList().ForEach(i => projectManager.RemoveItemFromExecutionGroup(x.Id, i.Id, true)));
+					foreach (var executionGroup in project.ExecutionGroups.Where(x => x.ExecutionItems != null))
+					{
+						foreach (var leftOutItem in executionGroup.ExecutionItems.Where(x => !selectedIds.Contains(x.Id)).ToList())
+						{
+							projectManager.RemoveItemFromExecutionGroup(executionGroup.Id, leftOutItem.Id, true);
+						}
+					}
 				}
 
 				WriteProject(project, fileName, true);
