@@ -36,8 +36,7 @@ namespace HttpMaster.Engine
             using (var writer = new OutputFileWriter())
             {
                 writer.Create(filename);
-                // Marker byte at the start of the file. The reader does not skip it, and starts
-                // reading records from the first byte.
+                // Marker byte at the start of the file; the reader skips it before the records.
                 writer.Write((byte)'G');
 
                 foreach (var item in ExecutedItems)
@@ -68,6 +67,7 @@ namespace HttpMaster.Engine
             using (var reader = new OutputFileReader())
             {
                 reader.Initialize(filename);
+                reader.ReadByte();
 
                 while (!reader.IsAtTheEnd)
                 {

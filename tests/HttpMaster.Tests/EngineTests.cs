@@ -227,6 +227,11 @@ namespace HttpMaster.Tests
             Assert.True(execution.ReadPrimaryExecutionFile());
             ExecutingItem item = execution.ExecutedItems.Single();
             Assert.Equal((GlobalValues.ExecutionStatusEnum.FailedToPass, 3, 1, string.Empty), (item.ExecutionStatus, item.ExecutionCount, item.FailedCount, item.MostRecentError));
+
+            var summary = new ExecutionInputOutputManager { ExecutionFolder = Directory.CreateDirectory(Path.Combine(_folder, "summary")).FullName, ExecutedItems = execution.ExecutedItems };
+            summary.WritePrimaryExecutionFile();
+            summary.ReadPrimaryExecutionFile();
+            Assert.Equal(("item", "Item", 3, 1), (summary.ExecutedItems.Single().Id, summary.ExecutedItems.Single().Name, summary.ExecutedItems.Single().ExecutionCount, summary.ExecutedItems.Single().FailedCount));
         }
 
         [Fact]
