@@ -197,7 +197,7 @@ namespace HttpMaster.Engine
                 InputElements = InputElements.OrderBy(x => x.ElementName, StringComparer.CurrentCulture).ToList();
                 return true;
             }
-            catch (WebException)
+            catch (Exception ex) when (ex is WebException || ex is HttpRequestException || ex is TaskCanceledException)
             {
                 return false;
             }

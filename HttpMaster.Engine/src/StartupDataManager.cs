@@ -20,7 +20,7 @@ public class StartupDataManager
             _responseData = urlCaller.ResponseContent;
             return _responseData;
         }
-        catch(System.Net.WebException)
+        catch(Exception ex) when (ex is System.Net.WebException || ex is HttpRequestException || ex is TaskCanceledException)
         {
             // Only network errors are swallowed; callers get an empty string.
             return string.Empty;

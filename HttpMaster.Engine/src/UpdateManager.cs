@@ -41,7 +41,7 @@ namespace HttpMaster.Engine
 
                 return _availableVersion;
             }
-            catch (WebException)
+            catch (Exception ex) when (ex is WebException || ex is HttpRequestException || ex is TaskCanceledException)
             {
             }
                 

@@ -259,6 +259,10 @@ namespace HttpMaster.Tests
                 await new HttpManager { ExecutionData = refused }.Execute(CancellationToken.None);
                 Assert.False(string.IsNullOrEmpty(refused.ErrorMessage));
 
+                // A lookup that cannot reach its server gives the callers' fallback, not the client's exception.
+                Assert.Equal(string.Empty, new UpdateManager { Proxy = new Proxy { ProxyAddress = "http://127.0.0.1:" + TestServer.FreePort() } }.GetAvailableVersion());
+                Assert.False(new RequestBodyBuilder { InternetAddress = "http://127.0.0.1:" + TestServer.FreePort() + "/", RequestEncoding = "utf-8", Timeout = 1 }.ParseHtml());
+
                 var cancelled = NewData("http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port + "/");
                 Assert.Equal(GlobalValues.RequestOutcomeEnum.Canceled, await new HttpManager { ExecutionData = cancelled }.Execute(new CancellationToken(true)));
             }
