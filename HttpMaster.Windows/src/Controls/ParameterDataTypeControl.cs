@@ -27,7 +27,8 @@ namespace HttpMaster.Windows.Controls
 				dynamicParameterDataTypeComboBox.DisplayMember = "Name";
 				dynamicParameterDataTypeComboBox.SelectedIndex = -1;
 				// The handler is attached after the selection is cleared so that filling raises no
-				// change. Each call adds it again, so filling twice raises the events twice.
+				// change, and detached first so that filling again does not add it twice.
+				dynamicParameterDataTypeComboBox.SelectionChangeCommitted -= dynamicParameterDataTypeComboBox_SelectedValueChanged;
 				dynamicParameterDataTypeComboBox.SelectionChangeCommitted += dynamicParameterDataTypeComboBox_SelectedValueChanged;
 			}
 			finally
