@@ -998,7 +998,7 @@ namespace HttpMaster.Windows
                     // Backup folder for next usage
                     AppData.ApplicationSettings.SaveBodyFolder = Path.GetDirectoryName(sfd.FileName);
                 }
-                catch (IOException ex)
+                catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
                 {
                     MessageBox.Show(string.Format(Messages.storeError, ExceptionUtils.CombineExceptionMessage(ex)), "HttpMaster", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return string.Empty;
