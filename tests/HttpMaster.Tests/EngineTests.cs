@@ -231,7 +231,8 @@ namespace HttpMaster.Tests
             var summary = new ExecutionInputOutputManager { ExecutionFolder = Directory.CreateDirectory(Path.Combine(_folder, "summary")).FullName, ExecutedItems = execution.ExecutedItems };
             summary.WritePrimaryExecutionFile();
             summary.ReadPrimaryExecutionFile();
-            Assert.Equal(("item", "Item", 3, 1), (summary.ExecutedItems.Single().Id, summary.ExecutedItems.Single().Name, summary.ExecutedItems.Single().ExecutionCount, summary.ExecutedItems.Single().FailedCount));
+            ExecutingItem summaryItem = summary.ExecutedItems.Single();
+            Assert.Equal(("item", "Item", 3, 1), (summaryItem.Id, summaryItem.Name, summaryItem.ExecutionCount, summaryItem.FailedCount));
         }
 
         [Fact]
